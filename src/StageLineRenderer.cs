@@ -1,0 +1,35 @@
+using Mercury.Global;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.UI.Extensions;
+
+/// <summary>
+/// Builds the polyline through every stage of one holder, in the holder's list order, once at
+/// Start.
+/// </summary>
+public class StageLineRenderer : MonoBehaviour
+{
+    public StagesHolder holder;
+    public List<Vector2> pos;
+
+    UILineRenderer lineRenderer;
+
+    void Start()
+    {
+        lineRenderer = gameObject.GetComponent<UILineRenderer>();
+        pos = new List<Vector2>();
+
+        foreach (var stage in holder.stageList)
+        {
+            // Each point is the stage's local position multiplied by its own local-to-world
+            // matrix, so the line follows the list order.
+            pos.Add(stage.GetComponent<RectTransform>().localToWorldMatrix * stage.GetComponent<RectTransform>().localPosition);
+        }
+        lineRenderer.Points = pos.ToArray();
+    }
+
+    void Update()
+    {
+    }
+}

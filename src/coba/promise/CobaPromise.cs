@@ -1,0 +1,28 @@
+using UnityEngine;
+using RSG;
+namespace coba.promise
+{
+		public class CobaPromise : MonoBehaviour
+		{
+				/// <summary>
+				/// Controllers are created with this component and register in Start, so
+				/// OnLoginCompleted before Start runs an empty sequence.
+				/// </summary>
+				Controller_A ctrl_a = new Controller_A ();
+				Controller_B ctrl_b = new Controller_B ();
+				Controller_C ctrl_c = new Controller_C ();
+
+				void Start ()
+				{
+						ctrl_a.OnEnable ();
+						ctrl_b.OnEnable ();
+						ctrl_c.OnEnable ();
+				}
+
+				public void OnLoginCompleted (string value)
+				{
+						PromiseManager.ExecutePromiseSequence ();
+				}
+
+		}
+}

@@ -1,0 +1,29 @@
+using System;
+using RSG;
+using UnityEngine;
+namespace coba.promise
+{
+		public class Controller_C
+		{
+				public void OnEnable ()
+				{
+						PromiseManager.Subscribe (OnLogin);
+				}
+		
+		
+		
+		
+		
+				IPromise OnLogin ()
+				{
+						// Resolved at once, so this step finishes synchronously inside the
+						// sequence.
+						var promise = new Promise ();
+						Debug.Log ("Controller C Do Something On Login: ");
+			
+						promise.Resolve ();
+						Debug.Log ("On Controller C Promise Resolved");
+						return promise;
+				}
+		}
+}

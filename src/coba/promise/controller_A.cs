@@ -1,0 +1,26 @@
+using System;
+using RSG;
+using UnityEngine;
+
+namespace coba.promise
+{
+		public class Controller_A
+		{
+				public void OnEnable ()
+				{
+						PromiseManager.Subscribe (OnLogin);
+				}
+
+				IPromise OnLogin ()
+				{
+						// Resolved at once, so this step finishes synchronously inside the
+						// sequence.
+						var promise = new Promise ();
+						Debug.Log ("Controller A Do Something On Login: ");
+			
+						promise.Resolve ();
+						Debug.Log ("On Controller A Promise Resolved");
+						return promise;
+				}
+		}
+}
