@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using Mercury.UI;
 using Mercury;
 using Mercury.Event;
-using Mercury.Event.UI;
 using UnityEngine.EventSystems;
 
 /// <summary>

@@ -4,10 +4,8 @@ using UnityEngine.UI;
 
 using Mercury;
 using Mercury.Event;
-using Mercury.Event.UI;
 using Mercury.UI;
 
-using DG.Tweening;
 using Mercury.Util;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using Models;
 using UnityEngine.UI;
 using Utilities;
 using UnityEngine;

@@ -1,3 +1,4 @@
+using System;
 using Mercury.Social;
 using UniRx;
 using UnityEngine;

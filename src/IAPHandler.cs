@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using Fentaza.IAP;
 using Mercury.Event;
-using CodeStage.AntiCheat.Storage;
 
 public class IAPHandler : MonoBehaviour
 {

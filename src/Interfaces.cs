@@ -91,6 +91,7 @@ public interface ICollectionBook
     bool HasViewed { get; }
 
     void Unlock();
+    void UnloadBigIcon();
     void View();
 }
 

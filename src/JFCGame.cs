@@ -4,9 +4,9 @@ using System.Linq;
 using System.Text;
 
 using CodeStage.AntiCheat.ObscuredTypes;
+using Fentaza.IAP;
 using Mercury;
 using Mercury.Event;
-using Mercury.Event.UI;
 using Mercury.Helper;
 using Mercury.UI;
 using Mercury.Util;

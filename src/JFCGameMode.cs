@@ -7,7 +7,6 @@ using Mercury.Helper;
 using Mercury.StatSystem;
 using Mercury.UI;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using Debug = UnityEngine.Debug;
 
 /// <summary>
@@ -681,7 +680,7 @@ public abstract class JFCGameMode : BaseGameMode
                     // Each star reward's validity is shown whether or not Claim succeeds; only
                     // successful claims count toward gettingRewardStar.
                     UIContext.Store("gain_star_reward_" + i, starRewards[i].Validity);
-                    if (starRewards[i].Claim())
+                    if (starRewards[i].Claim(false))
                     {
                         ++gettingRewardStar;
                     }

@@ -6,7 +6,6 @@ using Mercury.Event;
 using Mercury.UI;
 using Mercury.Util;
 
-using ST.Util.AsyncOperations;
 
 using UnityEngine;
 using UnityEngine.UI;

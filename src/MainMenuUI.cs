@@ -2,7 +2,6 @@ using Spine.Unity;
 
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Advertisements;
 
 using Mercury.Event;
 

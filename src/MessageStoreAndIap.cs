@@ -1,6 +1,5 @@
 using System;
 using Mercury.Event;
-using Mercury.Logging;
 using UnityEngine.UI;
 
 public class TriggerIAPPurchaseMessage : BaseMessage

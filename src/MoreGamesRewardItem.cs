@@ -51,7 +51,7 @@ public class MoreGamesRewardItem : RewardItem
 	{
 		SetRewardSprite (reward);
 		// Any other validity leaves the current label text unchanged.
-		if (reward .Validity == RewardValidity.NotValid) {
+		if (reward .Validity == RewardValidity.InvalidToClaim) {
 			ClaimText.text = Localization.Get("ui.button.install");
 		} else if (reward.Validity == RewardValidity.ValidToClaim) {
 			ClaimText.text = Localization.Get("ui.button.claim");
@@ -64,7 +64,7 @@ public class MoreGamesRewardItem : RewardItem
 		Debug.Log ("Set more games reward data = " + reward.Validity);
 		// Until the reward is valid the button opens the promoted game's install link; once valid
 		// it claims.
-		if (reward.Validity == RewardValidity.NotValid) {
+		if (reward.Validity == RewardValidity.InvalidToClaim) {
 			Application.OpenURL(promo.InstallUrl);
 		} else if (reward.Validity == RewardValidity.ValidToClaim) {
 			base.Claim ();

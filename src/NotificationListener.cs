@@ -1,7 +1,6 @@
 using DaikonForge.Tween;
 using UnityEngine;
 using UnityEngine.UI;
-using DaikonForge.Tween.Unity;
 
 using NotificationType = NotificationCenter.NotificationType;
 

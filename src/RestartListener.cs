@@ -1,5 +1,4 @@
 using Mercury.Event;
-using Mercury.View;
 using System;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Mercury.Global;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,3 +1,4 @@
+using System;
 using CustomEventQueue;
 using System.Collections.Generic;
 using UniRx;

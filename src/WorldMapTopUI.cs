@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using WCUI = NUIDrawerExt;
-using Crittercism;
 
 
 public class WorldMapTopUI : UIWindow, IBackButtonResponder {

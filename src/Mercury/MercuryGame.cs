@@ -1,0 +1,38 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using Mercury;
+using Mercury.Event;
+using Mercury.Helper;
+using Mercury.UI;
+using Mercury.Util;
+using Mercury.Social;
+using Mercury.StatSystem;
+using UniRx;
+using RSG;
+using CustomScoreBoard;
+using Utilities;
+using WellaRo;
+using CustomEventQueue;
+using DaikonForge.Tween;
+
+namespace Mercury
+{
+    public class MercuryGame : UnityEngine.MonoBehaviour
+    {
+        public static MercuryGame Instance { get { throw new NotImplementedException(); } }
+        public IGameMode ActiveGameMode { get { throw new NotImplementedException(); } }
+        public event Action<float> onGameUpdate;
+        public event Action<int> onSceneChanged;
+        public event Action onStartGame;
+        public void ChangeScene(string sceneName, Func<object[], IEnumerator> callback, params object[] parameter) { throw new NotImplementedException(); }
+        protected virtual void Init() { throw new NotImplementedException(); }
+        protected virtual void OnApplicationQuit() { throw new NotImplementedException(); }
+        protected virtual void OnDestroy() { throw new NotImplementedException(); }
+        public virtual void ResetData() { throw new NotImplementedException(); }
+        public void StartGame(BaseGameMode gameMode, params object[] parameter) { throw new NotImplementedException(); }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using Mercury;
+using Mercury.Event;
+using Mercury.Helper;
+using Mercury.UI;
+using Mercury.Util;
+using Mercury.Social;
+using Mercury.StatSystem;
+using UniRx;
+using RSG;
+using CustomScoreBoard;
+using Utilities;
+using WellaRo;
+using CustomEventQueue;
+using DaikonForge.Tween;
+
+namespace Mercury.UI
+{
+    public static class UIContext
+    {
+        public static T Get<T>(string key) { throw new NotImplementedException(); }
+        public static void Remove(string key) { throw new NotImplementedException(); }
+        public static void Store(string key, object value) { throw new NotImplementedException(); }
+        public static void Store(string key, object value, bool notify) { throw new NotImplementedException(); }
+    }
+}

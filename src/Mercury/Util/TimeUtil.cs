@@ -1,0 +1,30 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using Mercury;
+using Mercury.Event;
+using Mercury.Helper;
+using Mercury.UI;
+using Mercury.Util;
+using Mercury.Social;
+using Mercury.StatSystem;
+using UniRx;
+using RSG;
+using CustomScoreBoard;
+using Utilities;
+using WellaRo;
+using CustomEventQueue;
+using DaikonForge.Tween;
+
+namespace Mercury.Util
+{
+    public static class TimeUtil
+    {
+        public static double CurrentUnix { get { throw new NotImplementedException(); } }
+        public static bool IsUniqueToday(string key, bool save = true) { throw new NotImplementedException(); }
+        public static string ToMMSS(this float seconds) { throw new NotImplementedException(); }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using Mercury;
+using Mercury.Event;
+using Mercury.Helper;
+using Mercury.UI;
+using Mercury.Util;
+using Mercury.Social;
+using Mercury.StatSystem;
+using UniRx;
+using RSG;
+using CustomScoreBoard;
+using Utilities;
+using WellaRo;
+using CustomEventQueue;
+using DaikonForge.Tween;
+
+public class Order : IOrder
+{
+    public Order(OrderTemplate template) { throw new NotImplementedException(); }
+    public bool AddIngredient(Ingredient ingredient) { throw new NotImplementedException(); }
+    public void Clear() { throw new NotImplementedException(); }
+    public void Sort() { throw new NotImplementedException(); }
+    public IIngredientSlot[] IngredientSlots { get { throw new NotImplementedException(); } }
+    public bool Compare(IOrder other) { throw new NotImplementedException(); }
+}

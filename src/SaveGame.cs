@@ -1,0 +1,52 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using Mercury;
+using Mercury.Event;
+using Mercury.Helper;
+using Mercury.UI;
+using Mercury.Util;
+using Mercury.Social;
+using Mercury.StatSystem;
+using UniRx;
+using RSG;
+using CustomScoreBoard;
+using Utilities;
+using WellaRo;
+using CustomEventQueue;
+using DaikonForge.Tween;
+
+public static class SaveGame
+{
+    public static bool autoSave;
+    public static int BotCount;
+    public static int gold;
+    public static int HourglassCount;
+    public static int latestStage;
+    public static int maxStamina;
+    public static int money;
+    public static int OchaCount;
+    public static int stamina;
+    public static float staminaRegenTime;
+    public static void AddStagePlayCount(string stageId, int amount) { throw new NotImplementedException(); }
+    public static void AddStamina(int amount) { throw new NotImplementedException(); }
+    public static void AddWorldHelpCount(string worldId, int amount) { throw new NotImplementedException(); }
+    public static void Convert() { throw new NotImplementedException(); }
+    public static int GetStagePlayCount(string stageId) { throw new NotImplementedException(); }
+    public static int GetStageScore(string stageId) { throw new NotImplementedException(); }
+    public static int GetWorldHelpCount(string worldId) { throw new NotImplementedException(); }
+    public static bool GetWorldStatus(string worldId) { throw new NotImplementedException(); }
+    public static double GetWorldTimestamp(string worldId) { throw new NotImplementedException(); }
+    public static int GetWorldUpgradeLevel(string upgradeId) { throw new NotImplementedException(); }
+    public static void Load() { throw new NotImplementedException(); }
+    public static void Reset() { throw new NotImplementedException(); }
+    public static void Save() { throw new NotImplementedException(); }
+    public static void SetStageScore(string stageId, int score) { throw new NotImplementedException(); }
+    public static void SetWorldStatus(string worldId, bool status) { throw new NotImplementedException(); }
+    public static void SetWorldTimestamp(string worldId) { throw new NotImplementedException(); }
+    public static void SetWorldUpgradeLevel(string upgradeId, int level) { throw new NotImplementedException(); }
+    public static void UseStamina(int amount) { throw new NotImplementedException(); }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using Mercury;
+using Mercury.Event;
+using Mercury.Helper;
+using Mercury.UI;
+using Mercury.Util;
+using Mercury.Social;
+using Mercury.StatSystem;
+using UniRx;
+using RSG;
+using CustomScoreBoard;
+using Utilities;
+using WellaRo;
+using CustomEventQueue;
+using DaikonForge.Tween;
+
+public static class SocialAdapter
+{
+    public static bool IsLogin { get { throw new NotImplementedException(); } }
+    public static event Action OnLoggedInE;
+    public static void SubmitSpecialStageScore(string stageId, int score, Action<bool> callback) { throw new NotImplementedException(); }
+    public static void SubmitStageScore(string stageId, int score, Action<bool> callback) { throw new NotImplementedException(); }
+    public static void SumbitWorldScore(int worldMapId) { throw new NotImplementedException(); }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+public static class Analytics
+{
+
+    public enum EndContition
+    {
+        END_LOSE,
+        END_QUIT,
+        END_WIN,
+    }
+
+    public enum GoldSpendingSource
+    {
+        GOLD_REVIVE,
+        GOLD_UNLOCK_CHP,
+    }
+
+    public enum IapBuyCount
+    {
+        GoldBuyRepeatCount,
+        MoneyBuyRepeatCount,
+        SuperBuyRepeatCount,
+    }
+
+    public enum LuckyDrawType
+    {
+        GOLD,
+        MONEY,
+        POWER_UP_HOUR_GLASS,
+        POWER_UP_OCHA,
+        POWER_UP_SERVBOT,
+    }
+
+    public enum VideoSource
+    {
+        doubleDailyReward,
+        doubleShareReward,
+        revive,
+    }
+
+    public enum VideoState
+    {
+        AD_REQUESTED,
+        AD_WATCHED,
+        adsView,
+    }
+
+    public enum VideoType
+    {
+        incentiveAds,
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+public class AudioController : SingletonMonoBehaviour<AudioController>
+{
+    public float musicCrossFadeTime;
+    public static AudioItem GetAudioItem(string audioID) { throw new NotImplementedException(); }
+    public static AudioObject GetCurrentMusic() { throw new NotImplementedException(); }
+    public static AudioObject Play(string audioID) { throw new NotImplementedException(); }
+    public static AudioObject PlayMusic(string audioID) { throw new NotImplementedException(); }
+    public static AudioObject PlayMusic(string audioID, float volume, float delay, float startTime) { throw new NotImplementedException(); }
+    public static bool Stop(string audioID) { throw new NotImplementedException(); }
+    public static bool StopMusic(float fadeOut) { throw new NotImplementedException(); }
+}

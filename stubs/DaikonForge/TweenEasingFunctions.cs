@@ -1,0 +1,17 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace DaikonForge.Tween
+{
+    public static class TweenEasingFunctions
+    {
+        public static float EaseInBack(float t) { throw new NotImplementedException(); }
+        public static float EaseOutBack(float t) { throw new NotImplementedException(); }
+        public static float Punch(float t) { throw new NotImplementedException(); }
+    }
+}

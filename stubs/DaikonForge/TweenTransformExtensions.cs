@@ -1,0 +1,16 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace DaikonForge.Tween
+{
+    public static class TweenTransformExtensions
+    {
+        public static Tween<Vector3> TweenPosition(this Transform transform) { throw new NotImplementedException(); }
+        public static Tween<Vector3> TweenScale(this Transform transform) { throw new NotImplementedException(); }
+    }
+}

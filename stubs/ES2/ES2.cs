@@ -1,0 +1,14 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+public static class ES2
+{
+    public static bool Exists(string identifier) { throw new NotImplementedException(); }
+    public static T Load<T>(string identifier) { throw new NotImplementedException(); }
+    public static void Save<T>(T data, string identifier) { throw new NotImplementedException(); }
+}

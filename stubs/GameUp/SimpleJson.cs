@@ -1,0 +1,15 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace GameUp
+{
+    public static class SimpleJson
+    {
+        public static T DeserializeObject<T>(string json) { throw new NotImplementedException(); }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace Mercury.Social
+{
+    public interface IMultiplayer
+    {
+        void FetchLeaderboard(string leaderboardId, Leaderboard.LeaderboardType type, Action<Leaderboard> callback);
+        void FetchMapPosition(string id, Action<MapPosition> callback);
+        void SubmitScore(string leaderboardId, float score, Action<bool> callback);
+        void UpdatePosition(string id, int position, Action<bool> callback);
+    }
+}

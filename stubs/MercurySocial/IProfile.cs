@@ -1,0 +1,15 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace Mercury.Social
+{
+    public interface IProfile
+    {
+        string PhotoUrl { get; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UniRx
+{
+    public class ScheduledNotifier<T> : System.IObservable<T>, System.IProgress<T>
+    {
+        public ScheduledNotifier() { throw new NotImplementedException(); }
+        public IDisposable Subscribe(IObserver<T> observer) { throw new NotImplementedException(); }
+        public void Report(T value) { throw new NotImplementedException(); }
+    }
+}

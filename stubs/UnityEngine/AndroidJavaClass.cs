@@ -1,0 +1,15 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine
+{
+    public class AndroidJavaClass : UnityEngine.AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) { throw new NotImplementedException(); }
+    }
+}

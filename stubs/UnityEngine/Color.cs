@@ -1,0 +1,20 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine
+{
+    public struct Color
+    {
+        public Color(float r, float g, float b, float a) { throw new NotImplementedException(); }
+        public float a;
+        public float b;
+        public float g;
+        public float r;
+        public static Color white { get { throw new NotImplementedException(); } }
+    }
+}

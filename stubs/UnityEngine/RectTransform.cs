@@ -1,0 +1,24 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine
+{
+    public sealed class RectTransform : UnityEngine.Transform
+    {
+        public Vector2 anchoredPosition { get { throw new NotImplementedException(); } set { } }
+        public Vector2 pivot { get { throw new NotImplementedException(); } set { } }
+        public Rect rect { get { throw new NotImplementedException(); } }
+        public Vector2 sizeDelta { get { throw new NotImplementedException(); } set { } }
+        public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size) { throw new NotImplementedException(); }
+
+        public enum Axis
+        {
+            Horizontal,
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI.Extensions
+{
+    public class VRInputModule
+    {
+        public static Vector3 cursorPosition;
+        public static void PointerEnter(GameObject obj) { throw new NotImplementedException(); }
+        public static void PointerExit(GameObject obj) { throw new NotImplementedException(); }
+        public static void PointerSubmit(GameObject obj) { throw new NotImplementedException(); }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine
+{
+    public struct Vector4
+    {
+        public static implicit operator Vector2(Vector4 v) { throw new NotImplementedException(); }
+        public static implicit operator Vector4(Vector3 v) { throw new NotImplementedException(); }
+    }
+}
