@@ -1,23 +1,4 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.EventSystems;
-using Mercury;
-using Mercury.Event;
-using Mercury.Helper;
-using Mercury.UI;
-using Mercury.Util;
-using Mercury.Social;
-using Mercury.StatSystem;
-using UniRx;
-using RSG;
-using CustomScoreBoard;
-using Utilities;
-using WellaRo;
-using CustomEventQueue;
-using DaikonForge.Tween;
 
 public class Localization
 {
