@@ -1,9 +1,10 @@
-using System;
-
+// Stand-in for the Unity engine's AddComponentMenu: an editor menu entry, kept as written.
 namespace UnityEngine
 {
     public sealed class AddComponentMenu : System.Attribute
     {
-        public AddComponentMenu(string menuName) { throw new NotImplementedException(); }
+        public AddComponentMenu(string menuName)
+        {
+        }
     }
 }

@@ -1,15 +1,88 @@
-using System;
+// Stand-in for the Unity engine's Application: the phone's data folder, platform and language, opening URLs and quitting.
+using System.Globalization;
+using System.IO;
 
 namespace UnityEngine
 {
     public static class Application
     {
-        public static string bundleIdentifier { get { throw new NotImplementedException(); } }
-        public static string loadedLevelName { get { throw new NotImplementedException(); } }
-        public static string persistentDataPath { get { throw new NotImplementedException(); } }
-        public static RuntimePlatform platform { get { throw new NotImplementedException(); } }
-        public static SystemLanguage systemLanguage { get { throw new NotImplementedException(); } }
-        public static void OpenURL(string url) { throw new NotImplementedException(); }
-        public static void Quit() { throw new NotImplementedException(); }
+        private static string s_persistentDataPath = Path.Combine(Path.GetTempPath(), bundleIdentifier);
+        private static SystemLanguage s_systemLanguage = MachineLanguage();
+
+        /// <summary>
+        /// The bundle identifier that the game's store product ids ("com.fentaza.jfchain.*") are
+        /// named under.
+        /// </summary>
+        public static string bundleIdentifier
+        {
+            get { return "com.fentaza.jfchain"; }
+        }
+
+        /// <summary>
+        /// A folder the start or a test may set (default: a folder under the system temp folder); it
+        /// is created when asked for.
+        /// </summary>
+        public static string persistentDataPath
+        {
+            get
+            {
+                Directory.CreateDirectory(s_persistentDataPath);
+                return s_persistentDataPath;
+            }
+            set { s_persistentDataPath = value; }
+        }
+
+        public static RuntimePlatform platform
+        {
+            get { return RuntimePlatform.Android; }
+        }
+
+        /// <summary>
+        /// The machine's language stands for the phone's; a test may set another.
+        /// </summary>
+        public static SystemLanguage systemLanguage
+        {
+            get { return s_systemLanguage; }
+            set { s_systemLanguage = value; }
+        }
+
+        public static string loadedLevelName
+        {
+            get { return SceneManagement.SceneManager.GetActiveScene().name; }
+        }
+
+        public static void OpenURL(string url)
+        {
+            Debug.Log("OpenURL: " + url);
+        }
+
+        /// <summary>
+        /// Asks the player to quit: at the end of the frame every live object gets OnApplicationQuit
+        /// and the command driver stops (PlayerLoop.QuitRequested).
+        /// </summary>
+        public static void Quit()
+        {
+            PlayerLoop.RequestQuit();
+        }
+
+        internal static void Reset()
+        {
+            s_systemLanguage = MachineLanguage();
+        }
+
+        private static SystemLanguage MachineLanguage()
+        {
+            switch (CultureInfo.CurrentUICulture.TwoLetterISOLanguageName)
+            {
+                case "en":
+                    return SystemLanguage.English;
+                case "id":
+                    return SystemLanguage.Indonesian;
+                case "ja":
+                    return SystemLanguage.Japanese;
+                default:
+                    return SystemLanguage.Unknown;
+            }
+        }
     }
 }

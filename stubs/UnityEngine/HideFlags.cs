@@ -1,7 +1,9 @@
+// Stand-in for the Unity engine's HideFlags: editor-only flags, kept as set.
 namespace UnityEngine
 {
     public enum HideFlags
     {
-        DontSave,
+        None = 0,
+        DontSave = 52,
     }
 }

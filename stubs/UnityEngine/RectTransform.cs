@@ -1,18 +1,130 @@
+// Stand-in for the Unity engine's RectTransform: a UI rectangle placed by anchors, pivot, anchoredPosition and sizeDelta inside its parent's rectangle.
 using System;
 
 namespace UnityEngine
 {
+    /// <summary>
+    /// As in Unity, the rectangle is sizeDelta plus the parent's size times the anchors' spread,
+    /// and localPosition is the anchor reference point plus anchoredPosition; a parent without a
+    /// RectTransform counts as an empty rectangle at its origin.
+    /// </summary>
     public sealed class RectTransform : UnityEngine.Transform
     {
-        public Vector2 anchoredPosition { get { throw new NotImplementedException(); } set { } }
-        public Vector2 pivot { get { throw new NotImplementedException(); } set { } }
-        public Rect rect { get { throw new NotImplementedException(); } }
-        public Vector2 sizeDelta { get { throw new NotImplementedException(); } set { } }
-        public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size) { throw new NotImplementedException(); }
+        private Vector2 m_anchorMin;
+        private Vector2 m_anchorMax;
+        private Vector2 m_anchoredPosition;
+        private Vector2 m_sizeDelta;
+        private Vector2 m_pivot;
+
+        public RectTransform()
+        {
+            m_anchorMin = Make(0.5f, 0.5f);
+            m_anchorMax = Make(0.5f, 0.5f);
+            m_pivot = Make(0.5f, 0.5f);
+            m_sizeDelta = Make(100f, 100f);
+        }
+
+        public Vector2 anchorMin
+        {
+            get { return m_anchorMin; }
+            set { m_anchorMin = value; }
+        }
+
+        public Vector2 anchorMax
+        {
+            get { return m_anchorMax; }
+            set { m_anchorMax = value; }
+        }
+
+        public Vector2 anchoredPosition
+        {
+            get { return m_anchoredPosition; }
+            set { m_anchoredPosition = value; }
+        }
+
+        public Vector2 sizeDelta
+        {
+            get { return m_sizeDelta; }
+            set { m_sizeDelta = value; }
+        }
+
+        public Vector2 pivot
+        {
+            get { return m_pivot; }
+            set { m_pivot = value; }
+        }
+
+        public Rect rect
+        {
+            get { throw new NotImplementedException(); }
+        }
+
+        public override Vector3 localPosition
+        {
+            get
+            {
+                Vector2 reference = AnchorReference();
+                return Make(reference.x + m_anchoredPosition.x, reference.y + m_anchoredPosition.y, base.localPosition.z);
+            }
+            set
+            {
+                Vector2 reference = AnchorReference();
+                m_anchoredPosition = Make(value.x - reference.x, value.y - reference.y);
+                base.localPosition = Make(0f, 0f, value.z);
+            }
+        }
+
+        public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size)
+        {
+            Vector2 parentSize = ParentRect(true);
+            if (axis == Axis.Horizontal)
+            {
+                m_sizeDelta.x = size - parentSize.x * (m_anchorMax.x - m_anchorMin.x);
+            }
+            else
+            {
+                m_sizeDelta.y = size - parentSize.y * (m_anchorMax.y - m_anchorMin.y);
+            }
+        }
+
+        /// <summary>
+        /// The rectangle's corner (or, with size, its width and height) in local space.
+        /// </summary>
+        internal Vector2 RectValues(bool size)
+        {
+            Vector2 parentSize = ParentRect(true);
+            float width = parentSize.x * (m_anchorMax.x - m_anchorMin.x) + m_sizeDelta.x;
+            float height = parentSize.y * (m_anchorMax.y - m_anchorMin.y) + m_sizeDelta.y;
+            return size ? Make(width, height) : Make(-m_pivot.x * width, -m_pivot.y * height);
+        }
+
+        private Vector2 ParentRect(bool size)
+        {
+            RectTransform parentRect = m_parent as RectTransform;
+            return parentRect == null ? default(Vector2) : parentRect.RectValues(size);
+        }
+
+        private Vector2 AnchorReference()
+        {
+            Vector2 corner = ParentRect(false);
+            Vector2 size = ParentRect(true);
+            return Make(
+                corner.x + size.x * (m_anchorMin.x + (m_anchorMax.x - m_anchorMin.x) * m_pivot.x),
+                corner.y + size.y * (m_anchorMin.y + (m_anchorMax.y - m_anchorMin.y) * m_pivot.y));
+        }
+
+        private static Vector2 Make(float x, float y)
+        {
+            Vector2 result = default(Vector2);
+            result.x = x;
+            result.y = y;
+            return result;
+        }
 
         public enum Axis
         {
             Horizontal,
+            Vertical,
         }
     }
 }

@@ -1,7 +1,8 @@
+// Stand-in for the Unity engine's ScreenOrientation.
 namespace UnityEngine
 {
     public enum ScreenOrientation
     {
-        Portrait,
+        Portrait = 1,
     }
 }

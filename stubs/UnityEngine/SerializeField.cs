@@ -1,9 +1,8 @@
-using System;
-
+// Stand-in for the Unity engine's SerializeField: a private field that Instantiate copies.
 namespace UnityEngine
 {
+    [System.AttributeUsage(System.AttributeTargets.Field)]
     public sealed class SerializeField : System.Attribute
     {
-        public SerializeField() { throw new NotImplementedException(); }
     }
 }

@@ -1,13 +1,53 @@
+// Stand-in for the Unity engine's Sprite: the art is missing, so every sprite is a blank placeholder that keeps its name.
 using System;
 
 namespace UnityEngine
 {
+    /// <summary>
+    /// A blank sprite is 100 by 100 pixels (the size of a new UI image) at 100 pixels a unit,
+    /// with its pivot in the middle.
+    /// </summary>
     public sealed class Sprite : UnityEngine.Object
     {
-        public Bounds bounds { get { throw new NotImplementedException(); } }
-        public Vector2 pivot { get { throw new NotImplementedException(); } }
-        public float pixelsPerUnit { get { throw new NotImplementedException(); } }
-        public Texture2D texture { get { throw new NotImplementedException(); } }
-        public Rect textureRect { get { throw new NotImplementedException(); } }
+        private const int c_size = 100;
+        private readonly Texture2D m_texture;
+
+        internal Sprite(string name)
+        {
+            this.name = name;
+            m_texture = new Texture2D(c_size, c_size);
+            m_texture.name = name;
+        }
+
+        public Texture2D texture
+        {
+            get { return m_texture; }
+        }
+
+        public float pixelsPerUnit
+        {
+            get { return c_size; }
+        }
+
+        public Vector2 pivot
+        {
+            get
+            {
+                Vector2 pivot = default(Vector2);
+                pivot.x = m_texture.width * 0.5f;
+                pivot.y = m_texture.height * 0.5f;
+                return pivot;
+            }
+        }
+
+        public Bounds bounds
+        {
+            get { return new Bounds(Transform.Make(0f, 0f, 0f), Transform.Make(m_texture.width / pixelsPerUnit, m_texture.height / pixelsPerUnit, 0f)); }
+        }
+
+        public Rect textureRect
+        {
+            get { throw new NotImplementedException(); }
+        }
     }
 }

@@ -1,9 +1,13 @@
-using System;
-
+// Stand-in for the Unity engine's WaitForSeconds: a coroutine waits this long in scaled time.
 namespace UnityEngine
 {
     public sealed class WaitForSeconds : UnityEngine.YieldInstruction
     {
-        public WaitForSeconds(float seconds) { throw new NotImplementedException(); }
+        internal readonly float m_seconds;
+
+        public WaitForSeconds(float seconds)
+        {
+            m_seconds = seconds;
+        }
     }
 }

@@ -1,9 +1,8 @@
-using System;
-
+// Stand-in for Unity's UI event system RaycastResult: an object under the finger.
 namespace UnityEngine.EventSystems
 {
     public struct RaycastResult
     {
-        public GameObject gameObject { get { throw new NotImplementedException(); } set { } }
+        public GameObject gameObject { get; set; }
     }
 }
