@@ -1,10 +1,33 @@
-using System;
-
+// Stand-in for the Unity engine's Bounds: an axis-aligned box from its centre and size.
 namespace UnityEngine
 {
     public struct Bounds
     {
-        public Bounds(Vector3 center, Vector3 size) { throw new NotImplementedException(); }
-        public Vector3 size { get { throw new NotImplementedException(); } }
+        private Vector3 m_center;
+        private Vector3 m_extents;
+
+        public Bounds(Vector3 center, Vector3 size)
+        {
+            m_center = center;
+            m_extents = size * 0.5f;
+        }
+
+        public Vector3 center
+        {
+            get { return m_center; }
+            set { m_center = value; }
+        }
+
+        public Vector3 size
+        {
+            get { return m_extents * 2f; }
+            set { m_extents = value * 0.5f; }
+        }
+
+        public Vector3 extents
+        {
+            get { return m_extents; }
+            set { m_extents = value; }
+        }
     }
 }

@@ -1,9 +1,14 @@
-using System;
-
+// Stand-in for the Unity engine's BoxCollider2D: a box shape of a given size.
 namespace UnityEngine
 {
     public sealed class BoxCollider2D : UnityEngine.Collider2D
     {
-        public Vector2 size { get { throw new NotImplementedException(); } set { } }
+        private Vector2 m_size = new Vector2(1f, 1f);
+
+        public Vector2 size
+        {
+            get { return m_size; }
+            set { m_size = value; }
+        }
     }
 }

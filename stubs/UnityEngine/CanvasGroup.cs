@@ -1,10 +1,34 @@
-using System;
-
+// Stand-in for the Unity engine's CanvasGroup: alpha, raycast blocking and interactability for a UI subtree.
 namespace UnityEngine
 {
     public sealed class CanvasGroup : UnityEngine.Behaviour
     {
-        public float alpha { get { throw new NotImplementedException(); } set { } }
-        public bool blocksRaycasts { get { throw new NotImplementedException(); } set { } }
+        private float m_alpha = 1f;
+        private bool m_blocksRaycasts = true;
+        private bool m_interactable = true;
+
+        public float alpha
+        {
+            get { return m_alpha; }
+            set { m_alpha = Mathf.Clamp01(value); }
+        }
+
+        /// <summary>
+        /// False lets pointer events pass through every graphic below this group.
+        /// </summary>
+        public bool blocksRaycasts
+        {
+            get { return m_blocksRaycasts; }
+            set { m_blocksRaycasts = value; }
+        }
+
+        /// <summary>
+        /// False makes every Selectable below this group non-interactable.
+        /// </summary>
+        public bool interactable
+        {
+            get { return m_interactable; }
+            set { m_interactable = value; }
+        }
     }
 }

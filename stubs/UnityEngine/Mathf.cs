@@ -1,16 +1,122 @@
+// Stand-in for the Unity engine's Mathf: float maths with Unity's rounding, clamping and comparison rules.
 using System;
 
 namespace UnityEngine
 {
     public static class Mathf
     {
-        public const float Rad2Deg = default;  // TODO
-        public static float Atan2(float y, float x) { throw new NotImplementedException(); }
-        public static int CeilToInt(float f) { throw new NotImplementedException(); }
-        public static float Clamp(float value, float min, float max) { throw new NotImplementedException(); }
-        public static int Clamp(int value, int min, int max) { throw new NotImplementedException(); }
-        public static float Clamp01(float value) { throw new NotImplementedException(); }
-        public static float Floor(float f) { throw new NotImplementedException(); }
-        public static int Min(int a, int b) { throw new NotImplementedException(); }
+        public const float PI = (float)Math.PI;
+        public const float Deg2Rad = PI / 180f;
+        public const float Rad2Deg = 180f / PI;
+
+        public static float Abs(float f)
+        {
+            return Math.Abs(f);
+        }
+
+        public static int Abs(int value)
+        {
+            return Math.Abs(value);
+        }
+
+        public static float Sign(float f)
+        {
+            return f >= 0f ? 1f : -1f;
+        }
+
+        public static float Min(float a, float b)
+        {
+            return a < b ? a : b;
+        }
+
+        public static int Min(int a, int b)
+        {
+            return a < b ? a : b;
+        }
+
+        public static float Max(float a, float b)
+        {
+            return a > b ? a : b;
+        }
+
+        public static int Max(int a, int b)
+        {
+            return a > b ? a : b;
+        }
+
+        public static float Atan2(float y, float x)
+        {
+            return (float)Math.Atan2(y, x);
+        }
+
+        public static float Floor(float f)
+        {
+            return (float)Math.Floor(f);
+        }
+
+        public static float Ceil(float f)
+        {
+            return (float)Math.Ceiling(f);
+        }
+
+        public static int FloorToInt(float f)
+        {
+            return (int)Math.Floor(f);
+        }
+
+        public static int CeilToInt(float f)
+        {
+            return (int)Math.Ceiling(f);
+        }
+
+        /// <summary>
+        /// Halves round to the even neighbour, as in Unity (2.5 gives 2, 3.5 gives 4).
+        /// </summary>
+        public static int RoundToInt(float f)
+        {
+            return (int)Math.Round(f);
+        }
+
+        public static float Clamp(float value, float min, float max)
+        {
+            if (value < min)
+            {
+                return min;
+            }
+            return value > max ? max : value;
+        }
+
+        public static int Clamp(int value, int min, int max)
+        {
+            if (value < min)
+            {
+                return min;
+            }
+            return value > max ? max : value;
+        }
+
+        public static float Clamp01(float value)
+        {
+            return Clamp(value, 0f, 1f);
+        }
+
+        public static float Lerp(float a, float b, float t)
+        {
+            return a + (b - a) * Clamp01(t);
+        }
+
+        public static float LerpUnclamped(float a, float b, float t)
+        {
+            return a + (b - a) * t;
+        }
+
+        /// <summary>
+        /// Equal within a millionth of the larger magnitude (and never closer than float.Epsilon * 8),
+        /// as in Unity.
+        /// </summary>
+        public static bool Approximately(float a, float b)
+        {
+            return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f);
+        }
     }
 }

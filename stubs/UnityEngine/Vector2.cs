@@ -1,18 +1,88 @@
+// Stand-in for the Unity engine's Vector2: a 2D vector with Unity's arithmetic and conversions.
 using System;
+using System.Globalization;
 
 namespace UnityEngine
 {
     public struct Vector2
     {
-        public Vector2(float x, float y) { throw new NotImplementedException(); }
         public float x;
         public float y;
-        public static Vector2 zero { get { throw new NotImplementedException(); } }
-        public float magnitude { get { throw new NotImplementedException(); } }
-        public static Vector2 operator +(Vector2 a, Vector2 b) { throw new NotImplementedException(); }
-        public static Vector2 operator *(Vector2 a, float d) { throw new NotImplementedException(); }
-        public static Vector2 operator -(Vector2 a, Vector2 b) { throw new NotImplementedException(); }
-        public static implicit operator Vector2(Vector3 v) { throw new NotImplementedException(); }
-        public static implicit operator Vector3(Vector2 v) { throw new NotImplementedException(); }
+
+        public Vector2(float x, float y)
+        {
+            this.x = x;
+            this.y = y;
+        }
+
+        public static Vector2 zero
+        {
+            get { return new Vector2(0f, 0f); }
+        }
+
+        public static Vector2 one
+        {
+            get { return new Vector2(1f, 1f); }
+        }
+
+        public float magnitude
+        {
+            get { return (float)Math.Sqrt(x * x + y * y); }
+        }
+
+        public static Vector2 Lerp(Vector2 a, Vector2 b, float t)
+        {
+            return LerpUnclamped(a, b, Mathf.Clamp01(t));
+        }
+
+        public static Vector2 LerpUnclamped(Vector2 a, Vector2 b, float t)
+        {
+            return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
+        }
+
+        public static Vector2 operator +(Vector2 a, Vector2 b)
+        {
+            return new Vector2(a.x + b.x, a.y + b.y);
+        }
+
+        public static Vector2 operator -(Vector2 a, Vector2 b)
+        {
+            return new Vector2(a.x - b.x, a.y - b.y);
+        }
+
+        public static Vector2 operator -(Vector2 a)
+        {
+            return new Vector2(-a.x, -a.y);
+        }
+
+        public static Vector2 operator *(Vector2 a, float d)
+        {
+            return new Vector2(a.x * d, a.y * d);
+        }
+
+        public static Vector2 operator *(float d, Vector2 a)
+        {
+            return new Vector2(a.x * d, a.y * d);
+        }
+
+        public static Vector2 operator /(Vector2 a, float d)
+        {
+            return new Vector2(a.x / d, a.y / d);
+        }
+
+        public static implicit operator Vector2(Vector3 v)
+        {
+            return new Vector2(v.x, v.y);
+        }
+
+        public static implicit operator Vector3(Vector2 v)
+        {
+            return new Vector3(v.x, v.y, 0f);
+        }
+
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
+        }
     }
 }

@@ -1,10 +1,34 @@
-using System;
-
+// Stand-in for the Unity engine's Vector4: a homogeneous vector for Matrix4x4 products.
 namespace UnityEngine
 {
     public struct Vector4
     {
-        public static implicit operator Vector2(Vector4 v) { throw new NotImplementedException(); }
-        public static implicit operator Vector4(Vector3 v) { throw new NotImplementedException(); }
+        public float x;
+        public float y;
+        public float z;
+        public float w;
+
+        public Vector4(float x, float y, float z, float w)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+            this.w = w;
+        }
+
+        public static implicit operator Vector4(Vector3 v)
+        {
+            return new Vector4(v.x, v.y, v.z, 0f);
+        }
+
+        public static implicit operator Vector3(Vector4 v)
+        {
+            return new Vector3(v.x, v.y, v.z);
+        }
+
+        public static implicit operator Vector2(Vector4 v)
+        {
+            return new Vector2(v.x, v.y);
+        }
     }
 }
