@@ -8,8 +8,11 @@ namespace UnityEngine
     {
         private static readonly List<Camera> s_cameras = new List<Camera>();
 
+        [SerializeField]
         private bool m_orthographic;
+        [SerializeField]
         private float m_orthographicSize = 5f;
+        [SerializeField]
         private Rect m_viewport = new Rect(0f, 0f, 1f, 1f);
 
         public Camera()

@@ -3,6 +3,7 @@ namespace UnityEngine
 {
     public class Collider2D : UnityEngine.Behaviour
     {
+        [SerializeField]
         private Vector2 m_offset;
 
         public Vector2 offset

@@ -1,9 +1,92 @@
+// Stand-in for the Unity engine's UnityEvent: a list of listeners called in the order they were added.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
-    public class UnityEvent
+    public abstract class UnityEventBase
     {
-        public void AddListener(UnityAction call) { throw new NotImplementedException(); }
+        private List<Delegate> m_calls = new List<Delegate>();
+
+        public void RemoveAllListeners()
+        {
+            m_calls.Clear();
+        }
+
+        /// <summary>
+        /// The copy that Instantiate gives a cloned component: the same listeners, each rebound to
+        /// remapTarget(its target), so that a listener on an object inside the clone calls the clone.
+        /// </summary>
+        internal UnityEventBase CloneWithTargets(Func<object, object> remapTarget)
+        {
+            UnityEventBase clone = (UnityEventBase)MemberwiseClone();
+            clone.m_calls = new List<Delegate>();
+            foreach (Delegate call in m_calls)
+            {
+                object target = call.Target == null ? null : remapTarget(call.Target);
+                clone.m_calls.Add(target == call.Target ? call : Delegate.CreateDelegate(call.GetType(), target, call.Method));
+            }
+            return clone;
+        }
+
+        protected void AddCall(Delegate call)
+        {
+            m_calls.Add(call);
+        }
+
+        protected void RemoveCall(Delegate call)
+        {
+            m_calls.RemoveAll(existing => existing.Equals(call));
+        }
+
+        /// <summary>
+        /// Listeners added or removed by a listener take effect from the next Invoke.
+        /// </summary>
+        protected Delegate[] GetCalls()
+        {
+            return m_calls.ToArray();
+        }
+    }
+
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call)
+        {
+            AddCall(call);
+        }
+
+        public void RemoveListener(UnityAction call)
+        {
+            RemoveCall(call);
+        }
+
+        public void Invoke()
+        {
+            foreach (Delegate call in GetCalls())
+            {
+                ((UnityAction)call)();
+            }
+        }
+    }
+
+    public abstract class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call)
+        {
+            AddCall(call);
+        }
+
+        public void RemoveListener(UnityAction<T0> call)
+        {
+            RemoveCall(call);
+        }
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (Delegate call in GetCalls())
+            {
+                ((UnityAction<T0>)call)(arg0);
+            }
+        }
     }
 }

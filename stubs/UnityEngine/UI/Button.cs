@@ -1,12 +1,29 @@
-using System;
+// Stand-in for the Unity engine's UI Button: a pointer click invokes onClick.
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class Button : UnityEngine.UI.Selectable
+    public class Button : UnityEngine.UI.Selectable, IPointerClickHandler
     {
-        public Button.ButtonClickedEvent onClick { get { throw new NotImplementedException(); } set { } }
+        [SerializeField]
+        private Button.ButtonClickedEvent m_onClick = new Button.ButtonClickedEvent();
 
-        public class ButtonClickedEvent : UnityEngine.Events.UnityEvent
+        public Button.ButtonClickedEvent onClick
+        {
+            get { return m_onClick; }
+            set { m_onClick = value; }
+        }
+
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (AcceptsClick())
+            {
+                m_onClick.Invoke();
+            }
+        }
+
+        public class ButtonClickedEvent : UnityEvent
         {
         }
     }

@@ -1,9 +1,16 @@
-using System;
-
+// Stand-in for the Unity engine's UI CanvasScaler: how a canvas scales with the screen (0 matches
+// width, 1 height); nothing is drawn here, so the choice is only kept.
 namespace UnityEngine.UI
 {
     public class CanvasScaler : UnityEngine.EventSystems.UIBehaviour
     {
-        public float matchWidthOrHeight { get { throw new NotImplementedException(); } set { } }
+        [SerializeField]
+        private float m_matchWidthOrHeight;
+
+        public float matchWidthOrHeight
+        {
+            get { return m_matchWidthOrHeight; }
+            set { m_matchWidthOrHeight = value; }
+        }
     }
 }

@@ -1,13 +1,47 @@
-using System;
-
+// Stand-in for the Unity engine's UI Graphic: the colour and raycast switch of a drawn UI element.
 namespace UnityEngine.UI
 {
+    [RequireComponent(typeof(CanvasRenderer))]
     public abstract class Graphic : UnityEngine.EventSystems.UIBehaviour
     {
-        public Canvas canvas { get { throw new NotImplementedException(); } }
-        public virtual Color color { get { throw new NotImplementedException(); } set { } }
-        public bool raycastTarget { get { throw new NotImplementedException(); } set { } }
-        public RectTransform rectTransform { get { throw new NotImplementedException(); } }
-        public virtual void SetNativeSize() { throw new NotImplementedException(); }
+        [SerializeField]
+        private Color m_color = Color.white;
+        [SerializeField]
+        private bool m_raycastTarget = true;
+
+        /// <summary>
+        /// The nearest Canvas above (or on) this object.
+        /// </summary>
+        public Canvas canvas
+        {
+            get { return GetComponentInParent<Canvas>(); }
+        }
+
+        public virtual Color color
+        {
+            get { return m_color; }
+            set { m_color = value; }
+        }
+
+        /// <summary>
+        /// False lets pointer events pass through this graphic to what lies below it.
+        /// </summary>
+        public bool raycastTarget
+        {
+            get { return m_raycastTarget; }
+            set { m_raycastTarget = value; }
+        }
+
+        public RectTransform rectTransform
+        {
+            get { return transform as RectTransform; }
+        }
+
+        /// <summary>
+        /// A plain graphic has no content to take its size from.
+        /// </summary>
+        public virtual void SetNativeSize()
+        {
+        }
     }
 }

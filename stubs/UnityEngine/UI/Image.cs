@@ -1,10 +1,40 @@
-using System;
-
+// Stand-in for the Unity engine's UI Image: shows a sprite, optionally partly filled.
 namespace UnityEngine.UI
 {
     public class Image : UnityEngine.UI.MaskableGraphic
     {
-        public float fillAmount { get { throw new NotImplementedException(); } set { } }
-        public Sprite sprite { get { throw new NotImplementedException(); } set { } }
+        [SerializeField]
+        private Sprite m_sprite;
+        [SerializeField]
+        private float m_fillAmount = 1f;
+
+        public Sprite sprite
+        {
+            get { return m_sprite; }
+            set { m_sprite = value; }
+        }
+
+        public float fillAmount
+        {
+            get { return m_fillAmount; }
+            set { m_fillAmount = Mathf.Clamp01(value); }
+        }
+
+        /// <summary>
+        /// Sizes the rectangle to the sprite's pixels scaled by the canvas's reference pixels per unit
+        /// over the sprite's pixels per unit; nothing without a sprite.
+        /// </summary>
+        public override void SetNativeSize()
+        {
+            if (m_sprite == null)
+            {
+                return;
+            }
+            Canvas parentCanvas = canvas;
+            float referencePixelsPerUnit = parentCanvas != null ? parentCanvas.referencePixelsPerUnit : 100f;
+            float scale = referencePixelsPerUnit / m_sprite.pixelsPerUnit;
+            Rect pixels = m_sprite.textureRect;
+            rectTransform.sizeDelta = new Vector2(pixels.width * scale, pixels.height * scale);
+        }
     }
 }

@@ -1,9 +1,43 @@
-using System;
-
+// Stand-in for the Unity engine's UI Selectable: the interactable switch shared by buttons and toggles.
 namespace UnityEngine.UI
 {
     public class Selectable : UnityEngine.EventSystems.UIBehaviour
     {
-        public bool interactable { get { throw new NotImplementedException(); } set { } }
+        [SerializeField]
+        private bool m_interactable = true;
+
+        public bool interactable
+        {
+            get { return m_interactable; }
+            set { m_interactable = value; }
+        }
+
+        /// <summary>
+        /// Interactable only while its own switch and every enabled CanvasGroup above it allow it.
+        /// </summary>
+        public virtual bool IsInteractable()
+        {
+            if (!m_interactable)
+            {
+                return false;
+            }
+            for (Transform parent = transform; parent != null; parent = parent.parent)
+            {
+                CanvasGroup group = parent.GetComponent<CanvasGroup>();
+                if (group != null && group.enabled && !group.interactable)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// A pointer click acts only on an enabled selectable on an active object that is interactable.
+        /// </summary>
+        protected bool AcceptsClick()
+        {
+            return enabled && gameObject.activeInHierarchy && IsInteractable();
+        }
     }
 }

@@ -1,9 +1,18 @@
-using System;
-
+// Stand-in for the Unity engine's UI Text: a string shown on screen (the look command prints it).
 namespace UnityEngine.UI
 {
     public class Text : UnityEngine.UI.MaskableGraphic
     {
-        public virtual string text { get { throw new NotImplementedException(); } set { } }
+        [SerializeField]
+        private string m_text = string.Empty;
+
+        /// <summary>
+        /// Null is kept as the empty string, as in Unity.
+        /// </summary>
+        public virtual string text
+        {
+            get { return m_text; }
+            set { m_text = value ?? string.Empty; }
+        }
     }
 }

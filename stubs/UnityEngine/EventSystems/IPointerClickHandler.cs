@@ -1,0 +1,7 @@
+namespace UnityEngine.EventSystems
+{
+    public interface IPointerClickHandler : UnityEngine.EventSystems.IEventSystemHandler
+    {
+        void OnPointerClick(PointerEventData eventData);
+    }
+}
