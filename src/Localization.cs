@@ -1,10 +1,69 @@
 using System;
+using System.Collections.Generic;
+using Mercury.Util;
+using UnityEngine;
 
+/// <summary>
+/// The game's texts in one language. The "localization" data file maps each key to its text per
+/// language id ({"key": {"id": "...", "en": "...", "ja": "..."}}); Get answers in the language set
+/// last, and a key without a text in that language comes back as the key itself.
+/// </summary>
 public class Localization
 {
-    public string id;
+    private const string DATA_NAME = "localization";
+
+    private static JSONObject s_table;
+    private static Localization s_current;
+
+    public readonly string id;
+    private readonly Dictionary<string, string> m_texts;
+
     public static event Action<Localization> onChangeLanguage;
-    public static string Get(string key) { throw new NotImplementedException(); }
-    public static void Init(string language) { throw new NotImplementedException(); }
-    public static void SetLanguage(string language) { throw new NotImplementedException(); }
+
+    private Localization(string language, JSONObject table)
+    {
+        id = language;
+        m_texts = new Dictionary<string, string>();
+        for (int i = 0; i < table.Count; i++)
+        {
+            var text = table[i][language];
+            if (text != null && text.type == JSONObject.Type.STRING)
+            {
+                m_texts[table.keys[i]] = text.str;
+            }
+        }
+    }
+
+    public static string Get(string key)
+    {
+        string text;
+        if (s_current == null || key == null || !s_current.m_texts.TryGetValue(key, out text))
+        {
+            return key;
+        }
+        return text;
+    }
+
+    /// <summary>
+    /// Reads the data file again (a downloaded bundle may have replaced it) and sets the language.
+    /// </summary>
+    public static void Init(string language)
+    {
+        s_table = null;
+        SetLanguage(language);
+    }
+
+    public static void SetLanguage(string language)
+    {
+        if (s_table == null)
+        {
+            s_table = new JSONObject(ResourceManager.Load<TextAsset>(DATA_NAME).text);
+        }
+
+        s_current = new Localization(language, s_table);
+        if (onChangeLanguage != null)
+        {
+            onChangeLanguage(s_current);
+        }
+    }
 }
