@@ -1,18 +1,88 @@
 using System;
 using UnityEngine;
 
+/// <summary>
+/// A reward of one kind and amount. Name and description are localization keys. Without a
+/// validator the reward is always valid and keeps no claimed state, as the entries of a grouped or
+/// random reward do: their parent's validator rules them.
+/// </summary>
 public abstract class BaseReward : IReward
 {
-    public BaseReward(string id, string name, string desc, Sprite icon, int amount, bool canDouble) { throw new NotImplementedException(); }
-    public BaseReward(string id, string name, string desc, Sprite icon, int amount, bool canDouble, IValidator validator) { throw new NotImplementedException(); }
-    public int Amount { get { throw new NotImplementedException(); } }
-    public bool CanDouble { get { throw new NotImplementedException(); } }
-    public RewardValidity Validity { get { throw new NotImplementedException(); } }
+    private readonly string m_id;
+    private readonly string m_name;
+    private readonly string m_desc;
+    private readonly Sprite m_icon;
+    private readonly int m_amount;
+    private readonly bool m_canDouble;
+    private readonly IValidator m_validator;
+
+    public BaseReward(string id, string name, string desc, Sprite icon, int amount, bool canDouble)
+        : this(id, name, desc, icon, amount, canDouble, null)
+    {
+    }
+
+    public BaseReward(string id, string name, string desc, Sprite icon, int amount, bool canDouble, IValidator validator)
+    {
+        m_id = id;
+        m_name = name;
+        m_desc = desc;
+        m_icon = icon;
+        m_amount = amount;
+        m_canDouble = canDouble;
+        m_validator = validator;
+    }
+
     public abstract event Action<int> onClaim;
+
+    public string Id
+    {
+        get { return m_id; }
+    }
+
+    public string Name
+    {
+        get { return Localization.Get(m_name); }
+    }
+
+    public string Description
+    {
+        get { return Localization.Get(m_desc); }
+    }
+
+    public Sprite Icon
+    {
+        get { return m_icon; }
+    }
+
+    public int Amount
+    {
+        get { return m_amount; }
+    }
+
+    public bool CanDouble
+    {
+        get { return m_canDouble; }
+    }
+
+    public RewardValidity Validity
+    {
+        get
+        {
+            if (m_validator == null)
+            {
+                return RewardValidity.ValidToClaim;
+            }
+            return m_validator.CheckValidity(m_id);
+        }
+    }
+
     public abstract bool Claim(bool isDouble);
-    public void SaveClaimedState() { throw new NotImplementedException(); }
-    public string Id { get { throw new NotImplementedException(); } }
-    public string Name { get { throw new NotImplementedException(); } }
-    public string Description { get { throw new NotImplementedException(); } }
-    public Sprite Icon { get { throw new NotImplementedException(); } }
+
+    public void SaveClaimedState()
+    {
+        if (m_validator != null)
+        {
+            m_validator.SaveClaimedState(m_id);
+        }
+    }
 }

@@ -1,7 +1,122 @@
-using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Mercury.Util;
 
+/// <summary>
+/// A kind of customer named in the spawn tables, from the "customer" data file: its prefab, how
+/// many seconds it waits for its order (patience) and the money it pays on top of the order's
+/// ingredients (payment). Each kind keeps a pool of the customer objects made from its prefab.
+/// </summary>
 public class Customer
 {
-    public static void ClearPool() { throw new NotImplementedException(); }
-    public static void Init() { throw new NotImplementedException(); }
+    private static Dictionary<string, Customer> s_customers;
+    private static bool s_isInitialized;
+
+    private readonly string m_id;
+    private readonly string m_prefabName;
+    private readonly float m_patience;
+    private readonly int m_payment;
+    private readonly List<GameObject> m_pool = new List<GameObject>();
+
+    private Customer(JSONObject data)
+    {
+        m_id = data["customer_id"].str;
+        m_prefabName = data["prefab"].str;
+        m_patience = data["patience"].f;
+        m_payment = (int) data["payment"].i;
+    }
+
+    #region Static
+
+    public static Customer Get(string id)
+    {
+        if (!s_isInitialized)
+        {
+            Init();
+        }
+
+        Customer customer = null;
+        s_customers.TryGetValue(id, out customer);
+        return customer;
+    }
+
+    public static void Init()
+    {
+        var data = ResourceManager.Load<TextAsset>("customer");
+        var json = new JSONObject(data.text);
+
+        s_customers = new Dictionary<string, Customer>();
+        for (int i = 0; i < json.Count; i++)
+        {
+            var customer = new Customer(json[i]);
+            s_customers.Add(customer.Id, customer);
+        }
+
+        s_isInitialized = true;
+    }
+
+    /// <summary>
+    /// Destroys every pooled customer object of every kind.
+    /// </summary>
+    public static void ClearPool()
+    {
+        if (!s_isInitialized)
+        {
+            return;
+        }
+
+        foreach (var customer in s_customers.Values)
+        {
+            for (int i = 0; i < customer.m_pool.Count; i++)
+            {
+                if (customer.m_pool[i] != null)
+                {
+                    Object.Destroy(customer.m_pool[i]);
+                }
+            }
+            customer.m_pool.Clear();
+        }
+    }
+
+    #endregion
+
+    public string Id
+    {
+        get { return m_id; }
+    }
+
+    public GameObject Prefab
+    {
+        get { return ResourceManager.Load<GameObject>(m_prefabName); }
+    }
+
+    public float Patience
+    {
+        get { return m_patience; }
+    }
+
+    public int Payment
+    {
+        get { return m_payment; }
+    }
+
+    /// <summary>
+    /// An inactive pooled object of this kind, activated again, or a new one from the prefab when
+    /// every pooled one is in use. A customer object goes back to the pool by being deactivated.
+    /// </summary>
+    public GameObject Obtain()
+    {
+        for (int i = 0; i < m_pool.Count; i++)
+        {
+            if (m_pool[i] != null && !m_pool[i].activeInHierarchy)
+            {
+                m_pool[i].SetActive(true);
+                return m_pool[i];
+            }
+        }
+
+        var customerObject = (GameObject) Object.Instantiate(Prefab);
+        m_pool.Add(customerObject);
+        return customerObject;
+    }
 }

@@ -1,21 +1,45 @@
-using System;
+using System.Collections.Generic;
 using UnityEngine;
+using Mercury.Util;
 
-public class DummyCollectionBook : ICollectionBook
+/// <summary>
+/// A collection entry that a stage unlocks and that belongs to no book the stage looks up
+/// ("dummy_collection_book" data file): each stands in for the photo of the same id, whose unlocked
+/// state it shares, and gives the notification its name and picture.
+/// </summary>
+public class DummyCollectionBook : BaseCollectionBook
 {
-    public static DummyCollectionBook Get(string id) { throw new NotImplementedException(); }
-    public static void Init() { throw new NotImplementedException(); }
-    public string Id { get { throw new NotImplementedException(); } }
-    public string GroupName { get { throw new NotImplementedException(); } }
-    public string Name { get { throw new NotImplementedException(); } }
-    public string Description { get { throw new NotImplementedException(); } }
-    public Sprite Icon { get { throw new NotImplementedException(); } }
-    public Sprite BigIcon { get { throw new NotImplementedException(); } }
-    public string IconString { get { throw new NotImplementedException(); } }
-    public string BigIconString { get { throw new NotImplementedException(); } }
-    public bool IsUnlocked { get { throw new NotImplementedException(); } }
-    public bool HasViewed { get { throw new NotImplementedException(); } }
-    public void Unlock() { throw new NotImplementedException(); }
-    public void UnloadBigIcon() { throw new NotImplementedException(); }
-    public void View() { throw new NotImplementedException(); }
+    private static Dictionary<string, DummyCollectionBook> s_books;
+    private static bool s_isInitialized;
+
+    private DummyCollectionBook(JSONObject data) : base(data)
+    {
+    }
+
+    public static DummyCollectionBook Get(string id)
+    {
+        if (!s_isInitialized)
+        {
+            Init();
+        }
+
+        DummyCollectionBook book = null;
+        s_books.TryGetValue(id, out book);
+        return book;
+    }
+
+    public static void Init()
+    {
+        var data = ResourceManager.Load<TextAsset>("dummy_collection_book");
+        var json = new JSONObject(data.text);
+
+        s_books = new Dictionary<string, DummyCollectionBook>();
+        for (int i = 0; i < json.Count; i++)
+        {
+            var book = new DummyCollectionBook(json[i]);
+            s_books.Add(book.Id, book);
+        }
+
+        s_isInitialized = true;
+    }
 }

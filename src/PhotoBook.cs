@@ -1,21 +1,39 @@
-using System;
 using UnityEngine;
+using Mercury.Util;
 
-public class PhotoBook : ICollectionBook
+/// <summary>
+/// The photo book ("photo_book" data file), in file order. A photo is unlocked through the
+/// DummyCollectionBook entry of the same id that a stage names.
+/// </summary>
+public class PhotoBook : BaseCollectionBook
 {
-    public static PhotoBook[] GetAll() { throw new NotImplementedException(); }
-    public static void Init() { throw new NotImplementedException(); }
-    public void Unlock() { throw new NotImplementedException(); }
-    public void UnloadBigIcon() { throw new NotImplementedException(); }
-    public string Id { get { throw new NotImplementedException(); } }
-    public string GroupName { get { throw new NotImplementedException(); } }
-    public string Name { get { throw new NotImplementedException(); } }
-    public string Description { get { throw new NotImplementedException(); } }
-    public Sprite Icon { get { throw new NotImplementedException(); } }
-    public Sprite BigIcon { get { throw new NotImplementedException(); } }
-    public string IconString { get { throw new NotImplementedException(); } }
-    public string BigIconString { get { throw new NotImplementedException(); } }
-    public bool IsUnlocked { get { throw new NotImplementedException(); } }
-    public bool HasViewed { get { throw new NotImplementedException(); } }
-    public void View() { throw new NotImplementedException(); }
+    private static PhotoBook[] s_bookList;
+    private static bool s_isInitialized;
+
+    private PhotoBook(JSONObject data) : base(data)
+    {
+    }
+
+    public static PhotoBook[] GetAll()
+    {
+        if (!s_isInitialized)
+        {
+            Init();
+        }
+        return s_bookList;
+    }
+
+    public static void Init()
+    {
+        var data = ResourceManager.Load<TextAsset>("photo_book");
+        var json = new JSONObject(data.text);
+
+        s_bookList = new PhotoBook[json.Count];
+        for (int i = 0; i < json.Count; i++)
+        {
+            s_bookList[i] = new PhotoBook(json[i]);
+        }
+
+        s_isInitialized = true;
+    }
 }

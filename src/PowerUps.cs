@@ -1,8 +1,40 @@
-using System;
-
+/// <summary>
+/// Power-ups bought with gold before a stage; the counts live in SaveGame.
+/// </summary>
 public static class PowerUps
 {
-    public static bool Buy(PowerUps.PowerUpType type) { throw new NotImplementedException(); }
+    public const int GOLD_PRICE = 9;
+
+    /// <summary>
+    /// Buys one for GOLD_PRICE gold. Short of gold it spends nothing and returns false; the caller
+    /// (StartGameConfirmationDialog) then asks for the gold offer.
+    /// </summary>
+    public static bool Buy(PowerUps.PowerUpType type)
+    {
+        if (SaveGame.gold < GOLD_PRICE)
+        {
+            return false;
+        }
+
+        SaveGame.autoSave = false;
+        SaveGame.gold -= GOLD_PRICE;
+        switch (type)
+        {
+            case PowerUpType.OCHA:
+                SaveGame.OchaCount += 1;
+                break;
+            case PowerUpType.MAGIC_HOURGLASS:
+                SaveGame.HourglassCount += 1;
+                break;
+            case PowerUpType.SERVING_BOT:
+                SaveGame.BotCount += 1;
+                break;
+        }
+        SaveGame.autoSave = true;
+        SaveGame.Save();
+
+        return true;
+    }
 
     public enum PowerUpType
     {

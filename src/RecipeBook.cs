@@ -1,23 +1,75 @@
-using System;
+using System.Collections.Generic;
 using UnityEngine;
+using Mercury.Util;
 
-public class RecipeBook : ICollectionBook
+/// <summary>
+/// The recipe of an ingredient ("recipe_book" data file). The serving table offers an ingredient
+/// only once its recipe is unlocked.
+/// </summary>
+public class RecipeBook : BaseCollectionBook
 {
-    public bool IsUnlocked { get { throw new NotImplementedException(); } }
-    public static RecipeBook Get(string id) { throw new NotImplementedException(); }
-    public static RecipeBook[] GetAll() { throw new NotImplementedException(); }
-    public static RecipeBook GetByIngredientId(string ingredientId) { throw new NotImplementedException(); }
-    public static void Init() { throw new NotImplementedException(); }
-    public void Unlock() { throw new NotImplementedException(); }
-    public void UnloadBigIcon() { throw new NotImplementedException(); }
-    public string Id { get { throw new NotImplementedException(); } }
-    public string GroupName { get { throw new NotImplementedException(); } }
-    public string Name { get { throw new NotImplementedException(); } }
-    public string Description { get { throw new NotImplementedException(); } }
-    public Sprite Icon { get { throw new NotImplementedException(); } }
-    public Sprite BigIcon { get { throw new NotImplementedException(); } }
-    public string IconString { get { throw new NotImplementedException(); } }
-    public string BigIconString { get { throw new NotImplementedException(); } }
-    public bool HasViewed { get { throw new NotImplementedException(); } }
-    public void View() { throw new NotImplementedException(); }
+    private static Dictionary<string, RecipeBook> s_books;
+    private static RecipeBook[] s_bookList;
+    private static bool s_isInitialized;
+
+    private readonly string m_ingredientId;
+
+    private RecipeBook(JSONObject data) : base(data)
+    {
+        m_ingredientId = data["ingredient_id"].str;
+    }
+
+    public static RecipeBook Get(string id)
+    {
+        if (!s_isInitialized)
+        {
+            Init();
+        }
+
+        RecipeBook book = null;
+        s_books.TryGetValue(id, out book);
+        return book;
+    }
+
+    public static RecipeBook[] GetAll()
+    {
+        if (!s_isInitialized)
+        {
+            Init();
+        }
+        return s_bookList;
+    }
+
+    /// <summary>
+    /// Null when no recipe is of that ingredient.
+    /// </summary>
+    public static RecipeBook GetByIngredientId(string ingredientId)
+    {
+        var books = GetAll();
+        for (int i = 0; i < books.Length; i++)
+        {
+            if (books[i].m_ingredientId.Equals(ingredientId))
+            {
+                return books[i];
+            }
+        }
+        return null;
+    }
+
+    public static void Init()
+    {
+        var data = ResourceManager.Load<TextAsset>("recipe_book");
+        var json = new JSONObject(data.text);
+
+        s_books = new Dictionary<string, RecipeBook>();
+        s_bookList = new RecipeBook[json.Count];
+        for (int i = 0; i < json.Count; i++)
+        {
+            var book = new RecipeBook(json[i]);
+            s_books.Add(book.Id, book);
+            s_bookList[i] = book;
+        }
+
+        s_isInitialized = true;
+    }
 }

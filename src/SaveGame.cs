@@ -22,6 +22,7 @@ public static class SaveGame
     public static bool GetWorldStatus(string worldId) { throw new NotImplementedException(); }
     public static double GetWorldTimestamp(string worldId) { throw new NotImplementedException(); }
     public static int GetWorldUpgradeLevel(string upgradeId) { throw new NotImplementedException(); }
+    public static int GetIngredientUpgradeLevel(string ingredientId) { throw new NotImplementedException(); }
     public static void Load() { throw new NotImplementedException(); }
     public static void Reset() { throw new NotImplementedException(); }
     public static void Save() { throw new NotImplementedException(); }
@@ -29,5 +30,6 @@ public static class SaveGame
     public static void SetWorldStatus(string worldId, bool status) { throw new NotImplementedException(); }
     public static void SetWorldTimestamp(string worldId) { throw new NotImplementedException(); }
     public static void SetWorldUpgradeLevel(string upgradeId, int level) { throw new NotImplementedException(); }
+    public static void SetIngredientUpgradeLevel(string ingredientId, int level) { throw new NotImplementedException(); }
     public static void UseStamina(int amount) { throw new NotImplementedException(); }
 }
