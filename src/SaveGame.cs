@@ -1,33 +1,336 @@
 using System;
+using System.Collections.Generic;
+using Mercury.Util;
+using Mercury.Util.Storage;
 
+/// <summary>
+/// The player's progress, kept through Storage under "savegame". While autoSave is on, every change
+/// is written at once; callers that make several changes turn it off, change, turn it on and Save.
+/// </summary>
 public static class SaveGame
 {
-    public static bool autoSave;
-    public static int BotCount;
-    public static int gold;
-    public static int HourglassCount;
-    public static int latestStage;
-    public static int maxStamina;
-    public static int money;
-    public static int OchaCount;
-    public static int stamina;
-    public static float staminaRegenTime;
-    public static void AddStagePlayCount(string stageId, int amount) { throw new NotImplementedException(); }
-    public static void AddStamina(int amount) { throw new NotImplementedException(); }
-    public static void AddWorldHelpCount(string worldId, int amount) { throw new NotImplementedException(); }
-    public static void Convert() { throw new NotImplementedException(); }
-    public static int GetStagePlayCount(string stageId) { throw new NotImplementedException(); }
-    public static int GetStageScore(string stageId) { throw new NotImplementedException(); }
-    public static int GetWorldHelpCount(string worldId) { throw new NotImplementedException(); }
-    public static bool GetWorldStatus(string worldId) { throw new NotImplementedException(); }
-    public static double GetWorldTimestamp(string worldId) { throw new NotImplementedException(); }
-    public static int GetWorldUpgradeLevel(string upgradeId) { throw new NotImplementedException(); }
-    public static void Load() { throw new NotImplementedException(); }
-    public static void Reset() { throw new NotImplementedException(); }
-    public static void Save() { throw new NotImplementedException(); }
-    public static void SetStageScore(string stageId, int score) { throw new NotImplementedException(); }
-    public static void SetWorldStatus(string worldId, bool status) { throw new NotImplementedException(); }
-    public static void SetWorldTimestamp(string worldId) { throw new NotImplementedException(); }
-    public static void SetWorldUpgradeLevel(string upgradeId, int level) { throw new NotImplementedException(); }
-    public static void UseStamina(int amount) { throw new NotImplementedException(); }
+    private const string SAVE_KEY = "savegame";
+    private const int SAVE_VERSION = 1;
+    private const int MAX_STAMINA = 5;
+    private const double STAMINA_REGEN_DURATION = 600;
+
+    private static SaveData s_data = new SaveData();
+
+    public static bool autoSave = true;
+
+    #region Currencies and power-ups
+
+    public static int money
+    {
+        get { return s_data.Money; }
+        set
+        {
+            s_data.Money = value;
+            Changed();
+        }
+    }
+
+    public static int gold
+    {
+        get { return s_data.Gold; }
+        set
+        {
+            s_data.Gold = value;
+            Changed();
+        }
+    }
+
+    public static int OchaCount
+    {
+        get { return s_data.OchaCount; }
+        set
+        {
+            s_data.OchaCount = value;
+            Changed();
+        }
+    }
+
+    public static int HourglassCount
+    {
+        get { return s_data.HourglassCount; }
+        set
+        {
+            s_data.HourglassCount = value;
+            Changed();
+        }
+    }
+
+    public static int BotCount
+    {
+        get { return s_data.BotCount; }
+        set
+        {
+            s_data.BotCount = value;
+            Changed();
+        }
+    }
+
+    /// <summary>
+    /// The world map id of the stage the player has reached.
+    /// </summary>
+    public static int latestStage
+    {
+        get { return s_data.LatestStage; }
+        set
+        {
+            s_data.LatestStage = value;
+            Changed();
+        }
+    }
+
+    #endregion
+
+    #region Stamina
+
+    public static int maxStamina
+    {
+        get { return MAX_STAMINA; }
+    }
+
+    /// <summary>
+    /// Below maxStamina, one point comes back every STAMINA_REGEN_DURATION seconds of real time,
+    /// counted from the saved timestamp, so it also comes back while the game is closed. Gifts and
+    /// wins may raise it above the maximum; then nothing regenerates.
+    /// </summary>
+    public static int stamina
+    {
+        get
+        {
+            Regenerate();
+            return s_data.Stamina;
+        }
+    }
+
+    /// <summary>
+    /// Seconds left until the next point comes back; 0 while stamina is full.
+    /// </summary>
+    public static float staminaRegenTime
+    {
+        get
+        {
+            Regenerate();
+            if (s_data.Stamina >= MAX_STAMINA)
+            {
+                return 0f;
+            }
+            return (float) (s_data.StaminaTimestamp + STAMINA_REGEN_DURATION - TimeUtil.CurrentUnix);
+        }
+    }
+
+    public static void AddStamina(int amount)
+    {
+        Regenerate();
+        s_data.Stamina += amount;
+        Changed();
+    }
+
+    /// <summary>
+    /// Never goes below 0. Leaving a full stamina starts the countdown to the next point.
+    /// </summary>
+    public static void UseStamina(int amount)
+    {
+        Regenerate();
+        if (s_data.Stamina >= MAX_STAMINA)
+        {
+            s_data.StaminaTimestamp = TimeUtil.CurrentUnix;
+        }
+        s_data.Stamina = Math.Max(0, s_data.Stamina - amount);
+        Changed();
+    }
+
+    private static void Regenerate()
+    {
+        if (s_data.Stamina >= MAX_STAMINA)
+        {
+            return;
+        }
+
+        var points = (int) Math.Floor((TimeUtil.CurrentUnix - s_data.StaminaTimestamp) / STAMINA_REGEN_DURATION);
+        if (points > 0)
+        {
+            s_data.Stamina = Math.Min(MAX_STAMINA, s_data.Stamina + points);
+            s_data.StaminaTimestamp += points * STAMINA_REGEN_DURATION;
+            Changed();
+        }
+    }
+
+    #endregion
+
+    #region Stages
+
+    public static int GetStageScore(string stageId)
+    {
+        return GetValue(s_data.StageScores, stageId);
+    }
+
+    /// <summary>
+    /// Keeps the best score: a lower score leaves the saved one as it is.
+    /// </summary>
+    public static void SetStageScore(string stageId, int score)
+    {
+        if (score > GetStageScore(stageId))
+        {
+            s_data.StageScores[stageId] = score;
+            Changed();
+        }
+    }
+
+    public static int GetStagePlayCount(string stageId)
+    {
+        return GetValue(s_data.StagePlayCounts, stageId);
+    }
+
+    public static void AddStagePlayCount(string stageId, int amount)
+    {
+        s_data.StagePlayCounts[stageId] = GetStagePlayCount(stageId) + amount;
+        Changed();
+    }
+
+    #endregion
+
+    #region Worlds
+
+    public static bool GetWorldStatus(string worldId)
+    {
+        return GetValue(s_data.WorldStatus, worldId);
+    }
+
+    public static void SetWorldStatus(string worldId, bool status)
+    {
+        s_data.WorldStatus[worldId] = status;
+        Changed();
+    }
+
+    /// <summary>
+    /// The Unix time at which the world's unlock timer started; 0 when it never started.
+    /// </summary>
+    public static double GetWorldTimestamp(string worldId)
+    {
+        return GetValue(s_data.WorldTimestamps, worldId);
+    }
+
+    public static void SetWorldTimestamp(string worldId)
+    {
+        s_data.WorldTimestamps[worldId] = TimeUtil.CurrentUnix;
+        Changed();
+    }
+
+    public static int GetWorldHelpCount(string worldId)
+    {
+        return GetValue(s_data.WorldHelpCounts, worldId);
+    }
+
+    public static void AddWorldHelpCount(string worldId, int amount)
+    {
+        s_data.WorldHelpCounts[worldId] = GetWorldHelpCount(worldId) + amount;
+        Changed();
+    }
+
+    public static int GetWorldUpgradeLevel(string upgradeId)
+    {
+        return GetValue(s_data.WorldUpgradeLevels, upgradeId);
+    }
+
+    public static void SetWorldUpgradeLevel(string upgradeId, int level)
+    {
+        s_data.WorldUpgradeLevels[upgradeId] = level;
+        Changed();
+    }
+
+    #endregion
+
+    #region Storage
+
+    public static void Save()
+    {
+        s_data.Version = SAVE_VERSION;
+        Storage.Serialize(SAVE_KEY, s_data);
+    }
+
+    /// <summary>
+    /// Reads the stored save, or starts a new one (full stamina, nothing else) when there is none.
+    /// </summary>
+    public static void Load()
+    {
+        s_data = Storage.Deserialize<SaveData>(SAVE_KEY, null) ?? new SaveData();
+    }
+
+    /// <summary>
+    /// Brings a stored save of an older version up to the current one and writes it back; what the
+    /// older version did not store reads as its starting value (see SaveData).
+    /// </summary>
+    public static void Convert()
+    {
+        var data = Storage.Deserialize<SaveData>(SAVE_KEY, null);
+        if (data != null && data.Version < SAVE_VERSION)
+        {
+            data.Version = SAVE_VERSION;
+            Storage.Serialize(SAVE_KEY, data);
+        }
+    }
+
+    /// <summary>
+    /// Starts over: a new save replaces the stored one.
+    /// </summary>
+    public static void Reset()
+    {
+        s_data = new SaveData();
+        Save();
+    }
+
+    private static void Changed()
+    {
+        if (autoSave)
+        {
+            Save();
+        }
+    }
+
+    private static T GetValue<T>(Dictionary<string, T> values, string key)
+    {
+        T value;
+        values.TryGetValue(key, out value);
+        return value;
+    }
+
+    #endregion
+
+    /// <summary>
+    /// What is stored. A field missing from an older save keeps the starting value set here.
+    /// </summary>
+    [Serializable]
+    private class SaveData
+    {
+        public int Version { get; set; }
+        public int Money { get; set; }
+        public int Gold { get; set; }
+        public int OchaCount { get; set; }
+        public int HourglassCount { get; set; }
+        public int BotCount { get; set; }
+        public int LatestStage { get; set; }
+        public int Stamina { get; set; }
+        public double StaminaTimestamp { get; set; }
+        public Dictionary<string, int> StageScores { get; set; }
+        public Dictionary<string, int> StagePlayCounts { get; set; }
+        public Dictionary<string, bool> WorldStatus { get; set; }
+        public Dictionary<string, double> WorldTimestamps { get; set; }
+        public Dictionary<string, int> WorldHelpCounts { get; set; }
+        public Dictionary<string, int> WorldUpgradeLevels { get; set; }
+
+        public SaveData()
+        {
+            Stamina = MAX_STAMINA;
+            StageScores = new Dictionary<string, int>();
+            StagePlayCounts = new Dictionary<string, int>();
+            WorldStatus = new Dictionary<string, bool>();
+            WorldTimestamps = new Dictionary<string, double>();
+            WorldHelpCounts = new Dictionary<string, int>();
+            WorldUpgradeLevels = new Dictionary<string, int>();
+        }
+    }
 }
