@@ -1,6 +1,28 @@
-using System;
+using UnityEngine;
 
-public class HiddenSingleton<T> : UnityEngine.MonoBehaviour
+/// <summary>
+/// Instance is the first T found, or else a new T on a new GameObject hidden from the hierarchy.
+/// Subclasses that must outlive a scene load call DontDestroyOnLoad themselves.
+/// </summary>
+public class HiddenSingleton<T> : MonoBehaviour where T : Component
 {
-    public static T Instance { get { throw new NotImplementedException(); } }
+    private static T s_instance;
+
+    public static T Instance
+    {
+        get
+        {
+            if ((Object)s_instance == null)
+            {
+                s_instance = FindObjectOfType<T>();
+            }
+            if ((Object)s_instance == null)
+            {
+                GameObject gameObject = new GameObject(typeof(T).Name);
+                gameObject.hideFlags = HideFlags.HideInHierarchy;
+                s_instance = gameObject.AddComponent<T>();
+            }
+            return s_instance;
+        }
+    }
 }

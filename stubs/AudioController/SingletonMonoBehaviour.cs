@@ -1,6 +1,23 @@
-using System;
+// Stand-in for ClockStone Audio Toolkit's SingletonMonoBehaviour<T>: Instance finds the T in the scene, or creates one.
+using UnityEngine;
 
-public class SingletonMonoBehaviour<T> : UnityEngine.MonoBehaviour
+public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
 {
-    public static T Instance { get { throw new NotImplementedException(); } }
+    private static T s_instance;
+
+    public static T Instance
+    {
+        get
+        {
+            if ((Object)s_instance == null)
+            {
+                s_instance = FindObjectOfType<T>();
+            }
+            if ((Object)s_instance == null)
+            {
+                s_instance = new GameObject(typeof(T).Name).AddComponent<T>();
+            }
+            return s_instance;
+        }
+    }
 }

@@ -3,5 +3,6 @@ namespace UnityEngine
     public enum HideFlags
     {
         DontSave,
+        HideInHierarchy,
     }
 }

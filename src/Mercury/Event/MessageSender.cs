@@ -1,10 +1,21 @@
-using System;
+using UnityEngine;
 
 namespace Mercury.Event
 {
-    public class MessageSender : UnityEngine.MonoBehaviour
+    /// <summary>
+    /// Sends the message it holds, now, each time Send is called. The message stays with the sender
+    /// and is not released after dispatch: whoever sets messageToSend releases it.
+    /// </summary>
+    public class MessageSender : MonoBehaviour
     {
         public BaseMessage messageToSend;
-        public void Send() { throw new NotImplementedException(); }
+
+        public void Send()
+        {
+            if (messageToSend != null)
+            {
+                Messenger.Instance.Dispatch(messageToSend);
+            }
+        }
     }
 }

@@ -1,7 +1,30 @@
+using UnityEngine;
+
 namespace Mercury.Helper
 {
-    public class SingletonComponent<T> : UnityEngine.MonoBehaviour
+    /// <summary>
+    /// _Instance is the first T found, or else a new T on a new GameObject that survives scene loads.
+    /// </summary>
+    public class SingletonComponent<T> : MonoBehaviour where T : SingletonComponent<T>
     {
-        protected static SingletonComponent<T> _Instance;
+        private static T s_instance;
+
+        protected static SingletonComponent<T> _Instance
+        {
+            get
+            {
+                if ((Object)s_instance == null)
+                {
+                    s_instance = FindObjectOfType<T>();
+                }
+                if ((Object)s_instance == null)
+                {
+                    GameObject gameObject = new GameObject(typeof(T).Name);
+                    DontDestroyOnLoad(gameObject);
+                    s_instance = gameObject.AddComponent<T>();
+                }
+                return s_instance;
+            }
+        }
     }
 }

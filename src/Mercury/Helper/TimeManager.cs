@@ -1,12 +1,47 @@
-using System;
+using System.Collections.Generic;
 using Mercury.StatSystem;
+using UnityEngine;
 
 namespace Mercury.Helper
 {
+    /// <summary>
+    /// Time.timeScale is the product of the standing modifiers (1 with none).
+    /// </summary>
     public static class TimeManager
     {
-        public static BaseModifier ForceStop(bool stop) { throw new NotImplementedException(); }
-        public static void Remove(BaseModifier modifier) { throw new NotImplementedException(); }
-        public static void Reset() { throw new NotImplementedException(); }
+        private static List<BaseModifier> s_modifiers = new List<BaseModifier>();
+
+        /// <summary>
+        /// With stop true the returned modifier holds time at 0 until it is removed.
+        /// </summary>
+        public static BaseModifier ForceStop(bool stop)
+        {
+            BaseModifier modifier = new BaseModifier(stop ? 0f : 1f);
+            s_modifiers.Add(modifier);
+            Apply();
+            return modifier;
+        }
+
+        public static void Remove(BaseModifier modifier)
+        {
+            s_modifiers.Remove(modifier);
+            Apply();
+        }
+
+        public static void Reset()
+        {
+            s_modifiers.Clear();
+            Apply();
+        }
+
+        private static void Apply()
+        {
+            float scale = 1f;
+            foreach (BaseModifier modifier in s_modifiers)
+            {
+                scale *= modifier.Value;
+            }
+            Time.timeScale = scale;
+        }
     }
 }

@@ -1,20 +1,107 @@
 using System;
+using System.Collections.Generic;
+using UnityEngine;
 
 namespace Mercury.Helper
 {
+    /// <summary>
+    /// Counts up to duration on the player loop while started; Stop pauses it and Start goes on from
+    /// where it stopped. On reaching duration it stops and raises onComplete once; Reset starts the
+    /// count again from 0.
+    /// </summary>
     public class Timer
     {
-        public Timer(float duration) { throw new NotImplementedException(); }
-        public Timer(float duration, bool autoStart, Timer.UpdateType updateType) { throw new NotImplementedException(); }
-        public float NormalizedTime { get { throw new NotImplementedException(); } }
-        public event Action onComplete;
-        public void Reset() { throw new NotImplementedException(); }
-        public void Start() { throw new NotImplementedException(); }
-        public void Stop() { throw new NotImplementedException(); }
-
         public enum UpdateType
         {
+            Scaled,
             Unscaled,
+        }
+
+        private class Ticker : HiddenSingleton<Ticker>
+        {
+            public List<Timer> timers = new List<Timer>();
+
+            private void Awake()
+            {
+                DontDestroyOnLoad(gameObject);
+            }
+
+            private void Update()
+            {
+                foreach (Timer timer in timers.ToArray())
+                {
+                    if (timer.m_running)
+                    {
+                        timer.Tick();
+                    }
+                    if (!timer.m_running)
+                    {
+                        timers.Remove(timer);
+                    }
+                }
+            }
+        }
+
+        private float m_duration;
+        private float m_elapsed;
+        private bool m_running;
+        private UpdateType m_updateType;
+
+        public event Action onComplete;
+
+        public Timer(float duration) : this(duration, false, UpdateType.Scaled)
+        {
+        }
+
+        public Timer(float duration, bool autoStart, UpdateType updateType)
+        {
+            m_duration = duration;
+            m_updateType = updateType;
+            if (autoStart)
+            {
+                Start();
+            }
+        }
+
+        public float NormalizedTime
+        {
+            get { return m_duration > 0f ? Mathf.Clamp01(m_elapsed / m_duration) : 1f; }
+        }
+
+        public void Start()
+        {
+            if (!m_running)
+            {
+                m_running = true;
+                List<Timer> timers = Ticker.Instance.timers;
+                if (!timers.Contains(this))
+                {
+                    timers.Add(this);
+                }
+            }
+        }
+
+        public void Stop()
+        {
+            m_running = false;
+        }
+
+        public void Reset()
+        {
+            m_elapsed = 0f;
+        }
+
+        private void Tick()
+        {
+            m_elapsed += m_updateType == UpdateType.Unscaled ? Time.unscaledDeltaTime : Time.deltaTime;
+            if (m_elapsed >= m_duration)
+            {
+                m_running = false;
+                if (onComplete != null)
+                {
+                    onComplete();
+                }
+            }
         }
     }
 }

@@ -1,12 +1,93 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
 namespace Mercury.Util
 {
+    /// <summary>
+    /// Loads assets by name: assets of the loaded bundles first, then UnityEngine.Resources.
+    /// </summary>
     public static class ResourceManager
     {
-        public static T Load<T>(string path) where T : UnityEngine.Object { throw new NotImplementedException(); }
-        public static void LoadAssetsFromBundle(string path, params Type[] types) { throw new NotImplementedException(); }
-        public static Sprite LoadSpriteSlice(string atlas, string sprite) { throw new NotImplementedException(); }
+        private static Dictionary<string, List<UnityEngine.Object>> s_bundleAssets = new Dictionary<string, List<UnityEngine.Object>>();
+
+        public static T Load<T>(string path) where T : UnityEngine.Object
+        {
+            T asset = FindInBundles<T>(path);
+            return asset != null ? asset : Resources.Load<T>(path);
+        }
+
+        /// <summary>
+        /// Slices of an atlas are the sprites loaded with it, found by name.
+        /// </summary>
+        public static Sprite LoadSpriteSlice(string atlas, string sprite)
+        {
+            Sprite slice = FindInBundles<Sprite>(sprite);
+            if (slice != null)
+            {
+                return slice;
+            }
+
+            foreach (Sprite candidate in Resources.LoadAll<Sprite>(atlas))
+            {
+                if (candidate.name == sprite)
+                {
+                    return candidate;
+                }
+            }
+            return Resources.Load<Sprite>(sprite);
+        }
+
+        /// <summary>
+        /// Takes the assets of the given types from the bundle file at path, which later loads find
+        /// before those of Resources; an asset of the same name and type loaded earlier is replaced.
+        /// A missing file loads nothing.
+        /// </summary>
+        public static void LoadAssetsFromBundle(string path, params Type[] types)
+        {
+            if (!File.Exists(path))
+            {
+                return;
+            }
+
+            AssetBundle bundle = AssetBundle.LoadFromFile(path);
+            foreach (Type type in types)
+            {
+                foreach (UnityEngine.Object asset in bundle.LoadAllAssets(type))
+                {
+                    List<UnityEngine.Object> assets;
+                    if (!s_bundleAssets.TryGetValue(asset.name, out assets))
+                    {
+                        assets = new List<UnityEngine.Object>();
+                        s_bundleAssets.Add(asset.name, assets);
+                    }
+                    assets.RemoveAll(old => old.GetType() == asset.GetType());
+                    assets.Add(asset);
+                }
+            }
+        }
+
+        private static T FindInBundles<T>(string name) where T : UnityEngine.Object
+        {
+            List<UnityEngine.Object> assets;
+            if (s_bundleAssets.TryGetValue(name, out assets))
+            {
+                foreach (UnityEngine.Object asset in assets)
+                {
+                    T found = asset as T;
+                    GameObject prefab = asset as GameObject;
+                    if (found == null && prefab != null && typeof(Component).IsAssignableFrom(typeof(T)))
+                    {
+                        found = prefab.GetComponent<T>();
+                    }
+                    if (found != null)
+                    {
+                        return found;
+                    }
+                }
+            }
+            return null;
+        }
     }
 }
