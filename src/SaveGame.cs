@@ -22,50 +22,50 @@ public static class SaveGame
 
     public static int money
     {
-        get { return s_data.Money; }
+        get { return s_data.money; }
         set
         {
-            s_data.Money = value;
+            s_data.money = value;
             Changed();
         }
     }
 
     public static int gold
     {
-        get { return s_data.Gold; }
+        get { return s_data.gold; }
         set
         {
-            s_data.Gold = value;
+            s_data.gold = value;
             Changed();
         }
     }
 
     public static int OchaCount
     {
-        get { return s_data.OchaCount; }
+        get { return s_data.ochaCount; }
         set
         {
-            s_data.OchaCount = value;
+            s_data.ochaCount = value;
             Changed();
         }
     }
 
     public static int HourglassCount
     {
-        get { return s_data.HourglassCount; }
+        get { return s_data.hourglassCount; }
         set
         {
-            s_data.HourglassCount = value;
+            s_data.hourglassCount = value;
             Changed();
         }
     }
 
     public static int BotCount
     {
-        get { return s_data.BotCount; }
+        get { return s_data.botCount; }
         set
         {
-            s_data.BotCount = value;
+            s_data.botCount = value;
             Changed();
         }
     }
@@ -75,10 +75,10 @@ public static class SaveGame
     /// </summary>
     public static int latestStage
     {
-        get { return s_data.LatestStage; }
+        get { return s_data.latestStage; }
         set
         {
-            s_data.LatestStage = value;
+            s_data.latestStage = value;
             Changed();
         }
     }
@@ -102,7 +102,7 @@ public static class SaveGame
         get
         {
             Regenerate();
-            return s_data.Stamina;
+            return s_data.stamina;
         }
     }
 
@@ -114,18 +114,18 @@ public static class SaveGame
         get
         {
             Regenerate();
-            if (s_data.Stamina >= MAX_STAMINA)
+            if (s_data.stamina >= MAX_STAMINA)
             {
                 return 0f;
             }
-            return (float) (s_data.StaminaTimestamp + STAMINA_REGEN_DURATION - TimeUtil.CurrentUnix);
+            return (float) (s_data.staminaTimestamp + STAMINA_REGEN_DURATION - TimeUtil.CurrentUnix);
         }
     }
 
     public static void AddStamina(int amount)
     {
         Regenerate();
-        s_data.Stamina += amount;
+        s_data.stamina += amount;
         Changed();
     }
 
@@ -135,26 +135,26 @@ public static class SaveGame
     public static void UseStamina(int amount)
     {
         Regenerate();
-        if (s_data.Stamina >= MAX_STAMINA)
+        if (s_data.stamina >= MAX_STAMINA)
         {
-            s_data.StaminaTimestamp = TimeUtil.CurrentUnix;
+            s_data.staminaTimestamp = TimeUtil.CurrentUnix;
         }
-        s_data.Stamina = Math.Max(0, s_data.Stamina - amount);
+        s_data.stamina = Math.Max(0, s_data.stamina - amount);
         Changed();
     }
 
     private static void Regenerate()
     {
-        if (s_data.Stamina >= MAX_STAMINA)
+        if (s_data.stamina >= MAX_STAMINA)
         {
             return;
         }
 
-        var points = (int) Math.Floor((TimeUtil.CurrentUnix - s_data.StaminaTimestamp) / STAMINA_REGEN_DURATION);
+        var points = (int) Math.Floor((TimeUtil.CurrentUnix - s_data.staminaTimestamp) / STAMINA_REGEN_DURATION);
         if (points > 0)
         {
-            s_data.Stamina = Math.Min(MAX_STAMINA, s_data.Stamina + points);
-            s_data.StaminaTimestamp += points * STAMINA_REGEN_DURATION;
+            s_data.stamina = Math.Min(MAX_STAMINA, s_data.stamina + points);
+            s_data.staminaTimestamp += points * STAMINA_REGEN_DURATION;
             Changed();
         }
     }
@@ -165,7 +165,7 @@ public static class SaveGame
 
     public static int GetStageScore(string stageId)
     {
-        return GetValue(s_data.StageScores, stageId);
+        return GetValue(s_data.stageScores, stageId);
     }
 
     /// <summary>
@@ -175,19 +175,19 @@ public static class SaveGame
     {
         if (score > GetStageScore(stageId))
         {
-            s_data.StageScores[stageId] = score;
+            s_data.stageScores[stageId] = score;
             Changed();
         }
     }
 
     public static int GetStagePlayCount(string stageId)
     {
-        return GetValue(s_data.StagePlayCounts, stageId);
+        return GetValue(s_data.stagePlayCounts, stageId);
     }
 
     public static void AddStagePlayCount(string stageId, int amount)
     {
-        s_data.StagePlayCounts[stageId] = GetStagePlayCount(stageId) + amount;
+        s_data.stagePlayCounts[stageId] = GetStagePlayCount(stageId) + amount;
         Changed();
     }
 
@@ -197,12 +197,12 @@ public static class SaveGame
 
     public static bool GetWorldStatus(string worldId)
     {
-        return GetValue(s_data.WorldStatus, worldId);
+        return GetValue(s_data.worldStatus, worldId);
     }
 
     public static void SetWorldStatus(string worldId, bool status)
     {
-        s_data.WorldStatus[worldId] = status;
+        s_data.worldStatus[worldId] = status;
         Changed();
     }
 
@@ -211,34 +211,34 @@ public static class SaveGame
     /// </summary>
     public static double GetWorldTimestamp(string worldId)
     {
-        return GetValue(s_data.WorldTimestamps, worldId);
+        return GetValue(s_data.worldTimestamps, worldId);
     }
 
     public static void SetWorldTimestamp(string worldId)
     {
-        s_data.WorldTimestamps[worldId] = TimeUtil.CurrentUnix;
+        s_data.worldTimestamps[worldId] = TimeUtil.CurrentUnix;
         Changed();
     }
 
     public static int GetWorldHelpCount(string worldId)
     {
-        return GetValue(s_data.WorldHelpCounts, worldId);
+        return GetValue(s_data.worldHelpCounts, worldId);
     }
 
     public static void AddWorldHelpCount(string worldId, int amount)
     {
-        s_data.WorldHelpCounts[worldId] = GetWorldHelpCount(worldId) + amount;
+        s_data.worldHelpCounts[worldId] = GetWorldHelpCount(worldId) + amount;
         Changed();
     }
 
     public static int GetWorldUpgradeLevel(string upgradeId)
     {
-        return GetValue(s_data.WorldUpgradeLevels, upgradeId);
+        return GetValue(s_data.worldUpgradeLevels, upgradeId);
     }
 
     public static void SetWorldUpgradeLevel(string upgradeId, int level)
     {
-        s_data.WorldUpgradeLevels[upgradeId] = level;
+        s_data.worldUpgradeLevels[upgradeId] = level;
         Changed();
     }
 
@@ -248,7 +248,7 @@ public static class SaveGame
 
     public static void Save()
     {
-        s_data.Version = SAVE_VERSION;
+        s_data.version = SAVE_VERSION;
         Storage.Serialize(SAVE_KEY, s_data);
     }
 
@@ -267,9 +267,9 @@ public static class SaveGame
     public static void Convert()
     {
         var data = Storage.Deserialize<SaveData>(SAVE_KEY, null);
-        if (data != null && data.Version < SAVE_VERSION)
+        if (data != null && data.version < SAVE_VERSION)
         {
-            data.Version = SAVE_VERSION;
+            data.version = SAVE_VERSION;
             Storage.Serialize(SAVE_KEY, data);
         }
     }
@@ -303,34 +303,22 @@ public static class SaveGame
     /// <summary>
     /// What is stored. A field missing from an older save keeps the starting value set here.
     /// </summary>
-    [Serializable]
     private class SaveData
     {
-        public int Version { get; set; }
-        public int Money { get; set; }
-        public int Gold { get; set; }
-        public int OchaCount { get; set; }
-        public int HourglassCount { get; set; }
-        public int BotCount { get; set; }
-        public int LatestStage { get; set; }
-        public int Stamina { get; set; }
-        public double StaminaTimestamp { get; set; }
-        public Dictionary<string, int> StageScores { get; set; }
-        public Dictionary<string, int> StagePlayCounts { get; set; }
-        public Dictionary<string, bool> WorldStatus { get; set; }
-        public Dictionary<string, double> WorldTimestamps { get; set; }
-        public Dictionary<string, int> WorldHelpCounts { get; set; }
-        public Dictionary<string, int> WorldUpgradeLevels { get; set; }
-
-        public SaveData()
-        {
-            Stamina = MAX_STAMINA;
-            StageScores = new Dictionary<string, int>();
-            StagePlayCounts = new Dictionary<string, int>();
-            WorldStatus = new Dictionary<string, bool>();
-            WorldTimestamps = new Dictionary<string, double>();
-            WorldHelpCounts = new Dictionary<string, int>();
-            WorldUpgradeLevels = new Dictionary<string, int>();
-        }
+        public int version;
+        public int money;
+        public int gold;
+        public int ochaCount;
+        public int hourglassCount;
+        public int botCount;
+        public int latestStage;
+        public int stamina = MAX_STAMINA;
+        public double staminaTimestamp;
+        public Dictionary<string, int> stageScores = new Dictionary<string, int>();
+        public Dictionary<string, int> stagePlayCounts = new Dictionary<string, int>();
+        public Dictionary<string, bool> worldStatus = new Dictionary<string, bool>();
+        public Dictionary<string, double> worldTimestamps = new Dictionary<string, double>();
+        public Dictionary<string, int> worldHelpCounts = new Dictionary<string, int>();
+        public Dictionary<string, int> worldUpgradeLevels = new Dictionary<string, int>();
     }
 }
