@@ -157,8 +157,8 @@ namespace UnityEngine
             for (int i = 1; drag && i <= c_dragFrames; i++)
             {
                 float share = i / (float)c_dragFrames;
-                Vector2 point = Point(start.x + (end.x - start.x) * share, start.y + (end.y - start.y) * share);
-                data.delta = Point(point.x - data.position.x, point.y - data.position.y);
+                Vector2 point = Vector2.Lerp(start, end, share);
+                data.delta = point - data.position;
                 data.position = point;
                 Input.MoveTo(point);
                 if (reachesUI && i == 1 && data.pointerDrag != null)
@@ -317,7 +317,7 @@ namespace UnityEngine
                 && float.TryParse(coordinates[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y)
                 && PlayerLoop.LiveObjects().Find(delegate(GameObject gameObject) { return gameObject.name == text; }) == null)
             {
-                point = Point(x, y);
+                point = new Vector2(x, y);
                 return true;
             }
             target = Find(text, "drag", output);
@@ -344,16 +344,7 @@ namespace UnityEngine
 
         private static Vector2 ScreenPoint(GameObject target)
         {
-            Vector3 position = target.transform.position;
-            return Point(position.x, position.y);
-        }
-
-        private static Vector2 Point(float x, float y)
-        {
-            Vector2 point = default(Vector2);
-            point.x = x;
-            point.y = y;
-            return point;
+            return target.transform.position;
         }
 
         #endregion

@@ -4,6 +4,7 @@ namespace UnityEngine
     public enum HideFlags
     {
         None = 0,
+        HideInHierarchy = 1,
         DontSave = 52,
     }
 }

@@ -17,7 +17,7 @@ namespace UnityEngine
 
         public static Vector3 mousePosition
         {
-            get { return Transform.Make(s_position.x, s_position.y, 0f); }
+            get { return s_position; }
         }
 
         public static bool GetMouseButton(int button)
@@ -75,8 +75,7 @@ namespace UnityEngine
 
         internal static void MoveTo(Vector2 position)
         {
-            s_delta.x = position.x - s_position.x;
-            s_delta.y = position.y - s_position.y;
+            s_delta = position - s_position;
             s_position = position;
             s_phase = TouchPhase.Moved;
         }

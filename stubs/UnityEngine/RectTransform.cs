@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine's RectTransform: a UI rectangle placed by anchors, pivot, anchoredPosition and sizeDelta inside its parent's rectangle.
-using System;
-
 namespace UnityEngine
 {
     /// <summary>
@@ -18,10 +16,10 @@ namespace UnityEngine
 
         public RectTransform()
         {
-            m_anchorMin = Make(0.5f, 0.5f);
-            m_anchorMax = Make(0.5f, 0.5f);
-            m_pivot = Make(0.5f, 0.5f);
-            m_sizeDelta = Make(100f, 100f);
+            m_anchorMin = new Vector2(0.5f, 0.5f);
+            m_anchorMax = new Vector2(0.5f, 0.5f);
+            m_pivot = new Vector2(0.5f, 0.5f);
+            m_sizeDelta = new Vector2(100f, 100f);
         }
 
         public Vector2 anchorMin
@@ -56,7 +54,12 @@ namespace UnityEngine
 
         public Rect rect
         {
-            get { throw new NotImplementedException(); }
+            get
+            {
+                Vector2 corner = RectValues(false);
+                Vector2 size = RectValues(true);
+                return new Rect(corner.x, corner.y, size.x, size.y);
+            }
         }
 
         public override Vector3 localPosition
@@ -64,13 +67,13 @@ namespace UnityEngine
             get
             {
                 Vector2 reference = AnchorReference();
-                return Make(reference.x + m_anchoredPosition.x, reference.y + m_anchoredPosition.y, base.localPosition.z);
+                return new Vector3(reference.x + m_anchoredPosition.x, reference.y + m_anchoredPosition.y, base.localPosition.z);
             }
             set
             {
                 Vector2 reference = AnchorReference();
-                m_anchoredPosition = Make(value.x - reference.x, value.y - reference.y);
-                base.localPosition = Make(0f, 0f, value.z);
+                m_anchoredPosition = new Vector2(value.x - reference.x, value.y - reference.y);
+                base.localPosition = new Vector3(0f, 0f, value.z);
             }
         }
 
@@ -95,7 +98,7 @@ namespace UnityEngine
             Vector2 parentSize = ParentRect(true);
             float width = parentSize.x * (m_anchorMax.x - m_anchorMin.x) + m_sizeDelta.x;
             float height = parentSize.y * (m_anchorMax.y - m_anchorMin.y) + m_sizeDelta.y;
-            return size ? Make(width, height) : Make(-m_pivot.x * width, -m_pivot.y * height);
+            return size ? new Vector2(width, height) : new Vector2(-m_pivot.x * width, -m_pivot.y * height);
         }
 
         private Vector2 ParentRect(bool size)
@@ -108,17 +111,9 @@ namespace UnityEngine
         {
             Vector2 corner = ParentRect(false);
             Vector2 size = ParentRect(true);
-            return Make(
+            return new Vector2(
                 corner.x + size.x * (m_anchorMin.x + (m_anchorMax.x - m_anchorMin.x) * m_pivot.x),
                 corner.y + size.y * (m_anchorMin.y + (m_anchorMax.y - m_anchorMin.y) * m_pivot.y));
-        }
-
-        private static Vector2 Make(float x, float y)
-        {
-            Vector2 result = default(Vector2);
-            result.x = x;
-            result.y = y;
-            return result;
         }
 
         public enum Axis

@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine's Sprite: the art is missing, so every sprite is a blank placeholder that keeps its name.
-using System;
-
 namespace UnityEngine
 {
     /// <summary>
@@ -33,21 +31,23 @@ namespace UnityEngine
         {
             get
             {
-                Vector2 pivot = default(Vector2);
-                pivot.x = m_texture.width * 0.5f;
-                pivot.y = m_texture.height * 0.5f;
-                return pivot;
+                return new Vector2(m_texture.width * 0.5f, m_texture.height * 0.5f);
             }
         }
 
         public Bounds bounds
         {
-            get { return new Bounds(Transform.Make(0f, 0f, 0f), Transform.Make(m_texture.width / pixelsPerUnit, m_texture.height / pixelsPerUnit, 0f)); }
+            get { return new Bounds(Vector3.zero, new Vector3(m_texture.width / pixelsPerUnit, m_texture.height / pixelsPerUnit, 0f)); }
+        }
+
+        public Rect rect
+        {
+            get { return new Rect(0f, 0f, m_texture.width, m_texture.height); }
         }
 
         public Rect textureRect
         {
-            get { throw new NotImplementedException(); }
+            get { return rect; }
         }
     }
 }

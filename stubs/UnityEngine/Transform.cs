@@ -5,8 +5,8 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     /// <summary>
-    /// World values compose position and scale through the parents; rotation is kept as set and
-    /// does not turn the children (the game only turns single images).
+    /// World values compose position, rotation and scale through the parents (lossyScale is the
+    /// product of the scales, as for unrotated parents).
     /// </summary>
     public class Transform : UnityEngine.Component
     {
@@ -15,15 +15,8 @@ namespace UnityEngine
         [NonSerialized]
         internal readonly List<Transform> m_children = new List<Transform>();
         private Vector3 m_localPosition;
-        private Vector3 m_localScale;
-        private Quaternion m_rotation;
-
-        public Transform()
-        {
-            m_localScale.x = 1f;
-            m_localScale.y = 1f;
-            m_localScale.z = 1f;
-        }
+        private Vector3 m_localScale = Vector3.one;
+        private Quaternion m_localRotation = Quaternion.identity;
 
         public Transform parent
         {
@@ -63,29 +56,39 @@ namespace UnityEngine
 
         public Vector3 lossyScale
         {
-            get { return m_parent == null ? m_localScale : Multiply(m_parent.lossyScale, m_localScale); }
+            get { return m_parent == null ? m_localScale : Vector3.Scale(m_parent.lossyScale, m_localScale); }
         }
 
         public Vector3 position
         {
             get { return m_parent == null ? localPosition : m_parent.TransformPoint(localPosition); }
-            set { localPosition = m_parent == null ? value : Divide(Offset(value, m_parent.position, -1f), m_parent.lossyScale); }
+            set { localPosition = m_parent == null ? value : Divide(Quaternion.Inverse(m_parent.rotation) * (value - m_parent.position), m_parent.lossyScale); }
+        }
+
+        public Quaternion localRotation
+        {
+            get { return m_localRotation; }
+            set { m_localRotation = value; }
         }
 
         public Quaternion rotation
         {
-            get { return m_rotation; }
-            set { m_rotation = value; }
-        }
-
-        public Vector3 TransformPoint(Vector3 position)
-        {
-            return Offset(this.position, Multiply(lossyScale, position), 1f);
+            get { return m_parent == null ? m_localRotation : m_parent.rotation * m_localRotation; }
+            set { m_localRotation = m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value; }
         }
 
         public Matrix4x4 localToWorldMatrix
         {
-            get { throw new NotImplementedException(); }
+            get
+            {
+                Matrix4x4 local = Matrix4x4.TRS(localPosition, m_localRotation, m_localScale);
+                return m_parent == null ? local : m_parent.localToWorldMatrix * local;
+            }
+        }
+
+        public Vector3 TransformPoint(Vector3 position)
+        {
+            return this.position + rotation * Vector3.Scale(lossyScale, position);
         }
 
         public Transform GetChild(int index)
@@ -142,8 +145,9 @@ namespace UnityEngine
                     return;
                 }
             }
-            Vector3 worldPosition = worldPositionStays ? position : default(Vector3);
-            Vector3 worldScale = worldPositionStays ? lossyScale : default(Vector3);
+            Vector3 worldPosition = position;
+            Vector3 worldScale = lossyScale;
+            Quaternion worldRotation = rotation;
             PlayerLoop.ChangeHierarchy(gameObject, delegate
             {
                 Siblings.Remove(this);
@@ -154,6 +158,7 @@ namespace UnityEngine
             if (worldPositionStays)
             {
                 localScale = parent == null ? worldScale : Divide(worldScale, parent.lossyScale);
+                rotation = worldRotation;
                 position = worldPosition;
             }
         }
@@ -210,7 +215,7 @@ namespace UnityEngine
             }
             replacement.localPosition = m_localPosition;
             replacement.m_localScale = m_localScale;
-            replacement.m_rotation = m_rotation;
+            replacement.m_localRotation = m_localRotation;
             List<Transform> siblings = Siblings;
             int index = siblings.IndexOf(this);
             if (index >= 0)
@@ -222,28 +227,9 @@ namespace UnityEngine
             m_destroyed = true;
         }
 
-        internal static Vector3 Make(float x, float y, float z)
-        {
-            Vector3 result = default(Vector3);
-            result.x = x;
-            result.y = y;
-            result.z = z;
-            return result;
-        }
-
-        private static Vector3 Offset(Vector3 value, Vector3 offset, float sign)
-        {
-            return Make(value.x + sign * offset.x, value.y + sign * offset.y, value.z + sign * offset.z);
-        }
-
-        private static Vector3 Multiply(Vector3 value, Vector3 scale)
-        {
-            return Make(value.x * scale.x, value.y * scale.y, value.z * scale.z);
-        }
-
         private static Vector3 Divide(Vector3 value, Vector3 scale)
         {
-            return Make(scale.x == 0f ? 0f : value.x / scale.x, scale.y == 0f ? 0f : value.y / scale.y, scale.z == 0f ? 0f : value.z / scale.z);
+            return new Vector3(scale.x == 0f ? 0f : value.x / scale.x, scale.y == 0f ? 0f : value.y / scale.y, scale.z == 0f ? 0f : value.z / scale.z);
         }
     }
 }
