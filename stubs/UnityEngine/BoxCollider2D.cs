@@ -3,7 +3,6 @@ namespace UnityEngine
 {
     public sealed class BoxCollider2D : UnityEngine.Collider2D
     {
-        [SerializeField]
         private Vector2 m_size = new Vector2(1f, 1f);
 
         public Vector2 size

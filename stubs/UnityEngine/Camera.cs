@@ -8,11 +8,8 @@ namespace UnityEngine
     {
         private static readonly List<Camera> s_cameras = new List<Camera>();
 
-        [SerializeField]
         private bool m_orthographic;
-        [SerializeField]
         private float m_orthographicSize = 5f;
-        [SerializeField]
         private Rect m_viewport = new Rect(0f, 0f, 1f, 1f);
 
         public Camera()
@@ -27,7 +24,7 @@ namespace UnityEngine
                 s_cameras.RemoveAll(camera => !camera);
                 foreach (Camera camera in s_cameras)
                 {
-                    if (camera.enabled && camera.gameObject.activeInHierarchy)
+                    if (camera.isActiveAndEnabled)
                     {
                         return camera;
                     }

@@ -3,7 +3,6 @@ namespace UnityEngine
 {
     public sealed class Canvas : UnityEngine.Behaviour
     {
-        [SerializeField]
         private float m_referencePixelsPerUnit = 100f;
 
         /// <summary>

@@ -3,11 +3,8 @@ namespace UnityEngine
 {
     public sealed class CanvasGroup : UnityEngine.Behaviour
     {
-        [SerializeField]
         private float m_alpha = 1f;
-        [SerializeField]
         private bool m_blocksRaycasts = true;
-        [SerializeField]
         private bool m_interactable = true;
 
         public float alpha

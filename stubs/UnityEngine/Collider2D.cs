@@ -3,7 +3,6 @@ namespace UnityEngine
 {
     public class Collider2D : UnityEngine.Behaviour
     {
-        [SerializeField]
         private Vector2 m_offset;
 
         public Vector2 offset

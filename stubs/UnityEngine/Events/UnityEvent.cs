@@ -13,22 +13,6 @@ namespace UnityEngine.Events
             m_calls.Clear();
         }
 
-        /// <summary>
-        /// The copy that Instantiate gives a cloned component: the same listeners, each rebound to
-        /// remapTarget(its target), so that a listener on an object inside the clone calls the clone.
-        /// </summary>
-        internal UnityEventBase CloneWithTargets(Func<object, object> remapTarget)
-        {
-            UnityEventBase clone = (UnityEventBase)MemberwiseClone();
-            clone.m_calls = new List<Delegate>();
-            foreach (Delegate call in m_calls)
-            {
-                object target = call.Target == null ? null : remapTarget(call.Target);
-                clone.m_calls.Add(target == call.Target ? call : Delegate.CreateDelegate(call.GetType(), target, call.Method));
-            }
-            return clone;
-        }
-
         protected void AddCall(Delegate call)
         {
             m_calls.Add(call);

@@ -6,7 +6,6 @@ namespace UnityEngine.UI
 {
     public class Button : UnityEngine.UI.Selectable, IPointerClickHandler
     {
-        [SerializeField]
         private Button.ButtonClickedEvent m_onClick = new Button.ButtonClickedEvent();
 
         public Button.ButtonClickedEvent onClick
@@ -17,7 +16,7 @@ namespace UnityEngine.UI
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (AcceptsClick())
+            if (IsActive() && IsInteractable())
             {
                 m_onClick.Invoke();
             }

@@ -4,7 +4,6 @@ namespace UnityEngine.UI
 {
     public class CanvasScaler : UnityEngine.EventSystems.UIBehaviour
     {
-        [SerializeField]
         private float m_matchWidthOrHeight;
 
         public float matchWidthOrHeight

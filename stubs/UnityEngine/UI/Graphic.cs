@@ -2,11 +2,10 @@
 namespace UnityEngine.UI
 {
     [RequireComponent(typeof(CanvasRenderer))]
+    [RequireComponent(typeof(RectTransform))]
     public abstract class Graphic : UnityEngine.EventSystems.UIBehaviour
     {
-        [SerializeField]
         private Color m_color = Color.white;
-        [SerializeField]
         private bool m_raycastTarget = true;
 
         /// <summary>

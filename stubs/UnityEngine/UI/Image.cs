@@ -3,9 +3,7 @@ namespace UnityEngine.UI
 {
     public class Image : UnityEngine.UI.MaskableGraphic
     {
-        [SerializeField]
         private Sprite m_sprite;
-        [SerializeField]
         private float m_fillAmount = 1f;
 
         public Sprite sprite
@@ -33,7 +31,7 @@ namespace UnityEngine.UI
             Canvas parentCanvas = canvas;
             float referencePixelsPerUnit = parentCanvas != null ? parentCanvas.referencePixelsPerUnit : 100f;
             float scale = referencePixelsPerUnit / m_sprite.pixelsPerUnit;
-            Rect pixels = m_sprite.textureRect;
+            Rect pixels = m_sprite.rect;
             rectTransform.sizeDelta = new Vector2(pixels.width * scale, pixels.height * scale);
         }
     }

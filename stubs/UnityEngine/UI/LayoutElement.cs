@@ -3,7 +3,6 @@ namespace UnityEngine.UI
 {
     public class LayoutElement : UnityEngine.EventSystems.UIBehaviour
     {
-        [SerializeField]
         private float m_minHeight = -1f;
 
         public virtual float minHeight

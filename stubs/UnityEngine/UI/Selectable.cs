@@ -3,7 +3,6 @@ namespace UnityEngine.UI
 {
     public class Selectable : UnityEngine.EventSystems.UIBehaviour
     {
-        [SerializeField]
         private bool m_interactable = true;
 
         public bool interactable
@@ -30,14 +29,6 @@ namespace UnityEngine.UI
                 }
             }
             return true;
-        }
-
-        /// <summary>
-        /// A pointer click acts only on an enabled selectable on an active object that is interactable.
-        /// </summary>
-        protected bool AcceptsClick()
-        {
-            return enabled && gameObject.activeInHierarchy && IsInteractable();
         }
     }
 }

@@ -3,7 +3,6 @@ namespace UnityEngine.UI
 {
     public class Text : UnityEngine.UI.MaskableGraphic
     {
-        [SerializeField]
         private string m_text = string.Empty;
 
         /// <summary>

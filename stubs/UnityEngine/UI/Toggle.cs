@@ -7,11 +7,8 @@ namespace UnityEngine.UI
 {
     public class Toggle : UnityEngine.UI.Selectable, IPointerClickHandler
     {
-        [SerializeField]
         private bool m_isOn;
-        [SerializeField]
         private ToggleGroup m_group;
-        [SerializeField]
         private Toggle.ToggleEvent m_onValueChanged = new Toggle.ToggleEvent();
 
         public Toggle.ToggleEvent onValueChanged
@@ -48,7 +45,7 @@ namespace UnityEngine.UI
                     return;
                 }
                 m_isOn = value;
-                if (m_group != null && enabled && gameObject.activeInHierarchy)
+                if (m_group != null && IsActive())
                 {
                     if (m_isOn || (!m_group.AnyTogglesOn() && !m_group.allowSwitchOff))
                     {
@@ -62,23 +59,25 @@ namespace UnityEngine.UI
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (AcceptsClick())
+            if (IsActive() && IsInteractable())
             {
                 isOn = !isOn;
             }
         }
 
-        private void OnEnable()
+        protected override void OnEnable()
         {
+            base.OnEnable();
             JoinGroup();
         }
 
-        private void OnDisable()
+        protected override void OnDisable()
         {
             if (m_group != null)
             {
                 m_group.UnregisterToggle(this);
             }
+            base.OnDisable();
         }
 
         /// <summary>
@@ -87,7 +86,7 @@ namespace UnityEngine.UI
         /// </summary>
         private void JoinGroup()
         {
-            if (m_group != null && enabled && gameObject.activeInHierarchy)
+            if (m_group != null && IsActive())
             {
                 m_group.RegisterToggle(this);
                 if (m_isOn)

@@ -1,12 +1,13 @@
 // Stand-in for the Unity engine's UI ToggleGroup: at most one of its toggles is on (tabs).
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.UI
 {
     public class ToggleGroup : UnityEngine.EventSystems.UIBehaviour
     {
-        [SerializeField]
         private bool m_allowSwitchOff;
+        [NonSerialized]
         private List<Toggle> m_toggles = new List<Toggle>();
 
         public bool allowSwitchOff
