@@ -2,7 +2,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 public class EngineTests
@@ -51,6 +53,14 @@ public class EngineTests
             yield return null;
             Record("nested " + Time.frameCount);
         }
+    }
+
+    public class Plate : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler, IDropHandler
+    {
+        public void OnBeginDrag(PointerEventData data) { Recorder.Log.Add("begin " + name); }
+        public void OnDrag(PointerEventData data) { Recorder.Log.Add("drag " + Input.GetMouseButton(0)); }
+        public void OnEndDrag(PointerEventData data) { Recorder.Log.Add("end " + name); }
+        public void OnDrop(PointerEventData data) { Recorder.Log.Add("drop " + data.pointerDrag.name + " on " + name); }
     }
 
     [Fact]
@@ -200,5 +210,29 @@ public class EngineTests
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
         Assert.Contains("Boot.OnDestroy", Recorder.Log);
         Assert.Equal(new[] { "Menu built", "Menu.Awake", "Menu.OnEnable", "kept.OnLevelWasLoaded 1", "Menu.OnLevelWasLoaded 1" }, Recorder.Log.GetRange(Recorder.Log.IndexOf("Menu built"), 5));
+    }
+
+    [Fact]
+    public void TypedTouchesReachHandlersUpTheHierarchyWhileAnEventSystemIsEnabled()
+    {
+        EventSystem eventSystem = new GameObject("EventSystem").AddComponent<EventSystem>();
+        GameObject button = new GameObject("Enter", typeof(RectTransform));
+        button.AddComponent<Button>().onClick.AddListener(delegate { Recorder.Log.Add("click"); });
+        GameObject label = new GameObject("Label", typeof(RectTransform));
+        label.transform.SetParent(button.transform);
+        label.AddComponent<Text>().text = "Go";
+        new GameObject("plate").AddComponent<Plate>();
+        new GameObject("customer").AddComponent<Plate>();
+        StringWriter output = new StringWriter();
+
+        PlayerLoop.RunCommand("tap Label", output);
+        PlayerLoop.RunCommand("drag plate customer", output);
+        eventSystem.enabled = false;
+        PlayerLoop.RunCommand("tap Enter/Label", output);
+        PlayerLoop.RunCommand("look", output);
+
+        Assert.Equal(new[] { "click", "begin plate", "drag True", "drag True", "drag True", "drag True", "drag True", "drop plate on customer", "end plate" }, Recorder.Log);
+        Assert.Contains("Enter [button]", output.ToString());
+        Assert.Contains("  Label \"Go\"", output.ToString());
     }
 }

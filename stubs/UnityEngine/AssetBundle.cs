@@ -7,36 +7,26 @@ using System.IO.Compression;
 namespace UnityEngine
 {
     /// <summary>
-    /// An asset is named by its entry's file name without extension. As in Unity, a bundle file
-    /// cannot be loaded twice before it is unloaded.
+    /// An asset is named by its entry's file name without extension.
     /// </summary>
     public sealed class AssetBundle : UnityEngine.Object
     {
-        private static readonly List<string> s_loadedFiles = new List<string>();
-        private readonly string m_file;
         private readonly List<Object> m_assets = new List<Object>();
 
         private AssetBundle(string file)
         {
-            m_file = file;
             name = Path.GetFileName(file);
         }
 
         public static AssetBundle LoadFromFile(string path)
         {
-            string file = Path.GetFullPath(path);
-            if (!File.Exists(file))
+            if (!File.Exists(path))
             {
                 Debug.LogError("Unable to open archive file: " + path);
                 return null;
             }
-            if (s_loadedFiles.Contains(file))
-            {
-                Debug.LogError("The AssetBundle '" + path + "' can't be loaded because another AssetBundle with the same files is already loaded.");
-                return null;
-            }
-            AssetBundle bundle = new AssetBundle(file);
-            using (ZipArchive archive = ZipFile.OpenRead(file))
+            AssetBundle bundle = new AssetBundle(path);
+            using (ZipArchive archive = ZipFile.OpenRead(path))
             {
                 foreach (ZipArchiveEntry entry in archive.Entries)
                 {
@@ -59,7 +49,6 @@ namespace UnityEngine
                     }
                 }
             }
-            s_loadedFiles.Add(file);
             return bundle;
         }
 
@@ -70,7 +59,6 @@ namespace UnityEngine
 
         public void Unload(bool unloadAllLoadedObjects)
         {
-            s_loadedFiles.Remove(m_file);
             if (unloadAllLoadedObjects)
             {
                 foreach (Object asset in m_assets)
@@ -79,11 +67,6 @@ namespace UnityEngine
                 }
             }
             m_destroyed = true;
-        }
-
-        internal static void Reset()
-        {
-            s_loadedFiles.Clear();
         }
     }
 }

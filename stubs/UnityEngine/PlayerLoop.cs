@@ -108,8 +108,8 @@ namespace UnityEngine
 
         /// <summary>
         /// For tests: destroys every object (OnDisable/OnDestroy as at a scene unload, prefab
-        /// assets too) and clears scheduled work, time, input, registered assets and scenes, loaded
-        /// bundles, the cached PlayerPrefs and the quit request. persistentDataPath stays.
+        /// assets too) and clears scheduled work, time, input, registered assets and scenes, the
+        /// cached PlayerPrefs and the quit request. persistentDataPath stays.
         /// </summary>
         public static void Reset()
         {
@@ -141,7 +141,6 @@ namespace UnityEngine
             Time.Reset();
             Input.Reset();
             Resources.Reset();
-            AssetBundle.Reset();
             SceneManagement.SceneManager.Reset();
             EventSystems.EventSystem.current = null;
             Application.Reset();
