@@ -26,8 +26,8 @@ namespace UnityEngine
         private static bool s_quitSent;
 
         /// <summary>
-        /// True once Application.Quit was called (or the driver got `quit`); OnApplicationQuit has
-        /// then gone to every live object.
+        /// True once Application.Quit was called (or the driver got `quit`); every live object gets
+        /// OnApplicationQuit at the end of that frame (at once for the driver's `quit`).
         /// </summary>
         public static bool QuitRequested
         {
