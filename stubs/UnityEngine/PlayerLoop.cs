@@ -26,8 +26,8 @@ namespace UnityEngine
         private static bool s_quitSent;
 
         /// <summary>
-        /// True once Application.Quit was called (or the driver got `quit`); OnApplicationQuit has
-        /// then gone to every live object.
+        /// True once Application.Quit was called (or the driver got `quit`); every live object gets
+        /// OnApplicationQuit at the end of that frame (at once for the driver's `quit`).
         /// </summary>
         public static bool QuitRequested
         {
@@ -108,8 +108,8 @@ namespace UnityEngine
 
         /// <summary>
         /// For tests: destroys every object (OnDisable/OnDestroy as at a scene unload, prefab
-        /// assets too) and clears scheduled work, time, input, registered assets and scenes, loaded
-        /// bundles, the cached PlayerPrefs and the quit request. persistentDataPath stays.
+        /// assets too) and clears scheduled work, time, input, registered assets and scenes, the
+        /// cached PlayerPrefs and the quit request. persistentDataPath stays.
         /// </summary>
         public static void Reset()
         {
@@ -141,7 +141,6 @@ namespace UnityEngine
             Time.Reset();
             Input.Reset();
             Resources.Reset();
-            AssetBundle.Reset();
             SceneManagement.SceneManager.Reset();
             EventSystems.EventSystem.current = null;
             Application.Reset();
