@@ -1,0 +1,108 @@
+using System.IO;
+using System.Text.Json.Nodes;
+using Mercury.Util;
+using Xunit;
+
+public class WorldTests
+{
+    [Fact]
+    public void StatusNeedsNoTimerWithoutWaitAndFollowsTheSavedTimerOtherwise()
+    {
+        var folder = TestState.Fresh();
+        Assert.True(World.Get("world_0").Status);
+
+        var world = World.Get("world_1");
+        Assert.False(world.Status);
+        world.StartUnlock();
+        Assert.False(world.Status);
+        Assert.InRange(world.RemainingTime, 14390f, 14400f);
+
+        // The timer started a wait_duration ago in the save of an earlier run.
+        var path = Path.Combine(folder, "savegame.json");
+        var save = JsonNode.Parse(File.ReadAllText(path));
+        save["worldTimestamps"]["world_1"] = TimeUtil.CurrentUnix - 14401;
+        File.WriteAllText(path, save.ToJsonString());
+        SaveGame.Load();
+
+        Assert.True(world.Status);
+        Assert.True(SaveGame.GetWorldStatus("world_1"));
+    }
+
+    [Fact]
+    public void BuyNeedsThePreviousStageClearedAndBothCurrenciesAndSpendsNothingWhenShort()
+    {
+        TestState.Fresh();
+        var world = World.Get("world_1");
+        SaveGame.gold = 100;
+        SaveGame.money = 100000;
+        Assert.False(world.CanUnlock);
+        Assert.False(world.Buy());
+
+        SaveGame.SetStageScore("stage_4", 1);
+        Assert.True(world.CanUnlock);
+
+        SaveGame.gold = world.GoldPrice - 1;
+        Assert.False(world.Buy());
+        SaveGame.gold = world.GoldPrice;
+        SaveGame.money = world.Price - 1;
+        Assert.False(world.Buy());
+
+        Assert.Equal(world.GoldPrice, SaveGame.gold);
+        Assert.Equal(world.Price - 1, SaveGame.money);
+        Assert.False(world.Status);
+    }
+
+    [Fact]
+    public void AddHelpUnlocksAtHelpRequiredAndOpenAnswersTrueOnce()
+    {
+        TestState.Fresh();
+        var world = World.Get("world_1");
+        Assert.False(world.Open());
+
+        for (int i = 1; i < world.HelpRequired; i++)
+        {
+            Assert.False(world.AddHelp());
+        }
+        Assert.True(world.AddHelp());
+        Assert.True(world.Status);
+        Assert.Equal(world.HelpRequired, world.CurrentHelp);
+
+        Assert.False(world.IsOpened);
+        Assert.True(world.Open());
+        Assert.False(world.Open());
+        Assert.True(world.IsOpened);
+    }
+
+    [Fact]
+    public void UpgradeSpendsBothCurrenciesSavesTheLevelAndRefusesAtMax()
+    {
+        TestState.Fresh();
+        var upgrade = World.Get("world_0").GetBonusUpgrade();
+        Assert.Equal(0, upgrade.Value);
+        Assert.Equal("Customers tip 0% more. Next level: 5%.", upgrade.UpgradeDescription);
+        Assert.False(upgrade.Upgrade());
+        Assert.Equal(0, upgrade.UpgradeLevel);
+
+        SaveGame.money = 10000;
+        SaveGame.gold = 10;
+        int paidMoney = 0;
+        int paidGold = 0;
+        upgrade.onUpgrade += (upgradable, money, gold) => { paidMoney += money; paidGold += gold; };
+        for (int level = 0; level < upgrade.MaxUpgradeLevel; level++)
+        {
+            Assert.True(upgrade.Upgrade());
+        }
+        Assert.Equal(0, upgrade.UpgradePrice);
+        Assert.Equal(0, upgrade.UpgradePriceGold);
+        Assert.False(upgrade.Upgrade());
+
+        Assert.Equal(10000 - paidMoney, SaveGame.money);
+        Assert.Equal(10 - paidGold, SaveGame.gold);
+        Assert.Equal(500 + 1500 + 3000, paidMoney);
+        Assert.Equal(15, upgrade.Value);
+
+        SaveGame.Load();
+        World.Init();
+        Assert.Equal(3, World.Get("world_0").GetBonusUpgrade().UpgradeLevel);
+    }
+}
