@@ -3,8 +3,8 @@ using UnityEngine;
 namespace Mercury.UI
 {
     /// <summary>
-    /// Shows the UIContext value under key. While enabled it is bound on every store of its key
-    /// (see UIContext.Store), and once on enabling.
+    /// Shows the UIContext value under key: while enabled it is bound when its key is stored (see
+    /// UIContext.Store).
     /// </summary>
     public abstract class UIBinder : MonoBehaviour
     {
@@ -15,7 +15,6 @@ namespace Mercury.UI
         protected virtual void OnEnable()
         {
             UIContext.AddBinder(this);
-            Bind();
         }
 
         protected virtual void OnDisable()

@@ -5,12 +5,12 @@ namespace Mercury.UI
     /// <summary>
     /// Values shown by the UI, by key. Storing a value binds the enabled binders of its key when the
     /// value changed, or always when notify is true (for an object changed in place, such as the
-    /// displayed order).
+    /// displayed order). A missing key reads as default(T).
     /// </summary>
     public static class UIContext
     {
         private static Dictionary<string, object> s_values = new Dictionary<string, object>();
-        private static Dictionary<string, List<UIBinder>> s_binders = new Dictionary<string, List<UIBinder>>();
+        private static List<UIBinder> s_binders = new List<UIBinder>();
 
         public static T Get<T>(string key)
         {
@@ -38,34 +38,26 @@ namespace Mercury.UI
             bool changed = !s_values.TryGetValue(key, out old) || !Equals(old, value);
             s_values[key] = value;
 
-            List<UIBinder> binders;
-            if ((changed || notify) && s_binders.TryGetValue(key, out binders))
+            if (changed || notify)
             {
-                foreach (UIBinder binder in binders.ToArray())
+                foreach (UIBinder binder in s_binders.ToArray())
                 {
-                    binder.Bind();
+                    if (binder.key == key)
+                    {
+                        binder.Bind();
+                    }
                 }
             }
         }
 
         internal static void AddBinder(UIBinder binder)
         {
-            List<UIBinder> binders;
-            if (!s_binders.TryGetValue(binder.key, out binders))
-            {
-                binders = new List<UIBinder>();
-                s_binders.Add(binder.key, binders);
-            }
-            binders.Add(binder);
+            s_binders.Add(binder);
         }
 
         internal static void RemoveBinder(UIBinder binder)
         {
-            List<UIBinder> binders;
-            if (s_binders.TryGetValue(binder.key, out binders))
-            {
-                binders.Remove(binder);
-            }
+            s_binders.Remove(binder);
         }
     }
 }

@@ -10,7 +10,20 @@ namespace Mercury.Util
     /// </summary>
     public static class ResourceManager
     {
-        private static Dictionary<string, List<UnityEngine.Object>> s_bundleAssets = new Dictionary<string, List<UnityEngine.Object>>();
+        /// <summary>
+        /// Holds the bundle assets for the life of the player (it survives scene loads).
+        /// </summary>
+        private class BundleAssets : HiddenSingleton<BundleAssets>
+        {
+            public Dictionary<string, List<UnityEngine.Object>> byName = new Dictionary<string, List<UnityEngine.Object>>();
+
+            private void Awake()
+            {
+                DontDestroyOnLoad(gameObject);
+            }
+        }
+
+        private static BundleAssets s_bundleAssets;
 
         public static T Load<T>(string path) where T : UnityEngine.Object
         {
@@ -51,16 +64,21 @@ namespace Mercury.Util
                 return;
             }
 
+            if (s_bundleAssets == null)
+            {
+                s_bundleAssets = BundleAssets.Instance;
+            }
+
             AssetBundle bundle = AssetBundle.LoadFromFile(path);
             foreach (Type type in types)
             {
                 foreach (UnityEngine.Object asset in bundle.LoadAllAssets(type))
                 {
                     List<UnityEngine.Object> assets;
-                    if (!s_bundleAssets.TryGetValue(asset.name, out assets))
+                    if (!s_bundleAssets.byName.TryGetValue(asset.name, out assets))
                     {
                         assets = new List<UnityEngine.Object>();
-                        s_bundleAssets.Add(asset.name, assets);
+                        s_bundleAssets.byName.Add(asset.name, assets);
                     }
                     assets.RemoveAll(old => old.GetType() == asset.GetType());
                     assets.Add(asset);
@@ -71,7 +89,7 @@ namespace Mercury.Util
         private static T FindInBundles<T>(string name) where T : UnityEngine.Object
         {
             List<UnityEngine.Object> assets;
-            if (s_bundleAssets.TryGetValue(name, out assets))
+            if (s_bundleAssets != null && s_bundleAssets.byName.TryGetValue(name, out assets))
             {
                 foreach (UnityEngine.Object asset in assets)
                 {
