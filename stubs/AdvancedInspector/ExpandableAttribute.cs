@@ -1,10 +1,8 @@
-using System;
-
+// Stand-in for the Advanced Inspector asset's ExpandableAttribute: whether a field is drawn expanded in the editor; plain data.
 namespace AdvancedInspector
 {
     public class ExpandableAttribute : System.Attribute
     {
-        public ExpandableAttribute() { throw new NotImplementedException(); }
-        public bool Expanded { get { throw new NotImplementedException(); } set { } }
+        public bool Expanded { get; set; }
     }
 }

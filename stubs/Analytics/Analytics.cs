@@ -1,3 +1,4 @@
+// Stand-in for the game's analytics enums: the names of the events' values (spelled as the game spells them).
 public static class Analytics
 {
 

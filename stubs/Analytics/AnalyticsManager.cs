@@ -1,12 +1,54 @@
-using System;
+// Stand-in for the game's analytics service: every event is written to the log, one line with its name and values.
+using UnityEngine;
 
 public static class AnalyticsManager
 {
-    public static void Init() { throw new NotImplementedException(); }
-    public static void SendClaimedLuckyDraw(Analytics.LuckyDrawType type, int money, int gold) { throw new NotImplementedException(); }
-    public static void SendEndPlay(int totalPlayTime, int starCount, int gettingRewardStar, int totalMoney, int stamina, string worldId, string stageId, bool isNewRecord, Analytics.EndContition endCondition) { throw new NotImplementedException(); }
-    public static void SendGoldUsage(Analytics.GoldSpendingSource source, int amount) { throw new NotImplementedException(); }
-    public static void SendIapLog(string pid, int gold, int money, int repeatCount) { throw new NotImplementedException(); }
-    public static void SendStartPlay(string worldId, string stageId) { throw new NotImplementedException(); }
-    public static void SendVideoAds(Analytics.VideoSource source, Analytics.VideoState state, Analytics.VideoType type, object reward) { throw new NotImplementedException(); }
+    public static void Init()
+    {
+        Send("init");
+    }
+
+    public static void SendStartPlay(string worldId, string stageId)
+    {
+        Send("start_play", "worldId", worldId, "stageId", stageId);
+    }
+
+    public static void SendEndPlay(int totalPlayTime, int starCount, int gettingRewardStar, int totalMoney, int stamina, string worldId, string stageId, bool isNewRecord, Analytics.EndContition endCondition)
+    {
+        Send("end_play", "totalPlayTime", totalPlayTime, "starCount", starCount, "gettingRewardStar", gettingRewardStar, "totalMoney", totalMoney, "stamina", stamina, "worldId", worldId, "stageId", stageId, "isNewRecord", isNewRecord, "endCondition", endCondition);
+    }
+
+    public static void SendGoldUsage(Analytics.GoldSpendingSource source, int amount)
+    {
+        Send("gold_usage", "source", source, "amount", amount);
+    }
+
+    public static void SendIapLog(string pid, int gold, int money, int repeatCount)
+    {
+        Send("iap", "pid", pid, "gold", gold, "money", money, "repeatCount", repeatCount);
+    }
+
+    public static void SendClaimedLuckyDraw(Analytics.LuckyDrawType type, int money, int gold)
+    {
+        Send("claimed_lucky_draw", "type", type, "money", money, "gold", gold);
+    }
+
+    /// <summary>
+    /// The reward is an IReward of the game, which this project cannot see; it is logged by its
+    /// type.
+    /// </summary>
+    public static void SendVideoAds(Analytics.VideoSource source, Analytics.VideoState state, Analytics.VideoType type, object reward)
+    {
+        Send("video_ads", "source", source, "state", state, "type", type, "reward", reward == null ? null : reward.GetType().Name);
+    }
+
+    private static void Send(string eventName, params object[] namesAndValues)
+    {
+        string line = "Analytics: " + eventName;
+        for (int i = 0; i < namesAndValues.Length; i += 2)
+        {
+            line += " " + namesAndValues[i] + "=" + (namesAndValues[i + 1] ?? "none");
+        }
+        Debug.Log(line);
+    }
 }
