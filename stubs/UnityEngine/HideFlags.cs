@@ -1,7 +1,10 @@
+// Stand-in for the Unity engine's HideFlags: editor-only flags, kept as set.
 namespace UnityEngine
 {
     public enum HideFlags
     {
-        DontSave,
+        None = 0,
+        HideInHierarchy = 1,
+        DontSave = 52,
     }
 }
