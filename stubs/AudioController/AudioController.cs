@@ -1,13 +1,124 @@
-using System;
+// Stand-in for ClockStone Audio Toolkit's AudioController: plays sound effects and music by audio ID from the items it holds, and logs what plays and stops.
+using System.Collections.Generic;
+using UnityEngine;
 
 public class AudioController : SingletonMonoBehaviour<AudioController>
 {
+    private const int c_sampleRate = 44100;
+
     public float musicCrossFadeTime;
-    public static AudioItem GetAudioItem(string audioID) { throw new NotImplementedException(); }
-    public static AudioObject GetCurrentMusic() { throw new NotImplementedException(); }
-    public static AudioObject Play(string audioID) { throw new NotImplementedException(); }
-    public static AudioObject PlayMusic(string audioID) { throw new NotImplementedException(); }
-    public static AudioObject PlayMusic(string audioID, float volume, float delay, float startTime) { throw new NotImplementedException(); }
-    public static bool Stop(string audioID) { throw new NotImplementedException(); }
-    public static bool StopMusic(float fadeOut) { throw new NotImplementedException(); }
+
+    private readonly Dictionary<string, AudioItem> m_items = new Dictionary<string, AudioItem>();
+    private readonly List<AudioObject> m_playing = new List<AudioObject>();
+    private AudioObject m_currentMusic;
+
+    /// <summary>
+    /// Stand-in extra: the audio items are art that is not here, so the start (or a test) adds
+    /// each one by ID with the length of its clip in seconds.
+    /// </summary>
+    public static void AddAudioItem(string audioID, float clipLength)
+    {
+        Instance.m_items[audioID] = NewItem(audioID, clipLength);
+    }
+
+    /// <summary>
+    /// An item the controller does not hold comes back with one blank clip (length 0).
+    /// </summary>
+    public static AudioItem GetAudioItem(string audioID)
+    {
+        AudioItem item;
+        if (Instance.m_items.TryGetValue(audioID, out item))
+        {
+            return item;
+        }
+        return NewItem(audioID, 0f);
+    }
+
+    public static AudioObject Play(string audioID)
+    {
+        Debug.Log("AudioController: play " + audioID);
+        return Instance.StartAudio(audioID, 0f, 0f, false);
+    }
+
+    public static AudioObject PlayMusic(string audioID)
+    {
+        return PlayMusic(audioID, 1f, 0f, 0f);
+    }
+
+    /// <summary>
+    /// The music playing before fades out over musicCrossFadeTime; music loops until stopped.
+    /// </summary>
+    public static AudioObject PlayMusic(string audioID, float volume, float delay, float startTime)
+    {
+        Debug.Log("AudioController: play music " + audioID + " (volume " + volume + ", delay " + delay + " s, from " + startTime + " s)");
+        AudioController controller = Instance;
+        if (controller.m_currentMusic != null)
+        {
+            controller.m_currentMusic.FadeOut(controller.musicCrossFadeTime);
+        }
+        controller.m_currentMusic = controller.StartAudio(audioID, delay, startTime, true);
+        return controller.m_currentMusic;
+    }
+
+    public static AudioObject GetCurrentMusic()
+    {
+        return Instance.m_currentMusic;
+    }
+
+    /// <summary>
+    /// Stops every playing sound of that ID; false when none plays.
+    /// </summary>
+    public static bool Stop(string audioID)
+    {
+        Debug.Log("AudioController: stop " + audioID);
+        bool stopped = false;
+        foreach (AudioObject audioObject in Instance.m_playing.ToArray())
+        {
+            if (audioObject.m_audioID == audioID)
+            {
+                audioObject.Stop();
+                stopped = true;
+            }
+        }
+        return stopped;
+    }
+
+    public static bool StopMusic(float fadeOut)
+    {
+        AudioController controller = Instance;
+        if (controller.m_currentMusic == null)
+        {
+            return false;
+        }
+        controller.m_currentMusic.FadeOut(fadeOut);
+        return true;
+    }
+
+    internal void Ended(AudioObject audioObject)
+    {
+        m_playing.Remove(audioObject);
+        if (m_currentMusic == audioObject)
+        {
+            m_currentMusic = null;
+        }
+    }
+
+    private static AudioItem NewItem(string audioID, float clipLength)
+    {
+        AudioSubItem subItem = new AudioSubItem();
+        subItem.Clip = AudioClip.Create(audioID, (int)(clipLength * c_sampleRate), 1, c_sampleRate, false);
+        AudioItem item = new AudioItem();
+        item.subItems = new AudioSubItem[] { subItem };
+        return item;
+    }
+
+    private AudioObject StartAudio(string audioID, float delay, float startTime, bool loop)
+    {
+        GameObject audioGameObject = new GameObject("AudioObject " + audioID);
+        audioGameObject.transform.SetParent(transform);
+        AudioObject audioObject = audioGameObject.AddComponent<AudioObject>();
+        audioObject.Init(this, audioID, GetAudioItem(audioID).subItems[0].Clip.length, delay, startTime, loop);
+        m_playing.Add(audioObject);
+        return audioObject;
+    }
 }

@@ -1,6 +1,84 @@
-using System;
+// Stand-in for ClockStone Audio Toolkit's AudioObject: one sound playing; it ends with its clip (music loops), when stopped, or after a fade-out.
+using UnityEngine;
 
 public class AudioObject : UnityEngine.MonoBehaviour
 {
-    public void FadeOut(float fadeOutLength) { throw new NotImplementedException(); }
+    internal string m_audioID;
+    private AudioController m_controller;
+    private float m_clipLength;
+    private float m_delay;
+    private float m_time;
+    private bool m_loop;
+    private float m_fadeOutLeft = -1f;
+
+    internal void Init(AudioController controller, string audioID, float clipLength, float delay, float startTime, bool loop)
+    {
+        m_controller = controller;
+        m_audioID = audioID;
+        m_clipLength = clipLength;
+        m_delay = delay;
+        m_time = startTime;
+        m_loop = loop;
+    }
+
+    /// <summary>
+    /// Fades the sound out over fadeOutLength seconds (at once when 0), then it ends.
+    /// </summary>
+    public void FadeOut(float fadeOutLength)
+    {
+        if (m_controller == null || m_fadeOutLeft >= 0f)
+        {
+            return;
+        }
+        Debug.Log("AudioController: fade out " + m_audioID + " over " + fadeOutLength + " s");
+        m_controller.Ended(this);
+        m_fadeOutLeft = fadeOutLength;
+        if (fadeOutLength <= 0f)
+        {
+            End();
+        }
+    }
+
+    internal void Stop()
+    {
+        if (m_controller != null)
+        {
+            m_controller.Ended(this);
+            End();
+        }
+    }
+
+    private void End()
+    {
+        if (m_controller != null)
+        {
+            m_controller = null;
+            Destroy(gameObject);
+        }
+    }
+
+    private void Update()
+    {
+        // Sound plays in real time, whatever the time scale.
+        float deltaTime = Time.unscaledDeltaTime;
+        if (m_fadeOutLeft >= 0f)
+        {
+            m_fadeOutLeft -= deltaTime;
+            if (m_fadeOutLeft <= 0f)
+            {
+                End();
+            }
+            return;
+        }
+        if (m_delay > 0f)
+        {
+            m_delay -= deltaTime;
+            return;
+        }
+        m_time += deltaTime;
+        if (!m_loop && m_time >= m_clipLength)
+        {
+            Stop();
+        }
+    }
 }

@@ -1,3 +1,4 @@
+// Stand-in for ClockStone Audio Toolkit's AudioSubItem: one clip of an audio item.
 using UnityEngine;
 
 public class AudioSubItem
