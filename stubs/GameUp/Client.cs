@@ -1,13 +1,71 @@
-using System;
+// Stand-in for the GameUp SDK's Client (Heroic Labs' leaderboard server): the server's leaderboards are held in memory and answered on the player loop.
+using System.Collections.Generic;
+using UnityEngine;
 
 namespace GameUp
 {
     public class Client
     {
-        public const int PORT = default;  // TODO
-        public const string SCHEME = default;  // TODO
-        public static string ApiServer { get { throw new NotImplementedException(); } }
-        public static void Leaderboards(Client.LeaderboardsCallback success, Client.ErrorCallback error) { throw new NotImplementedException(); }
+        public const int PORT = 443;
+        public const string SCHEME = "https";
+
+        private static readonly List<Leaderboard> s_leaderboards = new List<Leaderboard>();
+        private static int s_failureStatus;
+        private static string s_failureReason;
+
+        public static string ApiServer
+        {
+            get { return "api.gameup.io"; }
+        }
+
+        public static void Leaderboards(Client.LeaderboardsCallback success, Client.ErrorCallback error)
+        {
+            int status = s_failureStatus;
+            string reason = s_failureReason;
+            Leaderboard[] leaderboards = s_leaderboards.ToArray();
+            PlayerLoop.Post(() =>
+            {
+                if (status != 0)
+                {
+                    error(status, reason);
+                }
+                else
+                {
+                    success(new LeaderboardList(leaderboards));
+                }
+            });
+        }
+
+        #region Stand-in extras
+
+        /// <summary>
+        /// Puts a leaderboard on the in-memory server.
+        /// </summary>
+        public static void AddLeaderboard(string leaderboardId, string name)
+        {
+            s_leaderboards.Add(new Leaderboard(leaderboardId, name));
+        }
+
+        /// <summary>
+        /// Every later request answers through its error callback with this status and reason.
+        /// </summary>
+        public static void FailRequests(int status, string reason)
+        {
+            s_failureStatus = status;
+            s_failureReason = reason;
+        }
+
+        /// <summary>
+        /// Empties the server and makes it answer again.
+        /// </summary>
+        public static void ResetServer()
+        {
+            s_leaderboards.Clear();
+            s_failureStatus = 0;
+            s_failureReason = null;
+        }
+
+        #endregion
 
         public delegate void ErrorCallback(int status, string reason);
 

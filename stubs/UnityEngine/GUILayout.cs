@@ -1,11 +1,102 @@
-using System;
+// Stand-in for the Unity engine's GUILayout (immediate-mode GUI): nothing is painted; what OnGUI draws in a frame is recorded, so the command driver can show labels and press buttons by their text.
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public static class GUILayout
     {
-        public static bool Button(string text) { throw new NotImplementedException(); }
-        public static void Label(string text) { throw new NotImplementedException(); }
-        public static void Space(float pixels) { throw new NotImplementedException(); }
+        private static readonly List<string> s_labels = new List<string>();
+        private static readonly List<string> s_buttons = new List<string>();
+        private static int s_frame = -1;
+        private static readonly List<string> s_presses = new List<string>();
+        private static int s_pressFrame;
+
+        /// <summary>
+        /// True in the OnGUI call that follows a Press of this button's text.
+        /// </summary>
+        public static bool Button(string text)
+        {
+            BeginDraw();
+            s_buttons.Add(text);
+            return s_presses.Remove(text);
+        }
+
+        public static void Label(string text)
+        {
+            BeginDraw();
+            s_labels.Add(text);
+        }
+
+        public static void Space(float pixels)
+        {
+            BeginDraw();
+        }
+
+        #region Stand-in extras
+
+        /// <summary>
+        /// The labels drawn by OnGUI in the latest frame, in drawing order (empty once nothing draws any more).
+        /// </summary>
+        public static List<string> drawnLabels
+        {
+            get { return IsCurrent() ? new List<string>(s_labels) : new List<string>(); }
+        }
+
+        /// <summary>
+        /// The texts of the buttons drawn by OnGUI in the latest frame, in drawing order.
+        /// </summary>
+        public static List<string> drawnButtons
+        {
+            get { return IsCurrent() ? new List<string>(s_buttons) : new List<string>(); }
+        }
+
+        /// <summary>
+        /// Presses the button with this text in the next frame's OnGUI, as a click would. False, and nothing pressed, when the
+        /// latest frame drew no such button.
+        /// </summary>
+        public static bool Press(string text)
+        {
+            if (!drawnButtons.Contains(text))
+            {
+                return false;
+            }
+            s_presses.Add(text);
+            s_pressFrame = Time.frameCount;
+            return true;
+        }
+
+        /// <summary>
+        /// For PlayerLoop.Reset: forgets what was drawn and any press.
+        /// </summary>
+        internal static void Reset()
+        {
+            s_frame = -1;
+            s_labels.Clear();
+            s_buttons.Clear();
+            s_presses.Clear();
+        }
+
+        #endregion
+
+        private static bool IsCurrent()
+        {
+            return s_frame == Time.frameCount;
+        }
+
+        private static void BeginDraw()
+        {
+            int frame = Time.frameCount;
+            if (frame == s_frame)
+            {
+                return;
+            }
+            s_frame = frame;
+            s_labels.Clear();
+            s_buttons.Clear();
+            if (frame > s_pressFrame + 1)
+            {
+                s_presses.Clear();
+            }
+        }
     }
 }

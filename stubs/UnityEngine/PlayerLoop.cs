@@ -146,6 +146,7 @@ namespace UnityEngine
             Application.Reset();
             PlayerPrefs.Reset();
             CommandDriver.Reset();
+            GUILayout.Reset();
         }
 
         /// <summary>
