@@ -29,7 +29,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void BuyNeedsThePreviousStageClearedAndBothCurrenciesAndSpendsNothingWhenShort()
+    public void BuyNeedsThePreviousStageClearedAndSpendsBothCurrenciesOrNeither()
     {
         TestState.Fresh();
         var world = World.Get("world_1");
@@ -50,6 +50,14 @@ public class WorldTests
         Assert.Equal(world.GoldPrice, SaveGame.gold);
         Assert.Equal(world.Price - 1, SaveGame.money);
         Assert.False(world.Status);
+
+        SaveGame.money = world.Price + 5;
+        Assert.True(world.Buy());
+        SaveGame.Load();
+        Assert.True(world.Status);
+        Assert.Equal(0, SaveGame.gold);
+        Assert.Equal(5, SaveGame.money);
+        Assert.False(world.Buy());
     }
 
     [Fact]
