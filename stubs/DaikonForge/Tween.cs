@@ -114,24 +114,25 @@ namespace DaikonForge.Tween
         {
             m_elapsed += deltaTime;
             float time = m_elapsed - m_delay;
-            if (time < 0f)
+            if (time + c_timeTolerance < 0f)
             {
                 return -1f;
             }
+            time = Math.Max(0f, time);
 
             if (m_loopType == TweenLoopType.None || m_duration <= 0f)
             {
-                if (time >= m_duration)
+                if (time + c_timeTolerance >= m_duration)
                 {
                     Assign(1f);
-                    return time - m_duration;
+                    return Math.Max(0f, time - m_duration);
                 }
                 Assign(time / m_duration);
                 return -1f;
             }
 
-            int cycle = (int)(time / m_duration);
-            float progress = (time - cycle * m_duration) / m_duration;
+            int cycle = (int)((time + c_timeTolerance) / m_duration);
+            float progress = Math.Max(0f, time - cycle * m_duration) / m_duration;
             if (m_loopType == TweenLoopType.Pingpong && cycle % 2 == 1)
             {
                 progress = 1f - progress;

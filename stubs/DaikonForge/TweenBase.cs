@@ -3,6 +3,9 @@ namespace DaikonForge.Tween
 {
     public abstract class TweenBase
     {
+        // Frame times add up in float, so 50 steps of 0.02 may fall just short of 1 second.
+        internal const float c_timeTolerance = 1e-4f;
+
         internal TweenLoopType m_loopType = TweenLoopType.None;
         internal TweenUpdateType m_updateType = TweenUpdateType.Update;
         internal bool m_autoCleanup;

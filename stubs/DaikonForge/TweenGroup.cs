@@ -175,7 +175,7 @@ namespace DaikonForge.Tween
             internal override float Advance(float deltaTime)
             {
                 m_elapsed += deltaTime;
-                return m_elapsed >= m_seconds ? m_elapsed - m_seconds : -1f;
+                return m_elapsed + c_timeTolerance >= m_seconds ? System.Math.Max(0f, m_elapsed - m_seconds) : -1f;
             }
         }
     }

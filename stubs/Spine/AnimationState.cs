@@ -6,6 +6,9 @@ namespace Spine
 {
     public class AnimationState
     {
+        // Frame times add up in float, so 50 steps of 0.02 may fall just short of 1 second.
+        private const float c_timeTolerance = 1e-4f;
+
         private readonly Func<string, Animation> m_findAnimation;
         private readonly List<TrackEntry> m_tracks = new List<TrackEntry>();
 
@@ -78,10 +81,10 @@ namespace Spine
                 Raise(trackIndex, entry, lastTime);
 
                 TrackEntry next = entry.m_next;
-                if (m_tracks[trackIndex] == entry && next != null && entry.m_time >= next.m_delay)
+                if (m_tracks[trackIndex] == entry && next != null && entry.m_time + c_timeTolerance >= next.m_delay)
                 {
                     m_tracks[trackIndex] = next;
-                    next.m_time = entry.m_time - next.m_delay;
+                    next.m_time = System.Math.Max(0f, entry.m_time - next.m_delay);
                     Raise(trackIndex, next, 0f);
                 }
             }
@@ -112,7 +115,12 @@ namespace Spine
         /// </summary>
         private void Raise(int trackIndex, TrackEntry entry, float lastTime)
         {
-            float time = entry.m_time;
+            float time = entry.m_time + c_timeTolerance;
+            if (entry.m_started)
+            {
+                lastTime += c_timeTolerance;
+            }
+            entry.m_started = true;
             float duration = entry.Animation.m_duration;
             bool loop = entry.m_loop && duration > 0f;
             int firstLoop = loop ? (int)(lastTime / duration) : 0;

@@ -8,6 +8,7 @@ namespace Spine
         internal float m_delay;
         internal float m_time;
         internal TrackEntry m_next;
+        internal bool m_started;
         internal bool m_completed;
 
         internal TrackEntry(Animation animation, bool loop, float delay)
