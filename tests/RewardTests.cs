@@ -1,0 +1,159 @@
+using System.Linq;
+using System.Reflection;
+using CodeStage.AntiCheat.ObscuredTypes;
+using Xunit;
+
+public class RewardTests
+{
+    private const RewardValidity Valid = RewardValidity.ValidToClaim;
+    private const RewardValidity Invalid = RewardValidity.InvalidToClaim;
+    private const RewardValidity Claimed = RewardValidity.AlreadyClaim;
+
+    private static void NewPlayer()
+    {
+        TestState.Fresh();
+        VIP.Init();
+        Rewards.Init();
+    }
+
+    /// <summary>
+    /// Moves a saved claim time one day back, as if a day had passed.
+    /// </summary>
+    private static void NextDay(string lastClaimKey)
+    {
+        ObscuredPrefs.SetDouble(lastClaimKey, ObscuredPrefs.GetDouble(lastClaimKey, 0) - 86400);
+    }
+
+    private class InstalledChecker : IPackageChecker
+    {
+        public bool isPackageInstalled(string packageName, string appID)
+        {
+            return packageName == "com.fentaza.kadosaku";
+        }
+    }
+
+    private static void SetPackageChecker(IPackageChecker checker)
+    {
+        typeof(PackageChecker).GetField("checker", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, checker);
+    }
+
+    [Fact]
+    public void DailyLoginPaysOneADayInSequenceAndStartsAgainAfterTheLast()
+    {
+        NewPlayer();
+        var daily = Rewards.DailyLogin;
+        Assert.Equal(new[] { Valid, Invalid }, daily.Take(2).Select(reward => reward.Validity));
+
+        Assert.False(daily[1].Claim(false));
+        Assert.True(daily[0].Claim(true));
+        Assert.Equal(400, SaveGame.money);
+        Assert.Equal(new[] { Claimed, Invalid }, daily.Take(2).Select(reward => reward.Validity));
+
+        for (int i = 1; i < daily.Length; i++)
+        {
+            NextDay("daily_login_last_claim");
+            Assert.True(daily[i].Claim(true));
+        }
+        // The last day's gold cannot be doubled.
+        Assert.Equal(5, SaveGame.gold);
+        Assert.All(daily, reward => Assert.Equal(Claimed, reward.Validity));
+
+        NextDay("daily_login_last_claim");
+        Assert.Equal(Valid, daily[0].Validity);
+        Assert.Equal(Invalid, daily[6].Validity);
+    }
+
+    [Fact]
+    public void LuckyDrawPaysOneDrawnRewardOnceADay()
+    {
+        NewPlayer();
+        var luckyDraw = (RandomReward) Rewards.LuckyDraw;
+        UnityEngine.Random.InitState(7);
+
+        Assert.True(luckyDraw.Claim(false));
+        Assert.Contains(luckyDraw.ClaimedReward, luckyDraw.Rewards);
+        Assert.Equal(luckyDraw.ClaimedReward.Amount,
+            SaveGame.money + SaveGame.gold + SaveGame.OchaCount + SaveGame.HourglassCount + SaveGame.BotCount);
+        Assert.Equal(Claimed, luckyDraw.Validity);
+        Assert.False(luckyDraw.Claim(false));
+
+        NextDay("lucky_draw_reward_last_claim");
+        Assert.Equal(Valid, luckyDraw.Validity);
+    }
+
+    [Fact]
+    public void StarRewardsPayOnceForTheStarsEarned()
+    {
+        NewPlayer();
+        var rewards = Rewards.StarRewards["stage_0"];
+        Assert.Equal(Invalid, rewards[0].Validity);
+
+        SaveGame.SetStageScore("stage_0", (int) Stage.Get("stage_0").Star2);
+        Assert.Equal(new[] { Valid, Valid, Invalid }, rewards.Select(reward => reward.Validity));
+        Assert.True(rewards[0].Claim(false));
+        Assert.False(rewards[0].Claim(false));
+        Assert.Equal(100, SaveGame.money);
+        Assert.Equal(Claimed, rewards[0].Validity);
+
+        // Special stage rewards count the special stage's stars.
+        SaveGame.SetStageScore("challenge_0", (int) SpecialStage.Get("challenge_0").Star3);
+        Assert.All(Rewards.SpecialStageRewards.Take(2), reward => Assert.Equal(Valid, reward.Validity));
+        Assert.Equal(Invalid, Rewards.SpecialStageRewards[2].Validity);
+    }
+
+    [Fact]
+    public void VIPRewardsPayOnceADayWhileSubscribed()
+    {
+        NewPlayer();
+        var bronze = Rewards.VIPRewards[0];
+        Assert.Equal(Invalid, bronze.Validity);
+
+        VIP.GetAll()[0].SetSubscribeStatus(true);
+        Assert.True(bronze.Claim(true));
+        Assert.Equal(5, SaveGame.gold);
+        Assert.Equal(Claimed, bronze.Validity);
+        NextDay("vip_reward_bronze_last_claim");
+        Assert.Equal(Valid, bronze.Validity);
+    }
+
+    [Fact]
+    public void GroupedRewardsPayTogetherOrInTurnWithTheTurnSaved()
+    {
+        NewPlayer();
+        VIP.GetAll()[1].SetSubscribeStatus(true);
+        VIP.GetAll()[2].SetSubscribeStatus(true);
+
+        Assert.True(Rewards.VIPRewards[1].Claim(false));
+        Assert.Equal(new[] { 1, 1, 1 }, new[] { SaveGame.OchaCount, SaveGame.HourglassCount, SaveGame.BotCount });
+
+        Assert.Equal(20, Rewards.VIPRewards[2].Amount);
+        Assert.True(Rewards.VIPRewards[2].Claim(false));
+        Assert.Equal(20, SaveGame.gold);
+        Rewards.Init();
+        Assert.Equal(3, Rewards.VIPRewards[2].Amount);
+        NextDay("vip_reward_gold_last_claim");
+        Assert.True(Rewards.VIPRewards[2].Claim(false));
+        Assert.Equal(4, SaveGame.BotCount);
+    }
+
+    [Fact]
+    public void CrossPromotionPaysOnceThePromotedGameIsInstalled()
+    {
+        NewPlayer();
+        var promotion = Rewards.CrossPromotions[0];
+        Assert.NotNull(CrossPromotion.Get(promotion.Id));
+        Assert.Equal(Invalid, promotion.Validity);
+
+        SetPackageChecker(new InstalledChecker());
+        try
+        {
+            Assert.True(promotion.Claim(false));
+            Assert.Equal(5, SaveGame.gold);
+            Assert.Equal(Claimed, promotion.Validity);
+        }
+        finally
+        {
+            SetPackageChecker(null);
+        }
+    }
+}
