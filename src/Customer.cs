@@ -108,7 +108,7 @@ public class Customer
     {
         for (int i = 0; i < m_pool.Count; i++)
         {
-            if (m_pool[i] != null && !m_pool[i].activeInHierarchy)
+            if (m_pool[i] != null && !m_pool[i].activeSelf)
             {
                 m_pool[i].SetActive(true);
                 return m_pool[i];
