@@ -1,6 +1,3 @@
-using System;
-
 public class ConfirmReviveMessage : Mercury.Event.BaseMessage
 {
-    public ConfirmReviveMessage() { throw new NotImplementedException(); }
 }

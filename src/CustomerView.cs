@@ -1,11 +1,85 @@
-public class CustomerView : UnityEngine.MonoBehaviour
+using System.Collections.Generic;
+using DaikonForge.Tween;
+using UnityEngine;
+
+/// <summary>
+/// Where customers stand: one child object per place ("place_0", "place_1", ...), made when first
+/// needed. A customer walks in from the right of max, beyond its place's row, over moveDuration; a
+/// served one first jumps by jumpDelta. Leaving frees the place and puts the customer back in its
+/// pool (inactive).
+/// </summary>
+public abstract class CustomerView : MonoBehaviour
 {
-    public int column;
-    public float jumpDelta;
-    public float max;
     public float min;
-    public float moveDuration;
+    public float max;
     public float xDelta;
     public float yBase;
     public float yDelta;
+    public float jumpDelta;
+    public float moveDuration;
+    public int column;
+
+    private readonly List<CustomerBehavior> m_occupants = new List<CustomerBehavior>();
+
+    /// <summary>
+    /// Places taken, by customers walking in, waiting or walking out.
+    /// </summary>
+    public int Count
+    {
+        get { return m_occupants.FindAll(c => c != null).Count; }
+    }
+
+    protected abstract Vector3 GetPlacePosition(int index);
+
+    public TweenBase Enter(CustomerBehavior customer, TweenCallback onArrived)
+    {
+        int index = m_occupants.IndexOf(null);
+        if (index < 0)
+        {
+            index = m_occupants.Count;
+            m_occupants.Add(null);
+            Transform place = new GameObject("place_" + index).transform;
+            place.SetParent(transform, false);
+            place.localPosition = GetPlacePosition(index);
+        }
+        m_occupants[index] = customer;
+        customer.transform.SetParent(transform.GetChild(index), false);
+        customer.transform.localPosition = Outside(index);
+        return Move(customer.transform, Vector3.zero, false, onArrived);
+    }
+
+    public TweenBase Leave(CustomerBehavior customer, bool jump)
+    {
+        int index = m_occupants.IndexOf(customer);
+        return Move(customer.transform, Outside(index), jump, t =>
+        {
+            m_occupants[index] = null;
+            customer.gameObject.SetActive(false);
+        });
+    }
+
+    private Vector3 Outside(int index)
+    {
+        Vector3 place = transform.GetChild(index).localPosition;
+        return new Vector3(max + xDelta - place.x, 0f, 0f);
+    }
+
+    private TweenBase Move(Transform target, Vector3 to, bool jump, TweenCallback onCompleted)
+    {
+        Vector3 from = target.localPosition;
+        TweenGroup group = TweenGroup.Obtain().SetAutoCleanup(true);
+        if (jump)
+        {
+            Vector3 top = from + new Vector3(0f, jumpDelta, 0f);
+            group.AppendTween(Step(target, from, top, moveDuration * 0.25f), Step(target, top, from, moveDuration * 0.25f));
+        }
+        group.AppendTween(Step(target, from, to, moveDuration)).OnCompleted(onCompleted).Play();
+        return group;
+    }
+
+    private static Tween<Vector3> Step(Transform target, Vector3 from, Vector3 to, float duration)
+    {
+        return Tween<Vector3>.Obtain().SetStartValue(from).SetEndValue(to).SetDuration(duration)
+            .OnExecute(value => target.localPosition = value);
+    }
 }

@@ -1,6 +1,8 @@
-using System;
-
+/// <summary>
+/// Single shared instance; asks the running game mode to pause.
+/// </summary>
 public class PauseGameMessage : Mercury.Event.BaseMessage
 {
-    public static PauseGameMessage Instance { get { throw new NotImplementedException(); } }
+    private static PauseGameMessage s_instance = new PauseGameMessage();
+    public static PauseGameMessage Instance { get { return s_instance; } }
 }

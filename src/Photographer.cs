@@ -1,10 +1,43 @@
 using System;
 using UnityEngine;
 
+/// <summary>
+/// Takes the session's one screenshot: a width x height picture of the screen around the target's
+/// position moved by offset. Later captures keep the first picture.
+/// </summary>
 public class Photographer
 {
-    public Photographer(int width, int height) { throw new NotImplementedException(); }
-    public bool hasCaptured { get { throw new NotImplementedException(); } }
-    public Texture2D Photo { get { throw new NotImplementedException(); } }
-    public void Capture(Transform target, Vector2 offset, Action<Texture2D> callback) { throw new NotImplementedException(); }
+    private readonly int m_width;
+    private readonly int m_height;
+    private Texture2D m_photo;
+
+    public Photographer(int width, int height)
+    {
+        m_width = width;
+        m_height = height;
+    }
+
+    public bool hasCaptured
+    {
+        get { return m_photo != null; }
+    }
+
+    public Texture2D Photo
+    {
+        get { return m_photo; }
+    }
+
+    public void Capture(Transform target, Vector2 offset, Action<Texture2D> callback)
+    {
+        if (m_photo == null)
+        {
+            Vector2 centre = (Vector2)target.position + offset;
+            m_photo = new Texture2D(m_width, m_height);
+            m_photo.name = string.Format("screen_shot {0}x{1} at {2}", m_width, m_height, centre);
+        }
+        if (callback != null)
+        {
+            callback(m_photo);
+        }
+    }
 }

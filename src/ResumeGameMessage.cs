@@ -1,7 +1,8 @@
-using System;
-
+/// <summary>
+/// Asks the paused game mode to go on; sent as the shared instance or as a new one.
+/// </summary>
 public class ResumeGameMessage : Mercury.Event.BaseMessage
 {
-    public ResumeGameMessage() { throw new NotImplementedException(); }
-    public static ResumeGameMessage Instance { get { throw new NotImplementedException(); } }
+    private static ResumeGameMessage s_instance = new ResumeGameMessage();
+    public static ResumeGameMessage Instance { get { return s_instance; } }
 }

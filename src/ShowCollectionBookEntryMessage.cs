@@ -1,7 +1,4 @@
-using System;
-
 public class ShowCollectionBookEntryMessage : Mercury.Event.BaseMessage
 {
-    public ShowCollectionBookEntryMessage() { throw new NotImplementedException(); }
     public ICollectionBook entry;
 }

@@ -1,8 +1,8 @@
-using System;
-
+/// <summary>
+/// Asks the in-game UI for the play or the upgrade layout of a stage.
+/// </summary>
 public class ShowInGameUIMessage : Mercury.Event.BaseMessage
 {
-    public ShowInGameUIMessage() { throw new NotImplementedException(); }
     public string stageId;
     public ShowInGameUIMessage.InGameUIType uiType;
 

@@ -1,6 +1,5 @@
-using System;
-
 public class ShowRevivePromptMessage : Mercury.Event.BaseMessage
 {
-    public static ShowRevivePromptMessage Instance { get { throw new NotImplementedException(); } }
+    private static ShowRevivePromptMessage s_instance = new ShowRevivePromptMessage();
+    public static ShowRevivePromptMessage Instance { get { return s_instance; } }
 }
