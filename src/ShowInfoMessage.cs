@@ -1,7 +1,7 @@
-using System;
-
+/// <summary>
+/// A line of information for the player.
+/// </summary>
 public class ShowInfoMessage : Mercury.Event.BaseMessage
 {
-    public ShowInfoMessage() { throw new NotImplementedException(); }
     public string message;
 }

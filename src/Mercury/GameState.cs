@@ -3,7 +3,7 @@ namespace Mercury
     public enum GameState
     {
         GameOver,
-        Pause,
         Run,
+        Pause,
     }
 }

@@ -4,11 +4,11 @@ namespace Mercury
 {
     public interface IGameMode
     {
-        bool AutoPause { get; }
         GameState GameState { get; }
         bool IsPausable { get; }
+        bool AutoPause { get; }
         event Action<WinState> onEnd;
-        void EndGame();
         void PauseGame();
+        void EndGame();
     }
 }

@@ -1,20 +1,142 @@
 using System;
 using System.Collections;
+using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace Mercury
 {
-    public class MercuryGame : UnityEngine.MonoBehaviour
+    /// <summary>
+    /// The game's root object: the first one woken becomes Instance, survives scene loads and runs
+    /// Init once; a copy that a reloaded scene brings along destroys itself. It hands each frame's
+    /// delta time to onGameUpdate, and after every scene load raises onSceneChanged with the
+    /// scene's build index before it runs the callback that ChangeScene was given.
+    /// </summary>
+    public class MercuryGame : MonoBehaviour
     {
-        public static MercuryGame Instance { get { throw new NotImplementedException(); } }
-        public IGameMode ActiveGameMode { get { throw new NotImplementedException(); } }
+        private static MercuryGame s_instance;
+
+        private BaseGameMode m_activeGameMode;
+        private Func<object[], IEnumerator> m_sceneChangedCallback;
+        private object[] m_sceneChangedParameter;
+
         public event Action<float> onGameUpdate;
         public event Action<int> onSceneChanged;
         public event Action onStartGame;
-        public void ChangeScene(string sceneName, Func<object[], IEnumerator> callback, params object[] parameter) { throw new NotImplementedException(); }
-        protected virtual void Init() { throw new NotImplementedException(); }
-        protected virtual void OnApplicationQuit() { throw new NotImplementedException(); }
-        protected virtual void OnDestroy() { throw new NotImplementedException(); }
-        public virtual void ResetData() { throw new NotImplementedException(); }
-        public void StartGame(BaseGameMode gameMode, params object[] parameter) { throw new NotImplementedException(); }
+
+        public static MercuryGame Instance
+        {
+            get { return s_instance; }
+        }
+
+        /// <summary>
+        /// The game mode started last, until its object is gone.
+        /// </summary>
+        public IGameMode ActiveGameMode
+        {
+            get { return m_activeGameMode != null ? m_activeGameMode : null; }
+        }
+
+        #region Unity Implementation
+
+        private void Awake()
+        {
+            if (s_instance != null && s_instance != this)
+            {
+                Destroy(gameObject);
+                return;
+            }
+
+            s_instance = this;
+            DontDestroyOnLoad(gameObject);
+            Init();
+        }
+
+        private void Update()
+        {
+            if (s_instance == this && onGameUpdate != null)
+            {
+                onGameUpdate(Time.deltaTime);
+            }
+        }
+
+        private void OnLevelWasLoaded(int level)
+        {
+            if (s_instance != this)
+            {
+                return;
+            }
+
+            if (onSceneChanged != null)
+            {
+                onSceneChanged(level);
+            }
+
+            Func<object[], IEnumerator> callback = m_sceneChangedCallback;
+            m_sceneChangedCallback = null;
+            if (callback != null)
+            {
+                StartCoroutine(callback(m_sceneChangedParameter));
+            }
+        }
+
+        protected virtual void OnApplicationQuit()
+        {
+        }
+
+        protected virtual void OnDestroy()
+        {
+            if (s_instance == this)
+            {
+                s_instance = null;
+            }
+        }
+
+        #endregion
+
+        protected virtual void Init()
+        {
+        }
+
+        /// <summary>
+        /// Loads the scene at the end of the frame; once it is built, onSceneChanged goes out and
+        /// the callback runs as a coroutine with the parameters.
+        /// </summary>
+        public void ChangeScene(string sceneName, Func<object[], IEnumerator> callback, params object[] parameter)
+        {
+            m_sceneChangedCallback = callback;
+            m_sceneChangedParameter = parameter;
+            SceneManager.LoadScene(sceneName);
+        }
+
+        /// <summary>
+        /// Puts a copy of the game mode prefab in the scene in place of the previous one and starts
+        /// it with the parameters.
+        /// </summary>
+        public void StartGame(BaseGameMode gameMode, params object[] parameter)
+        {
+            if (m_activeGameMode != null)
+            {
+                Destroy(m_activeGameMode.gameObject);
+            }
+
+            m_activeGameMode = Instantiate(gameMode);
+            m_activeGameMode.StartGame(parameter);
+        }
+
+        /// <summary>
+        /// Clears what the game keeps on the device.
+        /// </summary>
+        public virtual void ResetData()
+        {
+            PlayerPrefs.DeleteAll();
+        }
+
+        internal void InvokeOnStartGame()
+        {
+            if (onStartGame != null)
+            {
+                onStartGame();
+            }
+        }
     }
 }

@@ -2,8 +2,8 @@ namespace Mercury
 {
     public enum WinState
     {
-        Lose,
         None,
         Win,
+        Lose,
     }
 }

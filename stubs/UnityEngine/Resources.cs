@@ -6,7 +6,8 @@ using System.IO;
 namespace UnityEngine
 {
     /// <summary>
-    /// Load looks, in order, at the assets registered under the path, at a data file
+    /// Load looks, in order, at the assets registered under the path (for a component type, the
+    /// component of a registered prefab), at a data file
     /// Resources/&lt;path&gt;.&lt;extension&gt; beside the program (a TextAsset), and for a Sprite at a
     /// blank placeholder named after the path's last part. The same path gives the same object.
     /// </summary>
@@ -46,6 +47,11 @@ namespace UnityEngine
             if (s_registered.TryGetValue(path, out asset) && systemTypeInstance.IsInstanceOfType(asset))
             {
                 return asset;
+            }
+            GameObject prefab = asset as GameObject;
+            if (prefab != null && typeof(Component).IsAssignableFrom(systemTypeInstance) && prefab.GetComponent(systemTypeInstance) != null)
+            {
+                return prefab.GetComponent(systemTypeInstance);
             }
             if (systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
             {
