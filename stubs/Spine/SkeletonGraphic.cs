@@ -9,6 +9,12 @@ namespace Spine.Unity
         private readonly Dictionary<string, Animation> m_animations = new Dictionary<string, Animation>();
         private AnimationState m_animationState;
 
+        /// <summary>
+        /// The animation that plays on track 0 from the start, as the scene sets it.
+        /// </summary>
+        public string startingAnimation;
+        public bool startingLoop;
+
         public AnimationState AnimationState
         {
             get
@@ -37,6 +43,15 @@ namespace Spine.Unity
             Animation animation;
             m_animations.TryGetValue(animationName, out animation);
             return animation;
+        }
+
+        protected override void Awake()
+        {
+            base.Awake();
+            if (!string.IsNullOrEmpty(startingAnimation))
+            {
+                AnimationState.SetAnimation(0, startingAnimation, startingLoop);
+            }
         }
 
         private void Update()

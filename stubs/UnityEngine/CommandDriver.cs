@@ -209,8 +209,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Prints the live objects, indented by hierarchy, with their UI texts and what takes
-        /// touches.
+        /// Prints the live objects not hidden from the hierarchy, indented by hierarchy, with their
+        /// UI texts, their images' sprites and what takes touches.
         /// </summary>
         private static void Look(TextWriter output)
         {
@@ -223,7 +223,7 @@ namespace UnityEngine
         private static void LookAt(Transform transform, int depth, TextWriter output)
         {
             GameObject gameObject = transform.gameObject;
-            if (!gameObject.IsLive)
+            if (!gameObject.IsLive || (gameObject.hideFlags & HideFlags.HideInHierarchy) != 0)
             {
                 return;
             }
@@ -250,6 +250,11 @@ namespace UnityEngine
             if (group != null && group.enabled && !group.blocksRaycasts)
             {
                 line.Append(" [takes no touch]");
+            }
+            UI.Image image = gameObject.GetComponent<UI.Image>();
+            if (image != null && image.sprite != null)
+            {
+                line.Append(" <").Append(image.sprite.name).Append('>');
             }
             foreach (UI.Text text in gameObject.GetComponents<UI.Text>())
             {

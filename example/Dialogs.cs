@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// The dialogs that open over every screen: the yes/no question (ConfirmationDialogUI).
+/// </summary>
+public static class Dialogs
+{
+    public static void Build(Transform ui)
+    {
+        ConfirmationDialogUI confirmation = UIBuilder.Window<ConfirmationDialogUI>("ConfirmationDialog", ui, false);
+        Transform panel = confirmation.Dialog.transform;
+        confirmation.Title = UIBuilder.Text("Title", panel, "");
+        confirmation.Message = UIBuilder.Text("Message", panel, "");
+        UIBuilder.Button("Yes", panel, "Yes", confirmation.YesPressed);
+        UIBuilder.Button("No", panel, "No", confirmation.NoPressed);
+    }
+}

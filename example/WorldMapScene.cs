@@ -1,0 +1,49 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// The "WorldMap" scene, where the game runs: its root objects, then the UI canvas with the main
+/// menu, the world map's screens, the dialogs and the loading screen (later ones draw on top).
+/// The stages play in this scene too, and returning to the map after a game loads it again.
+/// </summary>
+public static class WorldMapScene
+{
+    public static void Build()
+    {
+        BuildRootObjects();
+
+        Transform ui = UIBuilder.Object<Canvas>("UI", null).transform;
+        MainMenu.Build(ui);
+        WorldMapScreens.Build(ui);
+        Dialogs.Build(ui);
+        BuildLoading(ui);
+    }
+
+    private static void BuildRootObjects()
+    {
+        new GameObject("EventSystem").AddComponent<EventSystem>();
+
+        AudioController audio = new GameObject("AudioController").AddComponent<AudioController>();
+        audio.musicCrossFadeTime = 1f;
+
+        GameObject game = new GameObject("JFCGame");
+        JFCGame jfcGame = game.AddComponent<JFCGame>();
+        jfcGame.menuBGM = "bgm_menu";
+        jfcGame.menuSceneIndex = 0;
+        jfcGame.mainSceneIndex = 0;
+        jfcGame.bannerMinimumRatio = 0.6f;
+        jfcGame.stageForReview = "stage_5";
+        game.AddComponent<MercuryGameProxy>();
+
+        new GameObject("RestartListener").AddComponent<RestartListener>();
+        new GameObject("MainMenuManager").AddComponent<MainMenuManager>();
+    }
+
+    private static void BuildLoading(Transform ui)
+    {
+        LoadingUI loading = UIBuilder.Object<LoadingUI>("Loading", ui);
+        loading.animationDuration = 0.5f;
+        loading.loadingScreen = UIBuilder.Object<CanvasGroup>("LoadingScreen", loading.transform, false);
+        UIBuilder.Text("LoadingLabel", loading.loadingScreen.transform, "Loading...");
+    }
+}
