@@ -1,4 +1,7 @@
+/// <summary>
+/// The version of this build of the game, fixed when it is built.
+/// </summary>
 public static class BundleVersion
 {
-    public static int androidVersionCode;
+    public const int androidVersionCode = 1;
 }

@@ -1,6 +1,13 @@
-using System;
+using System.Net.NetworkInformation;
 
 public static class ConnectionCheck
 {
-    public static bool IsConnectionAvailable() { throw new NotImplementedException(); }
+    /// <summary>
+    /// True while the device has a network interface up other than loopback; it says nothing of
+    /// whether a given server answers.
+    /// </summary>
+    public static bool IsConnectionAvailable()
+    {
+        return NetworkInterface.GetIsNetworkAvailable();
+    }
 }

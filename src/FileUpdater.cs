@@ -130,7 +130,7 @@ public class FileUpdater : BaseUpdater
 					observer.OnNext(null);
 					observer.OnCompleted();
 				})
-				.Subscribe();
+				.Subscribe(_ => { }, observer.OnError);
 			}
 			else
 			{

@@ -1,8 +1,11 @@
 using System;
 
+/// <summary>
+/// Asks the player a yes/no question (ConfirmationDialogUI shows it); the answer runs yesCallback
+/// or noCallback.
+/// </summary>
 public class ShowConfirmationMessage : Mercury.Event.BaseMessage
 {
-    public ShowConfirmationMessage() { throw new NotImplementedException(); }
     public string message;
     public Action noCallback;
     public string title;

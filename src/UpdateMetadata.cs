@@ -1,11 +1,46 @@
-using System;
 using System.Collections.Generic;
 
+/// <summary>
+/// The update manifest that FileUpdater fetches from its fileListUrl:
+/// {"android_version_code": 2, "files": [{"url": "http://host/core_data", "version": 3}]}.
+/// android_version_code is the app build that the listed files are made for; an older build is
+/// asked to update. Malformed text throws FormatException, a missing field NullReferenceException.
+/// </summary>
 public class UpdateMetadata
 {
-    public int AndroidVersionCode { get { throw new NotImplementedException(); } }
-    public List<UpdateMetadata.FileEntry> FileList { get { throw new NotImplementedException(); } }
-    public static UpdateMetadata Deserialize(string data) { throw new NotImplementedException(); }
+    private readonly int m_androidVersionCode;
+    private readonly List<UpdateMetadata.FileEntry> m_fileList;
+
+    private UpdateMetadata(JSONObject data)
+    {
+        m_androidVersionCode = (int)data["android_version_code"].i;
+
+        var files = data["files"];
+        m_fileList = new List<UpdateMetadata.FileEntry>(files.Count);
+        for (int i = 0; i < files.Count; i++)
+        {
+            m_fileList.Add(new FileEntry
+            {
+                url = files[i]["url"].str,
+                version = (int)files[i]["version"].i,
+            });
+        }
+    }
+
+    public int AndroidVersionCode
+    {
+        get { return m_androidVersionCode; }
+    }
+
+    public List<UpdateMetadata.FileEntry> FileList
+    {
+        get { return m_fileList; }
+    }
+
+    public static UpdateMetadata Deserialize(string data)
+    {
+        return new UpdateMetadata(new JSONObject(data));
+    }
 
     public class FileEntry
     {

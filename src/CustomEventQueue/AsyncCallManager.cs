@@ -156,12 +156,12 @@ namespace CustomEventQueue
 				void ProcessNextInQueue ()
 				{
 						isRunningAsyncCall = false;
-						// A queued action runs before any queued async call; since it sets the
-						// busy flag, the async call that follows is re-queued behind it.
+						// A queued action runs before any queued async call and holds the busy
+						// flag, so the queued calls wait, in order, for its ReleaseAsyncFocus.
 						if (ActionQueue.Count > 0)
 				TryRunAsync (ActionQueue.Dequeue ());
 
-						if (AsyncQueue.Count > 0) {
+						else if (AsyncQueue.Count > 0) {
 								QueueAsync (AsyncQueue.Dequeue (), AsyncParamQueue.Dequeue (), CompleteCallbackQueue.Dequeue (), TimeOutQueue.Dequeue ());
 						}
 				}

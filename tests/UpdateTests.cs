@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+using Mercury.Event;
+using Mercury.UI;
+using Mercury.Util;
+using Mercury.Util.Storage;
+using UnityEngine;
+using Xunit;
+
+public class UpdateTests : IDisposable
+{
+    private readonly LocalServer m_server = new LocalServer();
+    private readonly string m_folder;
+
+    public UpdateTests()
+    {
+        PlayerLoop.Reset();
+        m_folder = Path.Combine(Path.GetTempPath(), "UpdateTests", Path.GetRandomFileName());
+        Application.persistentDataPath = m_folder;
+    }
+
+    public void Dispose()
+    {
+        // Destroying the updaters removes their UIContext keys.
+        PlayerLoop.Reset();
+        m_server.Dispose();
+    }
+
+    private FileUpdater NewFileUpdater()
+    {
+        FileUpdater updater = new GameObject("FileUpdater").AddComponent<FileUpdater>();
+        updater.fileListUrl = m_server.root + "files.json";
+        updater.versionTableKey = "file_versions";
+        updater.updateLabelKey = "update_label";
+        updater.updateProgressKey = "update_progress";
+        updater.fetchFileLabel = "Checking";
+        updater.downloadFileLabel = "Downloading";
+        return updater;
+    }
+
+    private void PutManifest(int androidVersionCode, params string[] pathsAndVersions)
+    {
+        List<string> files = new List<string>();
+        for (int i = 0; i < pathsAndVersions.Length; i += 2)
+        {
+            files.Add("{\"url\": \"" + m_server.root + pathsAndVersions[i] + "\", \"version\": " + pathsAndVersions[i + 1] + "}");
+        }
+        string manifest = "{\"android_version_code\": " + androidVersionCode + ", \"files\": [" + string.Join(", ", files) + "]}";
+        m_server.Put("/files.json", Encoding.UTF8.GetBytes(manifest));
+    }
+
+    private static UpdateStatus Update(BaseUpdater updater)
+    {
+        UpdateStatus? status = null;
+        updater.StartUpdate(delegate(UpdateStatus result) { status = result; });
+        LocalServer.RunUntil(delegate { return status.HasValue; });
+        return status.Value;
+    }
+
+    private static Dictionary<string, int> VersionTable()
+    {
+        return Storage.Deserialize("file_versions", new Dictionary<string, int>());
+    }
+
+    private List<string> SortedRequests()
+    {
+        List<string> requests = m_server.TakeRequests();
+        requests.Sort(StringComparer.Ordinal);
+        return requests;
+    }
+
+    [Fact]
+    public void FileUpdaterDownloadsOnlyTheFilesNewerThanItsSavedVersions()
+    {
+        byte[] core = { 1, 2, 3 };
+        byte[] tv = { 4, 5 };
+        m_server.Put("/data/core_data", core);
+        m_server.Put("/data/tv.bin", tv);
+        PutManifest(BundleVersion.androidVersionCode, "data/core_data", "2", "data/tv.bin", "1");
+        FileUpdater updater = NewFileUpdater();
+
+        Assert.Equal(UpdateStatus.Success, Update(updater));
+        Assert.Equal(new[] { "/data/core_data", "/data/tv.bin", "/files.json" }, SortedRequests());
+        Assert.Equal(core, File.ReadAllBytes(Path.Combine(m_folder, "core_data")));
+        Assert.Equal(tv, File.ReadAllBytes(Path.Combine(m_folder, "tv.bin")));
+        Assert.Equal(new Dictionary<string, int> { { "core_data", 2 }, { "tv.bin", 1 } }, VersionTable());
+        Assert.Equal("Downloading", UIContext.Get<string>("update_label"));
+        Assert.Equal(1f, UIContext.Get<float>("update_progress"));
+
+        // core_data's saved version is as new as the manifest's, so only tv.bin is asked for.
+        byte[] newTv = { 6 };
+        m_server.Put("/data/tv.bin", newTv);
+        PutManifest(BundleVersion.androidVersionCode, "data/core_data", "2", "data/tv.bin", "2");
+        Assert.Equal(UpdateStatus.Success, Update(updater));
+        Assert.Equal(new[] { "/data/tv.bin", "/files.json" }, SortedRequests());
+        Assert.Equal(newTv, File.ReadAllBytes(Path.Combine(m_folder, "tv.bin")));
+        Assert.Equal(new Dictionary<string, int> { { "core_data", 2 }, { "tv.bin", 2 } }, VersionTable());
+    }
+
+    [Fact]
+    public void FileUpdaterRefusesAFileThatWouldLandOutsidePersistentDataPath()
+    {
+        m_server.Put("/data/tv.bin", new byte[] { 4 });
+        PutManifest(BundleVersion.androidVersionCode, "data/..", "1", "data/tv.bin", "1");
+
+        Assert.Equal(UpdateStatus.Success, Update(NewFileUpdater()));
+        Assert.Equal(new[] { "/data/tv.bin", "/files.json" }, SortedRequests());
+        Assert.Equal(new Dictionary<string, int> { { "tv.bin", 1 } }, VersionTable());
+    }
+
+    [Fact]
+    public void FileUpdaterFailsWithTheServerAndOnAnOutdatedAppAsksToGoOnOrQuit()
+    {
+        FileUpdater updater = NewFileUpdater();
+        string tvFile = Path.Combine(m_folder, "tv.bin");
+
+        // A listed file the server lacks: Fail, and no version is saved, so the next run retries.
+        m_server.Put("/data/tv.bin", new byte[] { 4 });
+        PutManifest(BundleVersion.androidVersionCode, "data/missing.bin", "1", "data/tv.bin", "1");
+        Assert.Equal(UpdateStatus.Fail, Update(updater));
+        Assert.Empty(VersionTable());
+        m_server.Remove("/files.json");
+        Assert.Equal(UpdateStatus.Fail, Update(updater));
+        File.Delete(tvFile);
+
+        PutManifest(BundleVersion.androidVersionCode + 1, "data/tv.bin", "1");
+        m_server.TakeRequests();
+        ShowConfirmationMessage asked = null;
+        Func<BaseMessage, bool> dialog = delegate(BaseMessage message) { asked = (ShowConfirmationMessage)message; return true; };
+        Messenger.Instance.Subscribe<ShowConfirmationMessage>(dialog);
+        try
+        {
+            // Yes: the update succeeds without downloading anything.
+            UpdateStatus? status = null;
+            updater.StartUpdate(delegate(UpdateStatus result) { status = result; });
+            LocalServer.RunUntil(delegate { return asked != null; });
+            Assert.Null(status);
+            asked.yesCallback();
+            Assert.Equal(UpdateStatus.Success, status);
+            Assert.Equal(new[] { "/files.json" }, m_server.TakeRequests());
+            Assert.False(File.Exists(tvFile));
+
+            // No: the game quits and the update never reports.
+            asked = null;
+            status = null;
+            updater.StartUpdate(delegate(UpdateStatus result) { status = result; });
+            LocalServer.RunUntil(delegate { return asked != null; });
+            asked.noCallback();
+            PlayerLoop.Step();
+            Assert.True(PlayerLoop.QuitRequested);
+            Assert.Null(status);
+        }
+        finally
+        {
+            Messenger.Instance.Unsubscribe<ShowConfirmationMessage>(dialog);
+        }
+    }
+
+    [Fact]
+    public void TestUpdaterStoresTheCoreDataBundleThatTheNextStartLoads()
+    {
+        const string localization = "{\"update.check\": {\"en\": \"From the bundle\"}}";
+        MemoryStream zip = new MemoryStream();
+        using (ZipArchive archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+        using (StreamWriter writer = new StreamWriter(archive.CreateEntry("localization.json").Open()))
+        {
+            writer.Write(localization);
+        }
+        m_server.Put("/bundles/core_data", zip.ToArray());
+        TestUpdater updater = new GameObject("TestUpdater").AddComponent<TestUpdater>();
+        updater.coreDataUrl = m_server.root + "bundles/core_data";
+        updater.updateLabelKey = "core_label";
+        updater.updateProgressKey = "core_progress";
+        updater.downloadFileLabel = "Downloading";
+
+        UpdateStatus? status = null;
+        updater.StartUpdate(delegate(UpdateStatus result) { status = result; });
+        Assert.Equal("Downloading", UIContext.Get<string>("core_label"));
+        Assert.Equal(0f, UIContext.Get<object>("core_progress"));
+        LocalServer.RunUntil(delegate { return status.HasValue; });
+
+        Assert.Equal(UpdateStatus.Success, status);
+        // JFCGame.Init loads the bundle from this path.
+        ResourceManager.LoadAssetsFromBundle(Storage.BuildPath(Application.persistentDataPath, "core_data"), typeof(TextAsset));
+        Assert.Equal(localization, ResourceManager.Load<TextAsset>("localization").text);
+    }
+}
