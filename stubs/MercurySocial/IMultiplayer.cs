@@ -1,3 +1,4 @@
+// Stand-in for the Mercury multiplayer service's interface (leaderboards and map positions).
 using System;
 
 namespace Mercury.Social

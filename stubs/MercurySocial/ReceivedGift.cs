@@ -1,3 +1,4 @@
+// Stand-in for a gift the Mercury social service delivered to the player: objectId names what it is (lives or a world's help id).
 namespace Mercury.Social
 {
     public class ReceivedGift

@@ -1,3 +1,4 @@
+// Stand-in for a request the Mercury social service delivered to the player: objectId names what is asked for.
 namespace Mercury.Social
 {
     public class RequestedGift
