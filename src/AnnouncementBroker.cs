@@ -32,6 +32,7 @@ public class AnnouncementBroker
         this.m_minStage = game.stageForReview;
         this.m_reviewUsTitle = game.reviewUsTitle;
         this.m_reviewUsMessage = game.reviewUsMessage;
+        game.onSceneChanged += ShowAnnouncement;
         game.onSceneChanged += UpdateSceneIndex;
         UIEvent.OpenWorldMapE += OnOpenWorldMap;
     }

@@ -1,8 +1,11 @@
 using System;
 
+/// <summary>
+/// Asks the player to review the game in the store; yesCB opens the store, and either answer
+/// marks the game reviewed.
+/// </summary>
 public class ShowReviewUsMessage : Mercury.Event.BaseMessage
 {
-    public ShowReviewUsMessage() { throw new NotImplementedException(); }
     public Action noCB;
     public Action yesCB;
 }
