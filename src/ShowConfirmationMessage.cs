@@ -1,13 +1,12 @@
 using System;
 
 /// <summary>
-/// Asks the player a yes/no question (ConfirmationDialogUI shows it); the answer runs yesCallback
-/// or noCallback.
+/// Asks the player a yes/no question (ConfirmationDialogUI); a missing callback only closes.
 /// </summary>
 public class ShowConfirmationMessage : Mercury.Event.BaseMessage
 {
-    public string message;
-    public Action noCallback;
     public string title;
+    public string message;
     public Action yesCallback;
+    public Action noCallback;
 }
