@@ -97,8 +97,18 @@ namespace UnityEngine
 
         #region Commands
 
+        /// <summary>
+        /// A name that no object has presses the GUILayout button of that label, if the latest
+        /// frame drew one: a frame with the press, and one that draws its result.
+        /// </summary>
         private static void Tap(string name, TextWriter output)
         {
+            if (!PlayerLoop.LiveObjects().Exists(delegate(GameObject gameObject) { return Matches(gameObject, name.Split('/')); }) && GUILayout.Press(name))
+            {
+                PlayerLoop.Step();
+                PlayerLoop.Step();
+                return;
+            }
             GameObject target = Find(name, "tap", output);
             if (target != null)
             {
@@ -210,13 +220,21 @@ namespace UnityEngine
 
         /// <summary>
         /// Prints the live objects, indented by hierarchy, with their UI texts and what takes
-        /// touches.
+        /// touches, then the labels and buttons that OnGUI drew in the latest frame.
         /// </summary>
         private static void Look(TextWriter output)
         {
             foreach (Transform root in PlayerLoop.s_roots.ToArray())
             {
                 LookAt(root, 0, output);
+            }
+            foreach (string label in GUILayout.drawnLabels)
+            {
+                output.WriteLine("(GUI) \"" + label + "\"");
+            }
+            foreach (string text in GUILayout.drawnButtons)
+            {
+                output.WriteLine("(GUI) " + text + " [button]");
             }
         }
 

@@ -4,5 +4,6 @@ namespace UnityEngine
     public enum ScreenOrientation
     {
         Portrait = 1,
+        LandscapeLeft = 3,
     }
 }
