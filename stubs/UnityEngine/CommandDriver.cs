@@ -29,11 +29,12 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Runs a first frame (the first scene loads), then one command a line; the end of the input
-        /// quits.
+        /// Runs a first frame (the first scene loads) and the scene's first frame, as Unity's first
+        /// frame starts and draws it, then one command a line; the end of the input quits.
         /// </summary>
         internal static void RunCommands(TextReader input, TextWriter output)
         {
+            PlayerLoop.Step();
             PlayerLoop.Step();
             string line;
             while (!PlayerLoop.QuitRequested && (line = input.ReadLine()) != null)
