@@ -1,26 +1,31 @@
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// What the Unity player's build holds: the scenes in build order, each built by its builder when
-/// it loads, and the prefabs that the game loads by name.
+/// What the Unity player's build holds: the scenes in build order (the game's, then the samples),
+/// each built by its builder when it loads, and the prefabs that the game loads by name.
 /// </summary>
 public static class PlayerBuild
 {
-    public static readonly string[] Scenes = { SceneConstName.Gameplay };
+    public static readonly string[] GameScenes = { SceneConstName.Gameplay };
 
     public static void Register()
     {
         Prefabs.Register();
-        SceneManager.Register(Scenes, BuildScene);
+        string[] scenes = new string[GameScenes.Length + SampleScenes.sceneNames.Length];
+        GameScenes.CopyTo(scenes, 0);
+        SampleScenes.sceneNames.CopyTo(scenes, GameScenes.Length);
+        SceneManager.Register(scenes, BuildScene);
     }
 
     private static void BuildScene(string sceneName)
     {
-        switch (sceneName)
+        if (sceneName == SceneConstName.Gameplay)
         {
-            case SceneConstName.Gameplay:
-                WorldMapScene.Build();
-                break;
+            WorldMapScene.Build();
+        }
+        else
+        {
+            SampleScenes.Build(sceneName);
         }
     }
 }
