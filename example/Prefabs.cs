@@ -8,6 +8,7 @@ public static class Prefabs
     public static void Register()
     {
         RegisterGameModes();
+        GameScene.RegisterPrefabs();
     }
 
     /// <summary>

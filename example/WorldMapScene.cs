@@ -13,6 +13,7 @@ public static class WorldMapScene
         BuildRootObjects();
 
         Transform ui = UIBuilder.Object<Canvas>("UI", null).transform;
+        GameScene.Build(ui);
         MainMenu.Build(ui);
         WorldMapScreens.Build(ui);
         Dialogs.Build(ui);

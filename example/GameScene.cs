@@ -1,0 +1,239 @@
+using Mercury.Event;
+using Mercury.UI;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The restaurant under the world map, where the stages play: background and TV, the serving
+/// table with a slot per ingredient and the clear button, the HUD bound to UIContext with the pause
+/// and quit buttons, the stage start dialog and the revive, add-stamina and collection-book
+/// dialogs; and the prefabs a stage loads: the game modes' settings, the customers and the plate.
+/// </summary>
+public static class GameScene
+{
+    private static readonly string[] s_ingredients = { "bread", "patty", "lettuce", "cheese", "tomato", "onion", "egg", "bacon" };
+
+    /// <summary>
+    /// Shows a UIContext value in the object's Text.
+    /// </summary>
+    public class ContextText : UIBinder
+    {
+        public string format;
+
+        public override void Bind()
+        {
+            GetComponent<Text>().text = string.Format(format, UIContext.Get<object>(key));
+        }
+    }
+
+    /// <summary>
+    /// Lists the plate's ingredients in the plate's Text.
+    /// </summary>
+    public class PlateRecipeBinder : AbstractRecipeBinder
+    {
+        public override void Bind()
+        {
+            GetComponentInChildren<Text>().text = UIContext.Get<IOrder>(key).ToString();
+        }
+    }
+
+    public static void RegisterPrefabs()
+    {
+        SetUp(Resources.Load<NormalGameMode>("NormalGameMode")).reviveAddTime = 15f;
+        SetUp(Resources.Load<PerfectGameMode>("PerfectGameMode")).maxFail = 3;
+
+        for (int i = 0; i < 4; i++)
+        {
+            GameObject customer = new GameObject("Customer" + i, typeof(RectTransform));
+            Resources.Register(customer.name, customer);
+            customer.AddComponent<Image>();
+            SendMessageOnDrop drop = customer.AddComponent<SendMessageOnDrop>();
+            drop.messageSender = customer.GetComponent<MessageSender>();
+            drop.scaleOnEnter = new Vector3(1.1f, 1.1f, 1f);
+            drop.scaleOnExit = Vector3.one;
+            CustomerBehavior behavior = customer.AddComponent<CustomerBehavior>();
+            behavior.orderText = UIBuilder.Text("Order", customer.transform, "");
+            behavior.patienceBar = UIBuilder.Object<Image>("Patience", customer.transform);
+            behavior.wrongSign = UIBuilder.Text("Wrong", customer.transform, "X").gameObject;
+            behavior.wrongSignDuration = 1f;
+        }
+
+        GameObject plate = new GameObject("BurgerPlate", typeof(RectTransform));
+        Resources.Register(plate.name, plate);
+        plate.AddComponent<Image>();
+        ServingPlate servingPlate = plate.AddComponent<ServingPlate>();
+        servingPlate.scaleOnDrag = new Vector3(1.2f, 1.2f, 1f);
+        servingPlate.scaleOnNormal = Vector3.one;
+        plate.AddComponent<PlateRecipeBinder>().key = "displayed_receipt";
+        UIBuilder.Text("Recipe", plate.transform, "");
+    }
+
+    private static T SetUp<T>(T mode) where T : JFCGameMode
+    {
+        mode.min = -300f;
+        mode.max = 300f;
+        mode.xDelta = 100f;
+        mode.yBase = 600f;
+        mode.yDelta = 150f;
+        mode.column = 3;
+        mode.jumpDelta = 40f;
+        mode.moveDuration = 0.5f;
+        mode.poolSize = 3;
+        mode.maxEmptyTime = 3f;
+        mode.timeToChange = 0.7f;
+        mode.changeDuration = 2f;
+        mode.startGameDelay = 1f;
+        mode.isRevivable = true;
+        mode.moneySFX = "sfx_money";
+        mode.clearSFX = "sfx_clear";
+        mode.winSFX = "sfx_win";
+        mode.loseSFX = "sfx_lose";
+        mode.screenShotOffset = new Vector2(0f, 200f);
+        mode.collectionNotificationDelay = 1f;
+        return mode;
+    }
+
+    public static void Build(Transform ui)
+    {
+        Transform restaurant = UIBuilder.Object("Restaurant", ui).transform;
+
+        StageBackground background = UIBuilder.Object<StageBackground>("Background", restaurant);
+        background.background = UIBuilder.Object<Image>("Day", background.transform);
+        background.backgroundNight = UIBuilder.Object<Image>("Night", background.transform);
+        background.funStuff = UIBuilder.Object<Image>("FunStuff", background.transform);
+        background.ac = UIBuilder.Object<Image>("AC", background.transform);
+        background.tv = UIBuilder.Object<Image>("TVSet", background.transform);
+        TVContent tv = UIBuilder.Object<TVContent>("TV", restaurant);
+        tv.screen = UIBuilder.Object<Image>("Screen", tv.transform);
+        tv.screenDuration = 3f;
+        tv.transitionDuration = 0.5f;
+        tv.alphaDuration = 1f;
+        tv.alphaLowLevel = 0.6f;
+
+        BuildServingTable(restaurant);
+        BuildHud(restaurant);
+        UIBuilder.Object("blocker", restaurant).AddComponent<NamedGameObject>();
+        BuildStartDialog(ui);
+
+        ReviveUI revive = UIBuilder.Window<ReviveUI>("Revive", ui, false);
+        Transform panel = revive.Dialog.transform;
+        revive.HeartImage = UIBuilder.Object<Image>("Heart", panel);
+        revive.displayTime = 5f;
+        revive.reviveByGoldButton = UIBuilder.Button("ReviveGold", panel, "Revive (15 gold)", revive.ReviveWithGold).gameObject;
+        revive.reviveByAdsButton = UIBuilder.Button("ReviveAds", panel, "Revive (video)", revive.ReviveWithAds).gameObject;
+        revive.continueButton = UIBuilder.Button("Continue", panel, "Continue", revive.ContinueGame).gameObject;
+        UIBuilder.Button("ReviveClose", panel, "No thanks", revive.Close);
+
+        AddStaminaUI addStamina = UIBuilder.Window<AddStaminaUI>("AddStamina", ui, false);
+        UIBuilder.Text("NoStamina", addStamina.Dialog.transform, "Not enough stamina");
+        UIBuilder.Button("AddStaminaClose", addStamina.Dialog.transform, "Close", addStamina.Deactivate);
+
+        CollectionBookNotificationUI book = UIBuilder.Window<CollectionBookNotificationUI>("CollectionBookNotification", ui, false);
+        book.icon = UIBuilder.Object<Image>("Icon", book.Dialog.transform);
+        book.collectionName = UIBuilder.Text("CollectionName", book.Dialog.transform, "");
+        UIBuilder.Button("CollectionOK", book.Dialog.transform, "OK", book.Deactivate);
+    }
+
+    private static void BuildServingTable(Transform restaurant)
+    {
+        ServingTable table = UIBuilder.Object<ServingTable>("ServingTable", restaurant);
+        table.table = UIBuilder.Object<Image>("Table", table.transform);
+        table.kasir = UIBuilder.Object<Image>("Kasir", table.transform);
+        table.clearBtn = UIBuilder.Object<Image>("Clear", table.transform);
+        Sender(table.clearBtn.gameObject).messageToSend = ClearIngredientMessage.Instance;
+        table.plateRoot = UIBuilder.Object("PlateRoot", table.transform).GetComponent<RectTransform>();
+
+        Transform containers = UIBuilder.Object("Containers", table.transform).transform;
+        Transform images = UIBuilder.Object("TableImages", table.transform).transform;
+        int count = s_ingredients.Length;
+        table.containers = new Image[count];
+        table.slots = new MessageSender[count];
+        table.images = new Image[count];
+        for (int i = 0; i < count; i++)
+        {
+            string slotName = "slot_" + s_ingredients[i];
+            table.containers[i] = UIBuilder.Object<Image>(slotName, containers);
+            table.slots[i] = Sender(table.containers[i].gameObject);
+            table.images[i] = UIBuilder.Object<Image>(slotName, images);
+        }
+    }
+
+    /// <summary>
+    /// A tap on the object sends its MessageSender's message.
+    /// </summary>
+    private static MessageSender Sender(GameObject target)
+    {
+        MessageSender sender = target.AddComponent<MessageSender>();
+        target.AddComponent<Button>().onClick.AddListener(sender.Send);
+        return sender;
+    }
+
+    private static void BuildHud(Transform restaurant)
+    {
+        Transform hud = UIBuilder.Object("HUD", restaurant).transform;
+        Bind(hud, "StageName", "stage_name", "{0}");
+        Bind(hud, "Money", "money", "Money {0}");
+        Bind(hud, "Time", "game_timer", "Time {0:0}");
+        Bind(hud, "Goal", "game_goal_progress", "Goal {0:0%}");
+        Bind(hud, "CustomersLeft", "customer_remain", "Customers to come {0}");
+
+        LastOrderBinder lastOrder = UIBuilder.Object<LastOrderBinder>("LastOrderBanner", hud);
+        lastOrder.key = "customer_remain";
+        lastOrder.target = UIBuilder.Object<Image>("LastOrder", lastOrder.transform);
+        UIBuilder.Text("LastOrderLabel", lastOrder.target.transform, "Last order!");
+        lastOrder.inDuration = 0.3f;
+        lastOrder.stayDuration = 1f;
+        lastOrder.outDuration = 0.3f;
+        lastOrder.start = new Vector2(-800f, 0f);
+        lastOrder.end = new Vector2(800f, 0f);
+        lastOrder.sfx = "sfx_last_order";
+
+        SettingButtonBehaviour pause = UIBuilder.Object<SettingButtonBehaviour>("Pause", hud);
+        UIBuilder.Button("PauseButton", pause.transform, "Pause", pause.OnBackButtonPressed);
+        Sender(UIBuilder.Text("Quit", hud, "Quit").gameObject).messageToSend = new QuitStageMessage();
+    }
+
+    private static void Bind(Transform hud, string name, string key, string format)
+    {
+        ContextText binder = UIBuilder.Text(name, hud, "").gameObject.AddComponent<ContextText>();
+        binder.key = key;
+        binder.format = format;
+    }
+
+    private static void BuildStartDialog(Transform ui)
+    {
+        ConfirmationDialogUIGroup window = UIBuilder.Window<ConfirmationDialogUIGroup>("StartGameDialog", ui, false);
+        Transform panel = window.Dialog.transform;
+        StartGameConfirmationDialog dialog = window.gameObject.AddComponent<StartGameConfirmationDialog>();
+        dialog.StageNamePlay = UIBuilder.Text("StageName", panel, "");
+        dialog.starScoreText1 = UIBuilder.Text("StarGoal1", panel, "");
+        dialog.starScoreText2 = UIBuilder.Text("StarGoal2", panel, "");
+        dialog.starScoreText3 = UIBuilder.Text("StarGoal3", panel, "");
+        dialog.Stars = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            dialog.Stars[i] = UIBuilder.Text("Star" + (i + 1), panel, "*").gameObject;
+        }
+        dialog.playMessageSender = Sender(UIBuilder.Text("Play", panel, "Play").gameObject);
+        dialog.playMessageSender.GetComponent<Button>().onClick.AddListener(window.Deactivate);
+        dialog.upgradeMessageSender = Sender(UIBuilder.Text("Upgrade", panel, "Upgrade").gameObject);
+        dialog.upgradeMessageSender.GetComponent<Button>().onClick.AddListener(window.Deactivate);
+        dialog.ochaPrice = UIBuilder.Text("OchaPrice", panel, "");
+        dialog.hourglassPrice = UIBuilder.Text("HourglassPrice", panel, "");
+        dialog.botPrice = UIBuilder.Text("BotPrice", panel, "");
+        dialog.buyPowerUpBtns = new StartGameConfirmationDialog.ButtonPowerUpPair[3];
+        string[] names = { "BuyOcha", "BuyHourglass", "BuyBot" };
+        PowerUps.PowerUpType[] types = { PowerUps.PowerUpType.OCHA, PowerUps.PowerUpType.MAGIC_HOURGLASS, PowerUps.PowerUpType.SERVING_BOT };
+        for (int i = 0; i < 3; i++)
+        {
+            dialog.buyPowerUpBtns[i] = new StartGameConfirmationDialog.ButtonPowerUpPair();
+            dialog.buyPowerUpBtns[i].button = UIBuilder.Button(names[i], panel, names[i], null);
+            dialog.buyPowerUpBtns[i].type = types[i];
+        }
+        UIBuilder.Button("StartGameClose", panel, "Close", window.Deactivate);
+
+        StageSelectUImanager manager = UIBuilder.Object<StageSelectUImanager>("StageSelectUIManager", ui);
+        manager.UIGroup = window;
+        manager.StartPlayUIGroup = window.Dialog;
+    }
+}
