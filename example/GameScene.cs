@@ -5,9 +5,9 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The restaurant under the world map, where the stages play: background and TV, the serving
-/// table with a slot per ingredient and the clear button, the HUD bound to UIContext with the pause
-/// and quit buttons, the stage start dialog and the revive, add-stamina and collection-book
-/// dialogs; and the prefabs a stage loads: the game modes' settings, the customers and the plate.
+/// table (a slot per ingredient, the clear button), the HUD bound to UIContext with the pause and
+/// quit buttons, the revive, add-stamina and collection-book dialogs; and the prefabs a stage
+/// loads: the game modes' settings, the customers and the plate.
 /// </summary>
 public static class GameScene
 {
@@ -113,7 +113,6 @@ public static class GameScene
         BuildServingTable(restaurant);
         BuildHud(restaurant);
         UIBuilder.Object("blocker", restaurant).AddComponent<NamedGameObject>();
-        BuildStartDialog(ui);
 
         ReviveUI revive = UIBuilder.Window<ReviveUI>("Revive", ui, false);
         Transform panel = revive.Dialog.transform;
@@ -198,42 +197,5 @@ public static class GameScene
         ContextText binder = UIBuilder.Text(name, hud, "").gameObject.AddComponent<ContextText>();
         binder.key = key;
         binder.format = format;
-    }
-
-    private static void BuildStartDialog(Transform ui)
-    {
-        ConfirmationDialogUIGroup window = UIBuilder.Window<ConfirmationDialogUIGroup>("StartGameDialog", ui, false);
-        Transform panel = window.Dialog.transform;
-        StartGameConfirmationDialog dialog = window.gameObject.AddComponent<StartGameConfirmationDialog>();
-        dialog.StageNamePlay = UIBuilder.Text("StageName", panel, "");
-        dialog.starScoreText1 = UIBuilder.Text("StarGoal1", panel, "");
-        dialog.starScoreText2 = UIBuilder.Text("StarGoal2", panel, "");
-        dialog.starScoreText3 = UIBuilder.Text("StarGoal3", panel, "");
-        dialog.Stars = new GameObject[3];
-        for (int i = 0; i < 3; i++)
-        {
-            dialog.Stars[i] = UIBuilder.Text("Star" + (i + 1), panel, "*").gameObject;
-        }
-        dialog.playMessageSender = Sender(UIBuilder.Text("Play", panel, "Play").gameObject);
-        dialog.playMessageSender.GetComponent<Button>().onClick.AddListener(window.Deactivate);
-        dialog.upgradeMessageSender = Sender(UIBuilder.Text("Upgrade", panel, "Upgrade").gameObject);
-        dialog.upgradeMessageSender.GetComponent<Button>().onClick.AddListener(window.Deactivate);
-        dialog.ochaPrice = UIBuilder.Text("OchaPrice", panel, "");
-        dialog.hourglassPrice = UIBuilder.Text("HourglassPrice", panel, "");
-        dialog.botPrice = UIBuilder.Text("BotPrice", panel, "");
-        dialog.buyPowerUpBtns = new StartGameConfirmationDialog.ButtonPowerUpPair[3];
-        string[] names = { "BuyOcha", "BuyHourglass", "BuyBot" };
-        PowerUps.PowerUpType[] types = { PowerUps.PowerUpType.OCHA, PowerUps.PowerUpType.MAGIC_HOURGLASS, PowerUps.PowerUpType.SERVING_BOT };
-        for (int i = 0; i < 3; i++)
-        {
-            dialog.buyPowerUpBtns[i] = new StartGameConfirmationDialog.ButtonPowerUpPair();
-            dialog.buyPowerUpBtns[i].button = UIBuilder.Button(names[i], panel, names[i], null);
-            dialog.buyPowerUpBtns[i].type = types[i];
-        }
-        UIBuilder.Button("StartGameClose", panel, "Close", window.Deactivate);
-
-        StageSelectUImanager manager = UIBuilder.Object<StageSelectUImanager>("StageSelectUIManager", ui);
-        manager.UIGroup = window;
-        manager.StartPlayUIGroup = window.Dialog;
     }
 }
