@@ -15,6 +15,8 @@ public static class WorldMapScene
         Transform ui = UIBuilder.Object<Canvas>("UI", null).transform;
         MainMenu.Build(ui);
         WorldMapScreens.Build(ui);
+        SpecialStageScreens.Build(ui);
+        ShopScreens.Build(ui);
         Dialogs.Build(ui);
         BuildLoading(ui);
     }

@@ -22,6 +22,7 @@ public class SpecialRewardItem : MonoBehaviour
     public void SetData(IReward data)
     {
         m_reward = data;
+        name = data.Id;
         icon.sprite = data.Icon;
         nameLabel.text = data.Name;
         amountLabel.text = data.Amount.ToString();

@@ -22,6 +22,7 @@ public class SpecialStageItem : MonoBehaviour
     public void SetData(SpecialStage data)
     {
         m_stage = data;
+        name = data.Id;
         nameLabel.text = data.Name;
         if (data.AdditionalValidator != null)
         {

@@ -1,26 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Fentaza.IAP;
+using Mercury.Event;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// The scene the start builds, booted for a new player and driven by typed commands.
+/// </summary>
+internal static class GameScene
+{
+    public static void Boot()
+    {
+        TestState.Fresh();
+        Application.systemLanguage = SystemLanguage.English;
+        foreach (FieldInfo uiEvent in typeof(UIEvent).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+        {
+            uiEvent.SetValue(null, null);
+        }
+        typeof(AnnouncementBroker).GetField("s_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        PlayerBuild.Register();
+        SceneManager.LoadScene(0);
+        PlayerLoop.Step();
+        PlayerLoop.Step();
+    }
+
+    /// <summary>
+    /// Runs the commands and returns the log they wrote.
+    /// </summary>
+    public static string Play(params string[] commands)
+    {
+        return Log(delegate
+        {
+            foreach (string command in commands)
+            {
+                PlayerLoop.RunCommand(command, Console.Out);
+            }
+        });
+    }
+
+    public static string Log(Action action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    public static List<T> Listen<T>() where T : BaseMessage
+    {
+        List<T> received = new List<T>();
+        Messenger.Instance.Subscribe<T>(delegate(BaseMessage message) { received.Add((T)message); return false; });
+        return received;
+    }
+}
 
 public class ShopTests
 {
-    private static void NewPlayer()
+    private const string c_pid = "com.fentaza.jfchain.";
+
+    private static IAPWindowView Shop
     {
-        TestState.Fresh();
-        IapItem.Init();
-        VIP.Init();
-        Rewards.Init();
-        new GameObject("iap").AddComponent<IAPHandler>();
+        get { return Object.FindObjectOfType<IAPWindowView>(); }
+    }
+
+    [Fact]
+    public void TheShopBuysThroughTheHandlerWhichCreditsOnlyWhatTheStorePaid()
+    {
+        GameScene.Boot();
+        int closed = 0;
+        IAPWindowView.onIAPWindowClosed += delegate { closed++; };
+        AnnouncementBroker.ShowOffer(IapItem.IAPItemType.MONEY);
+
+        string log = GameScene.Play("tap 5000money", "wait 0.1");
+        Assert.Contains("IAPManager: purchase " + c_pid + "5000money failed (unpaid)", log);
+        Assert.Equal(0, SaveGame.money);
+
+        GameScene.Play("tap 5000money");
+        IAPManager.ApprovePurchaseForTest(c_pid + "5000money");
+        GameScene.Play("wait 0.1", "tap Close");
+        Assert.Equal(5000, SaveGame.money);
+        Assert.False(Shop.Dialog.activeSelf);
+        Assert.Equal(1, closed);
     }
 
     [Fact]
     public void PaidPurchasesCreditByTagAndCountRepeats()
     {
-        NewPlayer();
-        IAPManager.ApprovePurchaseForTest("com.fentaza.jfchain.10gold");
-        IAPManager.ApprovePurchaseForTest("com.fentaza.jfchain.10gold");
-        IAPManager.ApprovePurchaseForTest("com.fentaza.jfchain.5000money");
+        GameScene.Boot();
+        IAPManager.ApprovePurchaseForTest(c_pid + "10gold");
+        IAPManager.ApprovePurchaseForTest(c_pid + "10gold");
+        IAPManager.ApprovePurchaseForTest(c_pid + "5000money");
         Assert.Equal(20, SaveGame.gold);
         Assert.Equal(5000, SaveGame.money);
         Assert.Equal(2, ES2.Load<int>("GoldBuyRepeatCount"));
@@ -28,16 +111,107 @@ public class ShopTests
         Assert.False(ObscuredPrefs.GetBool("firstBuyer", true));
 
         // The superpack pays its fixed amounts whatever its data says.
-        IAPManager.ApprovePurchaseForTest("com.fentaza.jfchain.superpack");
+        IAPManager.ApprovePurchaseForTest(c_pid + "superpack");
         Assert.Equal(3020, SaveGame.gold);
         Assert.Equal(3005000, SaveGame.money);
 
         // A VIP subscription makes its daily rewards claimable.
         Assert.Equal(RewardValidity.InvalidToClaim, Rewards.VIPRewards[1].Validity);
-        IAPManager.ApprovePurchaseForTest("com.fentaza.jfchain.vip_silver2");
+        IAPManager.ApprovePurchaseForTest(c_pid + "vip_silver2");
         Assert.True(VIP.GetAll()[1].IsSubscribed);
         Assert.False(VIP.GetAll()[0].IsSubscribed);
         Assert.Equal(RewardValidity.ValidToClaim, Rewards.VIPRewards[1].Validity);
         Assert.Equal(3020, SaveGame.gold);
+    }
+
+    [Fact]
+    public void AGoldOfferOpensTheTierThatTheHighestSpendingPicks()
+    {
+        // Nothing is offered before the game's Init.
+        typeof(AnnouncementBroker).GetField("s_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        bool opened = false;
+        UIEvent.OpenIAPDialogE += delegate { opened = true; };
+        AnnouncementBroker.ShowOffer(IapItem.IAPItemType.MONEY);
+        Assert.False(opened);
+
+        GameScene.Boot();
+        PlayerPrefs.SetInt("has_offered", 1);
+        string[] bought = { null, "10gold", "55gold", "120gold", "250gold" };
+        string[] shown = { "10gold", "vip_bronze", "vip_silver2", "vip_gold", null };
+        for (int i = 0; i < bought.Length; i++)
+        {
+            if (bought[i] != null)
+            {
+                ES2.Save<int>(1, c_pid + bought[i] + "_purchase_count");
+            }
+            AnnouncementBroker.ShowOffer(IapItem.IAPItemType.GOLD);
+            Assert.Equal(shown[i] != null, Shop.detailPage.activeSelf);
+            Assert.Equal(shown[i] == null, Shop.goldList.activeSelf);
+            Assert.Equal(shown[i] == null ? "" : c_pid + shown[i], Shop.detailLabel.text);
+            Shop.detailLabel.text = "";
+        }
+
+        AnnouncementBroker.ShowOffer(IapItem.IAPItemType.MONEY);
+        Assert.True(Shop.moneyList.activeSelf);
+    }
+
+    [Fact]
+    public void TheSpecialOfferGoesOnceToWhoNeverSpentUntilBoughtOrDeclined()
+    {
+        GameScene.Boot();
+        List<ShowIapOfferMessage> offers = GameScene.Listen<ShowIapOfferMessage>();
+        AnnouncementBroker.ShowOffer(IapItem.IAPItemType.GOLD);
+        GameScene.Play("wait 1.1");
+        ShowIapOfferMessage offer = Assert.Single(offers);
+        Assert.Equal(c_pid + "55gold.alt", offer.pidDsc);
+        Assert.False(Shop.Dialog.activeSelf);
+
+        offer.declineCallback();
+        Assert.Equal(1, PlayerPrefs.GetInt("has_offered", 0));
+        PlayerPrefs.SetInt("has_offered", 0);
+
+        // An unpaid purchase leaves the offer open to come again.
+        UIEvent.OpenIAPDialog(IapItem.IAPItemType.GOLD);
+        offer.acceptCallback(Shop);
+        GameScene.Play("wait 0.1");
+        Assert.Equal(0, PlayerPrefs.GetInt("has_offered", 0));
+        Assert.True(Shop.Dialog.activeSelf);
+
+        offer.acceptCallback(Shop);
+        IAPManager.ApprovePurchaseForTest(c_pid + "55gold.alt");
+        GameScene.Play("wait 0.1");
+        Assert.Equal(1, PlayerPrefs.GetInt("has_offered", 0));
+        Assert.False(Shop.Dialog.activeSelf);
+        Assert.Equal(55, SaveGame.gold);
+
+        AnnouncementBroker.ShowOffer(IapItem.IAPItemType.GOLD);
+        GameScene.Play("wait 1.1");
+        Assert.Single(offers);
+        Assert.Equal(c_pid + "vip_bronze", Shop.detailLabel.text);
+    }
+
+    [Fact]
+    public void BackOnTheMapAfterAScoreOnTheReviewStageTheGameAsksOnceForAReview()
+    {
+        GameScene.Boot();
+        List<ShowReviewUsMessage> asked = GameScene.Listen<ShowReviewUsMessage>();
+        Action changeScene = Object.FindObjectOfType<MainMenuManager>().ChangeToWorldMap;
+        changeScene();
+        GameScene.Play("wait 1.1");
+        Assert.Empty(asked);
+
+        SaveGame.SetStageScore("stage_5", 100);
+        changeScene();
+        GameScene.Play("wait 1.1");
+        Assert.Single(asked).noCB();
+        changeScene();
+        GameScene.Play("wait 1.1");
+        Assert.Single(asked);
+
+        PlayerPrefs.SetInt("has_reviewed", 0);
+        changeScene();
+        GameScene.Play("wait 1.1");
+        Assert.Contains("OpenURL: market://details?id=com.fentaza.jfchain", GameScene.Log(asked[1].yesCB));
+        Assert.Equal(1, PlayerPrefs.GetInt("has_reviewed", 0));
     }
 }

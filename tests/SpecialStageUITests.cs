@@ -1,24 +1,63 @@
-using System;
-using System.IO;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 public class SpecialStageUITests
 {
-    private static string Log(Action action)
+    private static SpecialStageUI Window
     {
-        TextWriter console = Console.Out;
-        StringWriter log = new StringWriter();
-        Console.SetOut(log);
-        try
-        {
-            action();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
+        get { return Object.FindObjectOfType<SpecialStageUI>(); }
+    }
+
+    [Fact]
+    public void TheDialogListsStagesAndRewardsAndItsBadgeFollowsTheClaimableRewards()
+    {
+        GameScene.Boot();
+        SaveGame.SetStageScore("challenge_0", (int) SpecialStage.Get("challenge_0").Star3);
+        UIEvent.OpenSpecialStage();
+        string look = GameScene.Play("wait 0.1", "look");
+        Assert.Matches("challenge_0\\s+Name \"Rush Hour\"\\s+Time \"\\d+d \\d\\d:\\d\\d:\\d\\d\"\\s+Play \\[button\\]", look);
+        Assert.Matches("challenge_1\\s+Name \"Perfect Service\"\\s+Time \"[^\"]+\"\\s+Action \\[button\\] \"Install KadoSaku\"", look);
+        Assert.DoesNotContain("Empty", look);
+        Assert.DoesNotContain("RewardBadge", look);
+
+        GameScene.Play("tap RewardsTab", "wait 0.1");
+        Assert.False(Window.SpecialStageWindow.activeSelf);
+        Assert.Equal("2", Window.rewardNotificationCounter.text);
+        GameScene.Play("tap special_reward_challenge_0_1/Claim");
+        Assert.Equal(500, SaveGame.money);
+        Assert.Equal("1", Window.rewardNotificationCounter.text);
+        Assert.False(Window.SpecialRewardRoot.Find("special_reward_challenge_0_1/Claim").GetComponent<UnityEngine.UI.Button>().interactable);
+
+        GameScene.Play("tap StagesTab");
+        Assert.True(Window.SpecialStageWindow.activeSelf);
+        Assert.False(Window.SpecialRewardWindow.activeSelf);
+    }
+
+    [Fact]
+    public void PlayRefusesDuringTheCooldownOrWithoutStaminaElsePlaysTheStageWhoseEndStampsTheCooldown()
+    {
+        GameScene.Boot();
+        List<ShowInfoMessage> info = GameScene.Listen<ShowInfoMessage>();
+        List<NotEnoughStaminaMessage> noStamina = GameScene.Listen<NotEnoughStaminaMessage>();
+        List<PrepareSceneChangeMessage> sceneChanges = GameScene.Listen<PrepareSceneChangeMessage>();
+        SpecialStage stage = SpecialStage.Get("challenge_0");
+        stage.AddPlayCount();
+        UIEvent.OpenSpecialStage();
+
+        GameScene.Play("wait 0.1", "tap challenge_0/Play", "wait 0.1");
+        Assert.Equal("This challenge is cooling down. Come back later!", Assert.Single(info).message);
+
+        stage.FastForwardCD();
+        SaveGame.UseStamina(SaveGame.stamina);
+        GameScene.Play("tap challenge_0/Play", "wait 0.1");
+        Assert.Single(noStamina);
+
+        SaveGame.AddStamina(1);
+        GameScene.Play("tap challenge_0/Play", "wait 3");
+        Assert.Equal("challenge_0", Assert.Single(sceneChanges).stageID);
+        Assert.IsType<NormalGameMode>(Mercury.MercuryGame.Instance.ActiveGameMode);
     }
 
     [Fact]
@@ -47,7 +86,7 @@ public class SpecialStageUITests
         Assert.Equal("Install KadoSaku", validator.ActionLabel);
         // The editor's checker finds no app installed.
         Assert.False(validator.CheckValidity());
-        Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.fentaza.kadosaku", Log(validator.PerformRequiredAction));
+        Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.fentaza.kadosaku", GameScene.Log(validator.PerformRequiredAction));
 
         AndroidPackageChecker android = new AndroidPackageChecker();
         Assert.False(android.isPackageInstalled("com.fentaza.kadosaku", ""));
