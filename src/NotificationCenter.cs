@@ -1,22 +1,121 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
+/// <summary>
+/// Counts what waits for the player per NotificationType and tells each registered listener the
+/// total of the types it listens to. A reward type counts the vault's rewards valid to claim now,
+/// sorted by id as RewardItem sorts them (so VIP rewards count as KadoSakuReward); help gifts and
+/// help requests count what the gift server holds for the worlds (nothing while logged out);
+/// PhotoBook counts unlocked photos not viewed yet. A listener gets its count as it registers.
+/// </summary>
 public static class NotificationCenter
 {
-    public static int IsRewardAvailable() { throw new NotImplementedException(); }
-    public static void RegisterNotification(NotificationListener listener, NotificationCenter.NotificationType type) { throw new NotImplementedException(); }
-    public static void UnregisterNotification(NotificationListener listener) { throw new NotImplementedException(); }
-    public static void UpdateNotification(NotificationCenter.NotificationType type) { throw new NotImplementedException(); }
-
+    [Flags]
     public enum NotificationType
     {
-        CrossPromoReward,
-        DailyLogin,
-        DailyShare,
-        FriendReward,
-        HelpGift,
-        HelpRequest,
-        KadoSakuReward,
-        None,
-        PhotoBook,
+        None = 0,
+        DailyLogin = 1,
+        DailyShare = 2,
+        FriendReward = 4,
+        CrossPromoReward = 8,
+        KadoSakuReward = 16,
+        HelpGift = 32,
+        HelpRequest = 64,
+        PhotoBook = 128
+    }
+
+    private static readonly Dictionary<NotificationListener, NotificationType> s_listeners = new Dictionary<NotificationListener, NotificationType>();
+    private static readonly Dictionary<NotificationType, int> s_counts = new Dictionary<NotificationType, int>();
+
+    /// <summary>
+    /// How many rewards of the vault (lucky draw, daily login, VIP, more games) can be claimed now.
+    /// </summary>
+    public static int IsRewardAvailable()
+    {
+        return VaultRewards.Count(reward => reward.Validity == RewardValidity.ValidToClaim);
+    }
+
+    public static void RegisterNotification(NotificationListener listener, NotificationType type)
+    {
+        s_listeners[listener] = type;
+        UpdateNotification(type);
+    }
+
+    public static void UnregisterNotification(NotificationListener listener)
+    {
+        s_listeners.Remove(listener);
+    }
+
+    public static void UpdateNotification(NotificationType type)
+    {
+        foreach (NotificationType single in Enum.GetValues(typeof(NotificationType)))
+        {
+            if (single != NotificationType.None && (type & single) != 0)
+            {
+                Count(single);
+            }
+        }
+    }
+
+    private static IEnumerable<IReward> VaultRewards
+    {
+        get
+        {
+            return new[] { Rewards.LuckyDraw }.Concat(Rewards.DailyLogin).Concat(Rewards.VIPRewards).Concat(Rewards.CrossPromotions);
+        }
+    }
+
+    private static void Count(NotificationType type)
+    {
+        switch (type)
+        {
+            case NotificationType.HelpGift:
+                int total = 0;
+                foreach (World world in World.GetAll())
+                {
+                    GiftingManager.GetHelpGifts(world.HelpId, gifts =>
+                    {
+                        total += gifts == null ? 0 : gifts.Count;
+                        SetCount(type, total);
+                    });
+                }
+                break;
+            case NotificationType.HelpRequest:
+                GiftingManager.GetHelpRequests(requests => SetCount(type, requests.Count));
+                break;
+            case NotificationType.PhotoBook:
+                SetCount(type, PhotoBook.GetAll().Count(photo => photo.IsUnlocked && !photo.HasViewed));
+                break;
+            default:
+                SetCount(type, VaultRewards.Count(reward => GetRewardType(reward.Id) == type && reward.Validity == RewardValidity.ValidToClaim));
+                break;
+        }
+    }
+
+    private static NotificationType GetRewardType(string id)
+    {
+        if (id.Contains("daily_login_reward") || id.Contains("lucky_draw_reward"))
+            return NotificationType.DailyLogin;
+        if (id.Contains("daily_share_reward"))
+            return NotificationType.DailyShare;
+        if (id.Contains("friend"))
+            return NotificationType.FriendReward;
+        if (id.Contains("cross_promo"))
+            return NotificationType.CrossPromoReward;
+        return NotificationType.KadoSakuReward;
+    }
+
+    private static void SetCount(NotificationType type, int count)
+    {
+        s_counts[type] = count;
+        foreach (KeyValuePair<NotificationListener, NotificationType> listener in s_listeners.ToList())
+        {
+            if ((listener.Value & type) != 0)
+            {
+                int total = s_counts.Where(pair => (listener.Value & pair.Key) != 0).Sum(pair => pair.Value);
+                listener.Key.UpdateNotification(total > 0, total);
+            }
+        }
     }
 }

@@ -1,8 +1,50 @@
-using System;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
-public class UIDragSurrogate : UnityEngine.MonoBehaviour
+/// <summary>
+/// Lies over a tutorial's blocker where the object to drag is: a drag made on it goes to that
+/// object's drag handlers. Without a target it goes nowhere.
+/// </summary>
+public class UIDragSurrogate : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
 {
-    public void ClearTarget() { throw new NotImplementedException(); }
-    public void SetTarget(Component target) { throw new NotImplementedException(); }
+    private Component m_target;
+
+    public void SetTarget(Component target)
+    {
+        m_target = target;
+    }
+
+    public void ClearTarget()
+    {
+        m_target = null;
+    }
+
+    public void OnBeginDrag(PointerEventData eventData)
+    {
+        foreach (IBeginDragHandler handler in Handlers<IBeginDragHandler>())
+        {
+            handler.OnBeginDrag(eventData);
+        }
+    }
+
+    public void OnDrag(PointerEventData eventData)
+    {
+        foreach (IDragHandler handler in Handlers<IDragHandler>())
+        {
+            handler.OnDrag(eventData);
+        }
+    }
+
+    public void OnEndDrag(PointerEventData eventData)
+    {
+        foreach (IEndDragHandler handler in Handlers<IEndDragHandler>())
+        {
+            handler.OnEndDrag(eventData);
+        }
+    }
+
+    private T[] Handlers<T>()
+    {
+        return m_target == null ? new T[0] : m_target.GetComponents<T>();
+    }
 }

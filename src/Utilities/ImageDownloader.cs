@@ -1,10 +1,45 @@
-using System;
+using System.Collections.Generic;
+using UniRx;
+using UnityEngine;
 using UnityEngine.UI;
 
 namespace Utilities
 {
+    /// <summary>
+    /// Shows a web image in a UI Image once it has downloaded; a failed download leaves the Image
+    /// as it was. With cache, each URL is downloaded once and its sprite reused.
+    /// </summary>
     public static class ImageDownloader
     {
-        public static void DownloadImage(Image target, string url, bool cache) { throw new NotImplementedException(); }
+        private static readonly Dictionary<string, Sprite> s_cache = new Dictionary<string, Sprite>();
+
+        public static void DownloadImage(Image target, string url, bool cache)
+        {
+            Sprite sprite;
+            if (cache && s_cache.TryGetValue(url, out sprite))
+            {
+                target.sprite = sprite;
+                return;
+            }
+
+            ObservableWWW.GetAndGetBytes(url).Subscribe(bytes =>
+            {
+                var texture = new Texture2D(2, 2);
+                if (!texture.LoadImage(bytes))
+                {
+                    Debug.LogWarning("Not an image: " + url);
+                    return;
+                }
+                sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+                if (cache)
+                {
+                    s_cache[url] = sprite;
+                }
+                if (target != null)
+                {
+                    target.sprite = sprite;
+                }
+            }, error => Debug.LogWarning("Image download failed: " + url + " (" + error.Message + ")"));
+        }
     }
 }

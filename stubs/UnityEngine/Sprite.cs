@@ -9,12 +9,28 @@ namespace UnityEngine
     {
         private const int c_size = 100;
         private readonly Texture2D m_texture;
+        private readonly Rect m_rect;
+        private readonly Vector2 m_pivot;
 
-        internal Sprite(string name)
+        internal Sprite(string name) : this(new Texture2D(c_size, c_size), new Rect(0f, 0f, c_size, c_size), new Vector2(0.5f, 0.5f))
         {
             this.name = name;
-            m_texture = new Texture2D(c_size, c_size);
             m_texture.name = name;
+        }
+
+        private Sprite(Texture2D texture, Rect rect, Vector2 pivot)
+        {
+            m_texture = texture;
+            m_rect = rect;
+            m_pivot = new Vector2(rect.width * pivot.x, rect.height * pivot.y);
+        }
+
+        /// <summary>
+        /// The pivot is given as a fraction of rect, as in Unity.
+        /// </summary>
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
+        {
+            return new Sprite(texture, rect, pivot);
         }
 
         public Texture2D texture
@@ -29,20 +45,17 @@ namespace UnityEngine
 
         public Vector2 pivot
         {
-            get
-            {
-                return new Vector2(m_texture.width * 0.5f, m_texture.height * 0.5f);
-            }
+            get { return m_pivot; }
         }
 
         public Bounds bounds
         {
-            get { return new Bounds(Vector3.zero, new Vector3(m_texture.width / pixelsPerUnit, m_texture.height / pixelsPerUnit, 0f)); }
+            get { return new Bounds(Vector3.zero, new Vector3(m_rect.width / pixelsPerUnit, m_rect.height / pixelsPerUnit, 0f)); }
         }
 
         public Rect rect
         {
-            get { return new Rect(0f, 0f, m_texture.width, m_texture.height); }
+            get { return m_rect; }
         }
 
         public Rect textureRect

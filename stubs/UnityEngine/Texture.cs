@@ -3,10 +3,16 @@ namespace UnityEngine
 {
     public class Texture : UnityEngine.Object
     {
-        private readonly int m_width;
-        private readonly int m_height;
+        private int m_width;
+        private int m_height;
 
         internal Texture(int width, int height)
+        {
+            m_width = width;
+            m_height = height;
+        }
+
+        protected void Resize(int width, int height)
         {
             m_width = width;
             m_height = height;
