@@ -29,11 +29,12 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Runs a first frame (the first scene loads), then one command a line; the end of the input
-        /// quits.
+        /// Runs a first frame (the first scene loads) and the scene's first frame, as Unity's first
+        /// frame starts and draws it, then one command a line; the end of the input quits.
         /// </summary>
         internal static void RunCommands(TextReader input, TextWriter output)
         {
+            PlayerLoop.Step();
             PlayerLoop.Step();
             string line;
             while (!PlayerLoop.QuitRequested && (line = input.ReadLine()) != null)
@@ -97,8 +98,18 @@ namespace UnityEngine
 
         #region Commands
 
+        /// <summary>
+        /// A name that no object has presses the GUILayout button of that label, if the latest
+        /// frame drew one: a frame with the press, and one that draws its result.
+        /// </summary>
         private static void Tap(string name, TextWriter output)
         {
+            if (!PlayerLoop.LiveObjects().Exists(delegate(GameObject gameObject) { return Matches(gameObject, name.Split('/')); }) && GUILayout.Press(name))
+            {
+                PlayerLoop.Step();
+                PlayerLoop.Step();
+                return;
+            }
             GameObject target = Find(name, "tap", output);
             if (target != null)
             {
@@ -209,8 +220,9 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Prints the live objects, indented by hierarchy, with their UI texts and what takes
-        /// touches.
+        /// Prints the live objects not hidden from the hierarchy, indented by hierarchy, with their
+        /// UI texts, their images' sprites and what takes touches, then the labels and buttons that
+        /// OnGUI drew in the latest frame.
         /// </summary>
         private static void Look(TextWriter output)
         {
@@ -218,12 +230,20 @@ namespace UnityEngine
             {
                 LookAt(root, 0, output);
             }
+            foreach (string label in GUILayout.drawnLabels)
+            {
+                output.WriteLine("(GUI) \"" + label + "\"");
+            }
+            foreach (string text in GUILayout.drawnButtons)
+            {
+                output.WriteLine("(GUI) " + text + " [button]");
+            }
         }
 
         private static void LookAt(Transform transform, int depth, TextWriter output)
         {
             GameObject gameObject = transform.gameObject;
-            if (!gameObject.IsLive)
+            if (!gameObject.IsLive || (gameObject.hideFlags & HideFlags.HideInHierarchy) != 0)
             {
                 return;
             }
@@ -250,6 +270,11 @@ namespace UnityEngine
             if (group != null && group.enabled && !group.blocksRaycasts)
             {
                 line.Append(" [takes no touch]");
+            }
+            UI.Image image = gameObject.GetComponent<UI.Image>();
+            if (image != null && image.sprite != null)
+            {
+                line.Append(" <").Append(image.sprite.name).Append('>');
             }
             foreach (UI.Text text in gameObject.GetComponents<UI.Text>())
             {
