@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 
 /// <summary>
-/// Counts what waits for the player per NotificationType and tells each registered listener the
-/// total of the types it listens to. A reward type counts the vault's rewards valid to claim now,
-/// sorted by id as RewardItem sorts them (so VIP rewards count as KadoSakuReward); help gifts and
-/// help requests count what the gift server holds for the worlds (nothing while logged out);
-/// PhotoBook counts unlocked photos not viewed yet. A listener gets its count as it registers.
+/// Counts what waits per NotificationType and tells each listener, as it registers and on each
+/// update, the total of its types. A reward type counts the vault's rewards valid now, typed by id
+/// as RewardItem types them (VIP rewards fall to KadoSakuReward); help gifts and requests count
+/// what the gift server holds for the worlds; PhotoBook counts unlocked photos not yet viewed.
 /// </summary>
 public static class NotificationCenter
 {
@@ -29,11 +28,11 @@ public static class NotificationCenter
     private static readonly Dictionary<NotificationType, int> s_counts = new Dictionary<NotificationType, int>();
 
     /// <summary>
-    /// How many rewards of the vault (lucky draw, daily login, VIP, more games) can be claimed now.
+    /// How many rewards of the vault (lucky draw, daily login, VIP, more games) are valid now.
     /// </summary>
     public static int IsRewardAvailable()
     {
-        return VaultRewards.Count(reward => reward.Validity == RewardValidity.ValidToClaim);
+        return VaultRewards().Count(reward => reward.Validity == RewardValidity.ValidToClaim);
     }
 
     public static void RegisterNotification(NotificationListener listener, NotificationType type)
@@ -58,12 +57,9 @@ public static class NotificationCenter
         }
     }
 
-    private static IEnumerable<IReward> VaultRewards
+    private static IEnumerable<IReward> VaultRewards()
     {
-        get
-        {
-            return new[] { Rewards.LuckyDraw }.Concat(Rewards.DailyLogin).Concat(Rewards.VIPRewards).Concat(Rewards.CrossPromotions);
-        }
+        return Rewards.DailyLogin.Concat(Rewards.VIPRewards).Concat(Rewards.CrossPromotions).Concat(new[] { Rewards.LuckyDraw });
     }
 
     private static void Count(NotificationType type)
@@ -74,11 +70,7 @@ public static class NotificationCenter
                 int total = 0;
                 foreach (World world in World.GetAll())
                 {
-                    GiftingManager.GetHelpGifts(world.HelpId, gifts =>
-                    {
-                        total += gifts == null ? 0 : gifts.Count;
-                        SetCount(type, total);
-                    });
+                    GiftingManager.GetHelpGifts(world.HelpId, gifts => SetCount(type, total += gifts == null ? 0 : gifts.Count));
                 }
                 break;
             case NotificationType.HelpRequest:
@@ -88,7 +80,7 @@ public static class NotificationCenter
                 SetCount(type, PhotoBook.GetAll().Count(photo => photo.IsUnlocked && !photo.HasViewed));
                 break;
             default:
-                SetCount(type, VaultRewards.Count(reward => GetRewardType(reward.Id) == type && reward.Validity == RewardValidity.ValidToClaim));
+                SetCount(type, VaultRewards().Count(reward => GetRewardType(reward.Id) == type && reward.Validity == RewardValidity.ValidToClaim));
                 break;
         }
     }

@@ -6,8 +6,8 @@ using UnityEngine.UI;
 namespace Utilities
 {
     /// <summary>
-    /// Shows a web image in a UI Image once it has downloaded; a failed download leaves the Image
-    /// as it was. With cache, each URL is downloaded once and its sprite reused.
+    /// Shows a web image in a UI Image once downloaded; a failed download or data that is no image
+    /// leaves it as it was. With cache, a URL is downloaded once and its sprite reused.
     /// </summary>
     public static class ImageDownloader
     {
@@ -25,19 +25,17 @@ namespace Utilities
             ObservableWWW.GetAndGetBytes(url).Subscribe(bytes =>
             {
                 var texture = new Texture2D(2, 2);
-                if (!texture.LoadImage(bytes))
+                if (texture.LoadImage(bytes))
                 {
-                    Debug.LogWarning("Not an image: " + url);
-                    return;
-                }
-                sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
-                if (cache)
-                {
-                    s_cache[url] = sprite;
-                }
-                if (target != null)
-                {
-                    target.sprite = sprite;
+                    sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+                    if (cache)
+                    {
+                        s_cache[url] = sprite;
+                    }
+                    if (target != null)
+                    {
+                        target.sprite = sprite;
+                    }
                 }
             }, error => Debug.LogWarning("Image download failed: " + url + " (" + error.Message + ")"));
         }

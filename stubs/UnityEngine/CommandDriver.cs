@@ -292,15 +292,22 @@ namespace UnityEngine
         #region Finding objects
 
         /// <summary>
-        /// The live object with that name; "Parent/Child" names the parents too.
+        /// The live object with that name; "Parent/Child" names the parents too, and "Name#2" picks
+        /// the second of those so named, in the order look lists them.
         /// </summary>
         private static GameObject Find(string name, string command, TextWriter output)
         {
+            int index = 0;
+            int mark = name.LastIndexOf('#');
+            if (mark > 0 && int.TryParse(name.Substring(mark + 1), out index))
+            {
+                name = name.Substring(0, mark);
+            }
             string[] path = name.Split('/');
             List<GameObject> found = PlayerLoop.LiveObjects().FindAll(delegate(GameObject gameObject) { return Matches(gameObject, path); });
-            if (found.Count == 1)
+            if ((found.Count == 1 && index <= 1) || (index > 0 && index <= found.Count))
             {
-                return found[0];
+                return found[Math.Max(index, 1) - 1];
             }
             if (found.Count == 0)
             {
@@ -308,7 +315,7 @@ namespace UnityEngine
             }
             else
             {
-                output.WriteLine(command + ": " + found.Count + " active objects are named " + name + "; name its parent too, as Parent/" + path[path.Length - 1]);
+                output.WriteLine(command + ": " + found.Count + " active objects are named " + name + "; name its parent too, as Parent/" + path[path.Length - 1] + ", or pick one, as " + name + "#2");
             }
             return null;
         }
