@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The start: does the Unity player's part (see README). An optional argument names the folder
-/// that stands for the phone's data folder.
+/// that stands for the phone's data folder; a second names the scene to open first (a sample's).
 /// </summary>
 public static class Program
 {
@@ -15,7 +15,7 @@ public static class Program
             Application.persistentDataPath = args[0];
         }
         PlayerBuild.Register();
-        SceneManager.LoadScene(0);
+        SceneManager.LoadScene(args.Length > 1 ? args[1] : PlayerBuild.GameScenes[0]);
         PlayerLoop.RunCommands(Console.In, Console.Out);
         return 0;
     }
