@@ -30,7 +30,7 @@ public class TutorialTests
     public void TheVaultTutorialWaitsUntilNoRewardWaitsAndIsThenClosedForGood()
     {
         RewardsUITests.EnterWorldMap(delegate { });
-        ITutorial tutorial = TutorialController.Instance.GetTutorial("tutorial_vault");
+        var tutorial = TutorialController.Instance.GetTutorial("tutorial_vault");
 
         RewardsUITests.Run("tap Claim#2", "wait 0.1");
         Assert.True(tutorial.IsStarted);
@@ -45,9 +45,9 @@ public class TutorialTests
         VIP.Init();
         Rewards.Init();
         s_log.Clear();
-        Step first = new Step();
-        Step looped = new Step();
-        TutorialGroup running = new TutorialGroup("tutorial_a", true, first, new If(new RewardEmptyChecker(), new Step()), new Loop(new Looper(), looped));
+        var first = new Step();
+        var looped = new Step();
+        var running = new TutorialGroup("tutorial_a", true, first, new If(new RewardEmptyChecker(), new Step()), new Loop(new Looper(), looped));
         new GameObject("Tutorial").AddComponent<TutorialController>().modules = new[] { running, new TutorialGroup("tutorial_b", false) };
         PlayerLoop.Step();
 
@@ -64,17 +64,17 @@ public class TutorialTests
         TestState.Fresh();
         s_log.Clear();
         new GameObject("EventSystem").AddComponent<EventSystem>();
-        DragPrompt prompt = new GameObject("DragPrompt").AddComponent<DragPrompt>();
-        Transform finger = new GameObject("Finger").transform;
+        var prompt = new GameObject("DragPrompt").AddComponent<DragPrompt>();
+        var finger = new GameObject("Finger").transform;
         finger.SetParent(prompt.transform);
         prompt.arrow = new GameObject("Arrow", typeof(RectTransform)).GetComponent<RectTransform>();
         prompt.arrowStepSize = 40;
         prompt.animator = prompt.gameObject.AddComponent<Animator>();
         prompt.dragSurrogate = new GameObject("DragSurrogate").AddComponent<UIDragSurrogate>();
         prompt.dropSurrogate = new GameObject("DropSurrogate").AddComponent<UIDropSurrogate>();
-        GraphicNotifier plate = new GameObject("Plate", typeof(Image)).AddComponent<GraphicNotifier>();
+        var plate = new GameObject("Plate", typeof(Image)).AddComponent<GraphicNotifier>();
         plate.onEndDrag += (graphic, data) => s_log.Add("dragged");
-        SendMessageOnDrop customer = new GameObject("Customer").AddComponent<SendMessageOnDrop>();
+        var customer = new GameObject("Customer").AddComponent<SendMessageOnDrop>();
         customer.messageSender = customer.GetComponent<Mercury.Event.MessageSender>();
         customer.scaleOnExit = Vector3.zero;
 
