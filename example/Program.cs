@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The start: does the Unity player's part (see README). An optional argument names the folder
-/// that stands for the phone's data folder.
+/// that stands for the phone's data folder, a second one the update server.
 /// </summary>
 public static class Program
 {
@@ -13,6 +13,10 @@ public static class Program
         if (args.Length > 0)
         {
             Application.persistentDataPath = args[0];
+        }
+        if (args.Length > 1)
+        {
+            UpdateObjects.serverUrl = args[1];
         }
         PlayerBuild.Register();
         SceneManager.LoadScene(0);

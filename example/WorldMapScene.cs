@@ -11,6 +11,7 @@ public static class WorldMapScene
     public static void Build()
     {
         BuildRootObjects();
+        UpdateObjects.Build();
 
         Transform ui = UIBuilder.Object<Canvas>("UI", null).transform;
         MainMenu.Build(ui);

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// The updaters that the game's loading scene holds: a FileUpdater for the files that the update
+/// server's manifest (files.json) lists, and a TestUpdater for its core_data bundle, which
+/// JFCGame.Init loads at the next start. They are built with the first scene, and only when the
+/// command line names an update server (nothing is fetched otherwise).
+/// </summary>
+public static class UpdateObjects
+{
+    public static string serverUrl;
+
+    private static bool s_built;
+
+    public static void Build()
+    {
+        if (string.IsNullOrEmpty(serverUrl) || s_built)
+        {
+            return;
+        }
+        s_built = true;
+        string root = serverUrl.EndsWith("/") ? serverUrl : serverUrl + "/";
+
+        GameObject updaters = new GameObject("Updaters");
+        FileUpdater fileUpdater = updaters.AddComponent<FileUpdater>();
+        fileUpdater.fileListUrl = root + "files.json";
+        fileUpdater.versionTableKey = "file_versions";
+        fileUpdater.updateLabelKey = "file_update_label";
+        fileUpdater.updateProgressKey = "file_update_progress";
+        fileUpdater.fetchFileLabel = "Checking for updates";
+        fileUpdater.downloadFileLabel = "Downloading";
+
+        TestUpdater coreDataUpdater = updaters.AddComponent<TestUpdater>();
+        coreDataUpdater.coreDataUrl = root + "core_data";
+        coreDataUpdater.updateLabelKey = "core_update_label";
+        coreDataUpdater.updateProgressKey = "core_update_progress";
+        coreDataUpdater.downloadFileLabel = "Downloading";
+
+        fileUpdater.StartUpdate(delegate(UpdateStatus status) { Debug.Log("FileUpdater: " + status); });
+        coreDataUpdater.StartUpdate(delegate(UpdateStatus status) { Debug.Log("TestUpdater: " + status); });
+    }
+}
