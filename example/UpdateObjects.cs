@@ -1,19 +1,19 @@
+using System;
 using UnityEngine;
 
 /// <summary>
 /// The updaters that the game's loading scene holds: a FileUpdater for the files that the update
 /// server's manifest (files.json) lists, and a TestUpdater for its core_data bundle, which
 /// JFCGame.Init loads at the next start. They are built with the first scene, and only when the
-/// command line names an update server (nothing is fetched otherwise).
+/// environment variable UPDATE_SERVER names an update server (nothing is fetched otherwise).
 /// </summary>
 public static class UpdateObjects
 {
-    public static string serverUrl;
-
     private static bool s_built;
 
     public static void Build()
     {
+        string serverUrl = Environment.GetEnvironmentVariable("UPDATE_SERVER");
         if (string.IsNullOrEmpty(serverUrl) || s_built)
         {
             return;
