@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using CustomEventQueue;
 using UniRx;
 using UnityEngine;
@@ -13,6 +14,7 @@ public class AsyncCallTests : IDisposable
     {
         // The manager and the wrapper are scene objects: a reset destroys them, and Instance makes new ones.
         PlayerLoop.Reset();
+        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "AsyncCallTests", Path.GetRandomFileName());
     }
 
     public void Dispose()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using CustomScoreBoard;
 using GameUp;
 using UnityEngine;
@@ -11,6 +12,7 @@ public class LeaderboardTests : IDisposable
     public LeaderboardTests()
     {
         PlayerLoop.Reset();
+        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "LeaderboardTests", Path.GetRandomFileName());
         Client.ResetServer();
     }
 
