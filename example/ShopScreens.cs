@@ -23,7 +23,7 @@ public static class ShopScreens
         shop.detailPage = UIBuilder.Object("Detail", panel);
         shop.detailLabel = UIBuilder.Text("Product", shop.detailPage.transform, "");
         shop.detailItem = Product("Buy", shop.detailPage.transform, null);
-        UIBuilder.Button("Close", panel, "Close", shop.Deactivate);
+        UIBuilder.Button("ShopClose", panel, "Close", shop.Deactivate);
     }
 
     private static GameObject Products(string name, Transform panel, params string[] products)

@@ -25,7 +25,7 @@ public static class SpecialStageScreens
         window.SpecialRewardWindow = UIBuilder.Object("Rewards", panel, false);
         window.SpecialRewardRoot = window.SpecialRewardWindow.transform;
         window.SpecialStageTab.isOn = true;
-        UIBuilder.Button("Close", panel, "Close", window.Deactivate);
+        UIBuilder.Button("SpecialStageClose", panel, "Close", window.Deactivate);
 
         GameObject stagePrefab = Prefab("SpecialStageItem");
         SpecialStageItem stage = stagePrefab.AddComponent<SpecialStageItem>();

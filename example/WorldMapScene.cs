@@ -11,10 +11,13 @@ public static class WorldMapScene
     public static void Build()
     {
         BuildRootObjects();
+        UpdateObjects.Build();
 
         Transform ui = UIBuilder.Object<Canvas>("UI", null).transform;
         MainMenu.Build(ui);
         WorldMapScreens.Build(ui);
+        RewardScreens.Build(ui);
+        SocialScreens.Build(ui);
         SpecialStageScreens.Build(ui);
         ShopScreens.Build(ui);
         Dialogs.Build(ui);

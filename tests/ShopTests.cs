@@ -91,7 +91,7 @@ public class ShopTests
 
         GameScene.Play("tap 5000money");
         IAPManager.ApprovePurchaseForTest(c_pid + "5000money");
-        GameScene.Play("wait 0.1", "tap Close");
+        GameScene.Play("wait 0.1", "tap ShopClose");
         Assert.Equal(5000, SaveGame.money);
         Assert.False(Shop.Dialog.activeSelf);
         Assert.Equal(1, closed);
