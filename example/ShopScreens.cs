@@ -12,7 +12,7 @@ public static class ShopScreens
         new GameObject("IAPHandler").AddComponent<IAPHandler>();
 
         Transform bar = ui.Find("WorldMapTop/TopBar");
-        UIBuilder.Button("Shop", bar, "Shop", delegate { UIEvent.OpenIAPDialog(IapItem.IAPItemType.GOLD); });
+        UIBuilder.Button("OpenShop", bar, "Shop", delegate { UIEvent.OpenIAPDialog(IapItem.IAPItemType.GOLD); });
         UIBuilder.Button("AddGold", bar, "+ gold", delegate { AnnouncementBroker.ShowOffer(IapItem.IAPItemType.GOLD); });
         UIBuilder.Button("AddMoney", bar, "+ money", delegate { AnnouncementBroker.ShowOffer(IapItem.IAPItemType.MONEY); });
 
