@@ -18,6 +18,8 @@ public static class WorldMapScene
         WorldMapScreens.Build(ui);
         RewardScreens.Build(ui);
         SocialScreens.Build(ui);
+        SpecialStageScreens.Build(ui);
+        ShopScreens.Build(ui);
         Dialogs.Build(ui);
         BuildLoading(ui);
     }
