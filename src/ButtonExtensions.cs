@@ -3,5 +3,8 @@ using UnityEngine.UI;
 
 public static class ButtonExtensions
 {
-    public static void AddOnClickListener(this Button button, Action action) { throw new NotImplementedException(); }
+    public static void AddOnClickListener(this Button button, Action action)
+    {
+        button.onClick.AddListener(() => action());
+    }
 }

@@ -1,10 +1,40 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using CustomScoreBoard;
 
-public class DummyTravelerBuilder : CustomScoreBoard.IScoreBoardBuilder
+/// <summary>
+/// Invented travelers that keep the map lively without login: one on each of the stages right
+/// after SaveGame.latestStage, as many as there are names and stages. A model's Score is the
+/// world map id of the stage it stands on.
+/// </summary>
+public class DummyTravelerBuilder : IScoreBoardBuilder
 {
-    public DummyTravelerBuilder() { throw new NotImplementedException(); }
-    public void ConstructScoreBoardData(IStage stage, GameObject prefab, Action<List<GameObject>> onConstructComplete) { throw new NotImplementedException(); }
-    public void PrepareForNewConstruct() { throw new NotImplementedException(); }
+    private static readonly string[] s_names = { "Kelan", "Maro", "Tessa" };
+
+    /// <summary>
+    /// Nothing carries over from one construction to the next.
+    /// </summary>
+    public void PrepareForNewConstruct()
+    {
+    }
+
+    public void ConstructScoreBoardData(IStage stage, GameObject prefab, Action<List<GameObject>> onConstructComplete)
+    {
+        var travelers = new List<GameObject>();
+        int stageCount = Stage.GetAll().Length;
+        for (int i = 0; i < s_names.Length && SaveGame.latestStage + 1 + i < stageCount; i++)
+        {
+            string photo = "photo_chara0" + i;
+            var model = new MockScoreBoardPlayerModel("dummy_" + i, SaveGame.latestStage + 1 + i, s_names[i], photo);
+
+            GameObject traveler = UnityEngine.Object.Instantiate(prefab);
+            IScoreBoardItem item = traveler.GetSafeInterface<IScoreBoardItem>();
+            item.SetData(model);
+            item.PlayerPhoto.sprite = Resources.Load<Sprite>("DummyPlayer/Image/photo/" + photo);
+            travelers.Add(traveler);
+        }
+
+        onConstructComplete(travelers);
+    }
 }

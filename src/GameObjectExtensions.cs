@@ -1,7 +1,12 @@
-using System;
 using UnityEngine;
 
 public static class GameObjectExtensions
 {
-    public static T GetSafeInterface<T>(this GameObject go) where T : class { throw new NotImplementedException(); }
+    /// <summary>
+    /// The first component that implements T, or null when none does.
+    /// </summary>
+    public static T GetSafeInterface<T>(this GameObject go) where T : class
+    {
+        return go.GetComponent(typeof(T)) as T;
+    }
 }

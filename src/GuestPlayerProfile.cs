@@ -1,14 +1,21 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
+/// <summary>
+/// The player when not signed in: stands on SaveGame.latestStage, and the photo is the bundled
+/// guest picture named by PhotoURL.
+/// </summary>
 public class GuestPlayerProfile : IPlayerProfile
 {
-    public GuestPlayerProfile() { throw new NotImplementedException(); }
-    public string ID { get { throw new NotImplementedException(); } }
-    public int Score { get { throw new NotImplementedException(); } }
-    public string PlayerName { get { throw new NotImplementedException(); } }
-    public string PhotoURL { get { throw new NotImplementedException(); } }
-    public Sprite PlayerPicture { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-    public void LoadToImage(Image image, string url) { throw new NotImplementedException(); }
+    public string ID { get { return "guest"; } }
+    public int Score { get { return SaveGame.latestStage; } }
+    public string PlayerName { get { return "Guest"; } }
+    public string PhotoURL { get { return "photo_guest"; } }
+    public Sprite PlayerPicture { get; set; }
+
+    public void LoadToImage(Image image, string url)
+    {
+        PlayerPicture = Resources.Load<Sprite>(url);
+        image.sprite = PlayerPicture;
+    }
 }

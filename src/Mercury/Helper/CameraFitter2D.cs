@@ -1,11 +1,28 @@
-using System;
+using UnityEngine;
 
 namespace Mercury.Helper
 {
-    public class CameraFitter2D : UnityEngine.MonoBehaviour
+    /// <summary>
+    /// Sizes the orthographic camera on this object so that the area (in world units) fills the
+    /// screen's width or its height.
+    /// </summary>
+    public class CameraFitter2D : MonoBehaviour
     {
+        public Vector2 area;
         public CameraFitter2D.StretchMode stretchMode;
-        public void Fit() { throw new NotImplementedException(); }
+
+        public void Fit()
+        {
+            Camera camera = GetComponent<Camera>();
+            if (stretchMode == StretchMode.FitWidth)
+            {
+                camera.orthographicSize = area.x * Screen.height / Screen.width / 2f;
+            }
+            else
+            {
+                camera.orthographicSize = area.y / 2f;
+            }
+        }
 
         public enum StretchMode
         {
