@@ -15,6 +15,7 @@ public static class WorldMapScene
         Transform ui = UIBuilder.Object<Canvas>("UI", null).transform;
         MainMenu.Build(ui);
         WorldMapScreens.Build(ui);
+        WorldMap.Build(ui);
         Dialogs.Build(ui);
         BuildLoading(ui);
     }

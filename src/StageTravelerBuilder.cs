@@ -1,10 +1,38 @@
 using System;
 using System.Collections.Generic;
+using Mercury.Social;
 using UnityEngine;
+using Utilities;
+using CustomScoreBoard;
 
-public class StageTravelerBuilder : CustomScoreBoard.IScoreBoardBuilder
+/// <summary>
+/// The signed-in player's friends as travelers (GameFriend), built once the friends are loaded;
+/// each photo is downloaded into its traveler.
+/// </summary>
+public class StageTravelerBuilder : IScoreBoardBuilder
 {
-    public StageTravelerBuilder() { throw new NotImplementedException(); }
-    public void ConstructScoreBoardData(IStage stage, GameObject prefab, Action<List<GameObject>> onConstructComplete) { throw new NotImplementedException(); }
-    public void PrepareForNewConstruct() { throw new NotImplementedException(); }
+    /// <summary>
+    /// Nothing carries over from one construction to the next.
+    /// </summary>
+    public void PrepareForNewConstruct()
+    {
+    }
+
+    public void ConstructScoreBoardData(IStage stage, GameObject prefab, Action<List<GameObject>> onConstructComplete)
+    {
+        SocialFeature.FetchFriends(() =>
+        {
+            var travelers = new List<GameObject>();
+            foreach (IProfile friend in SocialFeature.Friends)
+            {
+                GameObject traveler = UnityEngine.Object.Instantiate(prefab);
+                IScoreBoardItem item = traveler.GetSafeInterface<IScoreBoardItem>();
+                item.SetData(new GameFriend(friend.Id, friend.Name, friend.PhotoUrl));
+                ImageDownloader.DownloadImage(item.PlayerPhoto, friend.PhotoUrl, true);
+                travelers.Add(traveler);
+            }
+
+            onConstructComplete(travelers);
+        }, false);
+    }
 }

@@ -1,0 +1,238 @@
+using Mercury.Event;
+using Mercury.Helper;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.UI.Extensions;
+
+/// <summary>
+/// The world map: the camera over the map of stacked world sections (WorldMap0..2, their stage
+/// nodes Stage_0..14 and lines), the stage numbers, the current-stage marker, the travelers, and
+/// over them the bottom bar, the photo book, the stage start dialog and the cheat menu. A scene
+/// would stack the sections with a layout group; here each section's nodes sit at its height.
+/// </summary>
+public static class WorldMap
+{
+    private const int c_worlds = 3;
+    private const int c_stagesPerWorld = 5;
+    private const float c_sectionHeight = 1920f;
+
+    /// <summary>
+    /// The map's prefabs, loaded by name: each world's section, a stage number, a traveler and a
+    /// photo book entry.
+    /// </summary>
+    private static void RegisterPrefabs()
+    {
+        int stage = 0;
+        for (int i = 0; i < c_worlds; i++)
+        {
+            GameObject section = new GameObject("WorldMap" + i, typeof(RectTransform));
+            Resources.Register("WorldMap" + i, section);
+            section.AddComponent<LayoutElement>();
+            section.AddComponent<MapItem>();
+            StagesHolder holder = UIBuilder.Object<StagesHolder>("Stages", section.transform);
+            holder.gameObject.AddComponent<CanvasGroup>();
+            for (int k = 0; k < c_stagesPerWorld; k++, stage++)
+            {
+                StageSelectItem item = UIBuilder.Object<StageSelectItem>("Stage_" + stage, holder.transform);
+                item.transform.localPosition = new Vector3(k % 2 == 0 ? -200f : 200f, (i - 1.5f) * c_sectionHeight + 320f * (k + 1), 0f);
+                item.gameObject.AddComponent<CanvasRenderer>();
+                item.gameObject.AddComponent<Text>();
+                item.image = item.gameObject.AddComponent<Image>();
+                item.gameObject.AddComponent<Button>().onClick.AddListener(item.OnPressed);
+                item.Locked = Resources.Load<Sprite>("stage_locked");
+                item.ZeroStar = Resources.Load<Sprite>("stage_star_0");
+                item.OneStar = Resources.Load<Sprite>("stage_star_1");
+                item.TwoStars = Resources.Load<Sprite>("stage_star_2");
+                item.ThreeStars = Resources.Load<Sprite>("stage_star_3");
+            }
+            UIBuilder.Object<UILineRenderer>("Line", section.transform).gameObject.AddComponent<StageLineRenderer>().holder = holder;
+        }
+
+        GameObject number = new GameObject("StageNumber", typeof(RectTransform));
+        Resources.Register("StageNumber", number);
+        number.AddComponent<Text>();
+
+        GameObject traveler = new GameObject("Traveler", typeof(RectTransform));
+        Resources.Register("Traveler", traveler);
+        traveler.AddComponent<StageTravelerItem>().photo = UIBuilder.Object<Image>("Photo", traveler.transform);
+
+        GameObject entry = new GameObject("PhotoEntry", typeof(RectTransform));
+        Resources.Register("PhotoEntry", entry);
+        entry.AddComponent<Image>();
+        entry.AddComponent<Button>();
+    }
+
+    /// <summary>
+    /// The camera and the map come first, then the screens over it under the UI canvas.
+    /// </summary>
+    public static void Build(Transform ui)
+    {
+        if (Resources.Load<GameObject>("WorldMap0") == null)
+        {
+            RegisterPrefabs();
+        }
+        WorldMapStart start = new GameObject("WorldMapStart").AddComponent<WorldMapStart>();
+        GameObject cameraObject = new GameObject("MainCamera");
+        Camera camera = cameraObject.AddComponent<Camera>();
+        camera.orthographic = true;
+        CameraFitter2D fitter = cameraObject.AddComponent<CameraFitter2D>();
+        fitter.area = new Vector2(1080f, 1920f);
+        CameraFitterSwitcher fitterSwitcher = cameraObject.AddComponent<CameraFitterSwitcher>();
+        fitterSwitcher.targetFitters = new CameraFitter2D[] { fitter };
+        fitterSwitcher.fitWidthWhen = CameraFitterSwitcher.CompareCondition.Lower;
+        fitterSwitcher.fitWidthRatio = 0.5625f;
+        CanvasScaleSwitcher scaleSwitcher = ui.gameObject.AddComponent<CanvasScaleSwitcher>();
+        scaleSwitcher.targetCanvases = new CanvasScaler[] { ui.gameObject.AddComponent<CanvasScaler>() };
+        scaleSwitcher.fitWidthWhen = CanvasScaleSwitcher.CompareCondition.Lower;
+        scaleSwitcher.fitWidthRatio = 0.5625f;
+        camera.orthographicSize = 960f;
+
+        Transform mapCanvas = UIBuilder.Object<Canvas>("MapCanvas", null).transform;
+        RectTransform map = UIBuilder.Object("Map", mapCanvas).GetComponent<RectTransform>();
+        map.sizeDelta = new Vector2(1080f, c_sectionHeight * c_worlds);
+        UIBuilder.Object("Sky", mapCanvas).AddComponent<Follow>().target = cameraObject.transform;
+        MapBuilder mapBuilder = map.gameObject.AddComponent<MapBuilder>();
+        mapBuilder.mapParent = map;
+
+        StageSelectManager stageSelect = mapCanvas.gameObject.AddComponent<StageSelectManager>();
+        stageSelect.TextPrefab = Resources.Load<GameObject>("StageNumber");
+        stageSelect.TextsParent = UIBuilder.Object<StageSelectTextHolder>("StageNumbers", mapCanvas).gameObject;
+        stageSelect.TextsParent.AddComponent<CanvasGroup>();
+        stageSelect.currentStageMarkerImage = UIBuilder.Object<Image>("CurrentStageMarker", mapCanvas);
+        stageSelect.currentStageMarker = stageSelect.currentStageMarkerImage.transform;
+
+        StageTravelerView travelerView = UIBuilder.Object<StageTravelerView>("Travelers", mapCanvas);
+        travelerView.stageManager = stageSelect;
+        travelerView.targetParent = travelerView.transform;
+        StageTravelerManager travelers = travelerView.gameObject.AddComponent<StageTravelerManager>();
+        travelers.TravelerPrefab = Resources.Load<GameObject>("Traveler");
+
+        GameObject player = UIBuilder.Object("PlayerTraveler", mapCanvas);
+        player.AddComponent<CanvasGroup>();
+        player.AddComponent<StageTravelerItem>().photo = UIBuilder.Object<Image>("Photo", player.transform);
+        player.AddComponent<PlayerTravelerController>().stageManager = stageSelect;
+
+        CameraMovement cameraMovement = cameraObject.AddComponent<CameraMovement>();
+        cameraMovement.mapReference = map;
+        start.mapBuilder = mapBuilder;
+        start.stageSelect = stageSelect;
+        start.travelers = travelers;
+        start.cameraMovement = cameraMovement;
+        new GameObject("UnlockStageController").AddComponent<UnlockStageController>();
+
+        BuildBottomBar(ui);
+        BuildPhotobook(ui);
+        BuildStartDialog(ui);
+        BuildCheatMenu(ui);
+    }
+
+    private static void BuildBottomBar(Transform ui)
+    {
+        BottomBarUI bar = UIBuilder.Object<BottomBarUI>("BottomBar", ui);
+        UIBuilder.Button("Recipes", bar.transform, "Recipes", bar.OpenRecipeBook).gameObject.SetActive(false);
+        UIBuilder.Button("Photos", bar.transform, "Photos", bar.OpenPhotoBook).gameObject.SetActive(false);
+    }
+
+    private static void BuildPhotobook(Transform ui)
+    {
+        PhotobookUI photobook = UIBuilder.Window<PhotobookUI>("Photobook", ui, false);
+        Transform panel = photobook.Dialog.transform;
+        CollectionBookView view = UIBuilder.Object<CollectionBookView>("PhotoView", panel);
+        view.entryPrefab = Resources.Load<GameObject>("PhotoEntry");
+        view.entryParent = UIBuilder.Object("Photos", panel).transform;
+        view.activeEntryName = UIBuilder.Text("PhotoName", panel, "");
+        view.activeEntryImage = UIBuilder.Object<Image>("PhotoImage", panel);
+        view.activeEntryDesc = UIBuilder.Text("PhotoDescription", panel, "");
+        photobook.view = view;
+        UIBuilder.Button("ClosePhotobook", panel, "Close", photobook.Deactivate);
+    }
+
+    /// <summary>
+    /// The stage start dialog: StageSelectUImanager opens it on a playable stage; its play and
+    /// upgrade buttons send what StartGameConfirmationDialog armed, and a buy button per power-up.
+    /// </summary>
+    private static void BuildStartDialog(Transform ui)
+    {
+        ConfirmationDialogUIGroup group = UIBuilder.Window<ConfirmationDialogUIGroup>("StartGame", ui, false);
+        UIBuilder.Object<StageSelectUImanager>("StageSelectUIManager", ui).UIGroup = group;
+        Transform panel = group.Dialog.transform;
+
+        StartGameConfirmationDialog dialog = group.gameObject.AddComponent<StartGameConfirmationDialog>();
+        dialog.playMessageSender = group.gameObject.AddComponent<MessageSender>();
+        dialog.upgradeMessageSender = group.gameObject.AddComponent<MessageSender>();
+        dialog.StageNamePlay = UIBuilder.Text("StageName", panel, "");
+        dialog.starScoreText1 = UIBuilder.Text("StarGoal1", panel, "");
+        dialog.starScoreText2 = UIBuilder.Text("StarGoal2", panel, "");
+        dialog.starScoreText3 = UIBuilder.Text("StarGoal3", panel, "");
+        dialog.Stars = new GameObject[] { UIBuilder.Object("Star1", panel), UIBuilder.Object("Star2", panel), UIBuilder.Object("Star3", panel) };
+        dialog.ochaPrice = UIBuilder.Text("OchaPrice", panel, "");
+        dialog.hourglassPrice = UIBuilder.Text("HourglassPrice", panel, "");
+        dialog.botPrice = UIBuilder.Text("BotPrice", panel, "");
+        dialog.buyPowerUpBtns = new StartGameConfirmationDialog.ButtonPowerUpPair[]
+        {
+            PowerUpButton("BuyOcha", panel, PowerUps.PowerUpType.OCHA),
+            PowerUpButton("BuyHourglass", panel, PowerUps.PowerUpType.MAGIC_HOURGLASS),
+            PowerUpButton("BuyBot", panel, PowerUps.PowerUpType.SERVING_BOT),
+        };
+        UIBuilder.Button("Play", panel, "Play", dialog.playMessageSender.Send);
+        UIBuilder.Button("Upgrade", panel, "Upgrade", dialog.upgradeMessageSender.Send);
+        UIBuilder.Button("CloseStartGame", panel, "Close", group.Deactivate);
+    }
+
+    private static StartGameConfirmationDialog.ButtonPowerUpPair PowerUpButton(string name, Transform panel, PowerUps.PowerUpType type)
+    {
+        StartGameConfirmationDialog.ButtonPowerUpPair pair = new StartGameConfirmationDialog.ButtonPowerUpPair();
+        pair.button = UIBuilder.Button(name, panel, "Buy", null);
+        pair.type = type;
+        return pair;
+    }
+
+    /// <summary>
+    /// The developer's cheat button on the top bar activates the cheat menu and shows it; it shows
+    /// the world-map or the in-game panel by the game state.
+    /// </summary>
+    private static void BuildCheatMenu(Transform ui)
+    {
+        CheatMenu cheats = UIBuilder.Object<CheatMenu>("CheatMenu", ui, false);
+        cheats.worldMapCheat = UIBuilder.Object("WorldMapCheats", cheats.transform);
+        Transform panel = cheats.worldMapCheat.transform;
+        UIBuilder.Button("AddMoney", panel, "+1000 money", cheats.AddMoney);
+        UIBuilder.Button("SubMoney", panel, "-1000 money", cheats.SubMoney);
+        UIBuilder.Button("AddGold", panel, "+10 gold", cheats.AddGold);
+        UIBuilder.Button("SubGold", panel, "-10 gold", cheats.SubGold);
+        UIBuilder.Button("FullStamina", panel, "Full stamina", cheats.FullStamina);
+        UIBuilder.Button("UnlockStages", panel, "Unlock all stages", cheats.UnlockStages);
+        UIBuilder.Button("FinishTutorials", panel, "Finish tutorials", cheats.FinishTutorials);
+        UIBuilder.Button("SimulateChapter", panel, "Simulate a chapter", cheats.SimulateChapter1);
+        cheats.inGameCheat = UIBuilder.Object("InGameCheats", cheats.transform);
+        panel = cheats.inGameCheat.transform;
+        UIBuilder.Button("AutoServe", panel, "Auto serve", cheats.AutoServe);
+        UIBuilder.Button("InstantSkip", panel, "Skip customer", cheats.InstantSkip);
+        UIBuilder.Button("InstantWin", panel, "Win", cheats.InstantWin);
+        UIBuilder.Button("InstantLose", panel, "Lose", cheats.InstantLose);
+        UIBuilder.Button("CloseCheats", cheats.transform, "Close", () => cheats.gameObject.SetActive(false));
+
+        Button open = UIBuilder.Button("Cheats", ui.Find("WorldMapTop/TopBar"), "Cheats", cheats.Activate);
+        open.onClick.AddListener(() => cheats.gameObject.SetActive(true));
+    }
+
+    /// <summary>
+    /// What the scene's map script did once the game had loaded: builds the map, numbers and
+    /// locks its stages, adds the travelers and brings the camera to the latest stage.
+    /// </summary>
+    private class WorldMapStart : MonoBehaviour
+    {
+        public MapBuilder mapBuilder;
+        public StageSelectManager stageSelect;
+        public StageTravelerManager travelers;
+        public CameraMovement cameraMovement;
+
+        private void Start()
+        {
+            mapBuilder.Init();
+            stageSelect.Init(mapBuilder.GetStageHolder());
+            travelers.Init();
+            cameraMovement.Init(stageSelect.GetStageTransform(SaveGame.latestStage.ToString()));
+        }
+    }
+}
