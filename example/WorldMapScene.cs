@@ -11,11 +11,13 @@ public static class WorldMapScene
     public static void Build()
     {
         BuildRootObjects();
+        UpdateObjects.Build();
 
         Transform ui = UIBuilder.Object<Canvas>("UI", null).transform;
         MainMenu.Build(ui);
         WorldMapScreens.Build(ui);
         WorldMap.Build(ui);
+        SocialScreens.Build(ui);
         Dialogs.Build(ui);
         BuildLoading(ui);
     }
