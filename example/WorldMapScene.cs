@@ -17,6 +17,7 @@ public static class WorldMapScene
         MainMenu.Build(ui);
         WorldMapScreens.Build(ui);
         WorldMap.Build(ui);
+        RewardScreens.Build(ui);
         SocialScreens.Build(ui);
         Dialogs.Build(ui);
         BuildLoading(ui);
