@@ -19,6 +19,8 @@ public static class WorldMapScene
         WorldMap.Build(ui);
         RewardScreens.Build(ui);
         SocialScreens.Build(ui);
+        SpecialStageScreens.Build(ui);
+        ShopScreens.Build(ui);
         Dialogs.Build(ui);
         BuildLoading(ui);
     }
