@@ -16,6 +16,7 @@ public static class WorldMapScene
         Transform ui = UIBuilder.Object<Canvas>("UI", null).transform;
         MainMenu.Build(ui);
         WorldMapScreens.Build(ui);
+        WorldMap.Build(ui);
         RewardScreens.Build(ui);
         SocialScreens.Build(ui);
         SpecialStageScreens.Build(ui);
