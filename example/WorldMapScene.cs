@@ -11,11 +11,17 @@ public static class WorldMapScene
     public static void Build()
     {
         BuildRootObjects();
+        UpdateObjects.Build();
 
         Transform ui = UIBuilder.Object<Canvas>("UI", null).transform;
         GameScene.Build(ui);
         MainMenu.Build(ui);
         WorldMapScreens.Build(ui);
+        WorldMap.Build(ui);
+        RewardScreens.Build(ui);
+        SocialScreens.Build(ui);
+        SpecialStageScreens.Build(ui);
+        ShopScreens.Build(ui);
         Dialogs.Build(ui);
         BuildLoading(ui);
     }
