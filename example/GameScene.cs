@@ -171,6 +171,7 @@ public static class GameScene
     {
         Transform hud = UIBuilder.Object("HUD", restaurant).transform;
         Bind(hud, "StageName", "stage_name", "{0}");
+        Bind(hud, "Stamina", "stamina_global", "Stamina {0}");
         Bind(hud, "Money", "money", "Money {0}");
         Bind(hud, "Time", "game_timer", "Time {0:0}");
         Bind(hud, "Goal", "game_goal_progress", "Goal {0:0%}");

@@ -43,6 +43,7 @@ public abstract class CustomerView : MonoBehaviour
             place.localPosition = GetPlacePosition(index);
         }
         m_occupants[index] = customer;
+if (transform.childCount <= index) { string n = ""; for (int i = 0; i < transform.childCount; i++) n += transform.GetChild(i).name + ","; Debug.Log("DBG view " + GetHashCode() + " occ " + m_occupants.Count + " children " + n + " destroyed " + (this == null)); }
         customer.transform.SetParent(transform.GetChild(index), false);
         customer.transform.localPosition = Outside(index);
         return Move(customer.transform, Vector3.zero, false, onArrived);

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Mercury;
 using Mercury.Event;
 using Mercury.UI;
@@ -9,8 +10,6 @@ using Xunit;
 
 public class GameplayTests
 {
-    private readonly StringWriter m_output = new StringWriter();
-
     /// <summary>
     /// A new player in the start's scene; with cleared, stage_0 is already cleared.
     /// </summary>
@@ -18,6 +17,9 @@ public class GameplayTests
     {
         TestState.Fresh();
         Mercury.Helper.TimeManager.Reset();
+        // A game that an earlier test left running would still hear the messages.
+        typeof(Messenger).GetField("s_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        typeof(MainMenuUI).GetField("isShown", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
         UnityEngine.Random.InitState(3);
         if (cleared)
         {
@@ -28,13 +30,14 @@ public class GameplayTests
         PlayerLoop.Step();
     }
 
-    private string Run(params string[] commands)
+    private static string Run(params string[] commands)
     {
+        StringWriter output = new StringWriter();
         foreach (string command in commands)
         {
-            PlayerLoop.RunCommand(command, m_output);
+            PlayerLoop.RunCommand(command, output);
         }
-        return m_output.ToString();
+        return output.ToString();
     }
 
     private static JFCGameMode Game
@@ -57,16 +60,22 @@ public class GameplayTests
         return CustomerBehavior.customerList.FirstOrDefault(c => c.IsOrdering);
     }
 
+    private CustomerBehavior WaitForOrder()
+    {
+        for (int i = 0; i < 100 && Ordering() == null; i++)
+        {
+            Run("wait 0.2");
+        }
+        Assert.NotNull(Ordering());
+        return Ordering();
+    }
+
     /// <summary>
     /// Waits for a customer who orders, puts its order on the plate and drops the plate on it.
     /// </summary>
     private CustomerBehavior Serve()
     {
-        while (Ordering() == null)
-        {
-            Run("wait 0.2");
-        }
-        CustomerBehavior customer = Ordering();
+        CustomerBehavior customer = WaitForOrder();
         foreach (IIngredient ingredient in customer.Order.IngredientSlots.SelectMany(slot => slot.Content))
         {
             Run("tap Containers/slot_" + ingredient.Id);
@@ -110,22 +119,22 @@ public class GameplayTests
     }
 
     [Fact]
-    public void PlayingAStageLoadsItsGameModeTableAndCustomers()
+    public void AStageChosenOnTheMapPlaysAfterTheLoadingWithItsTableAndCustomers()
     {
         OpenGame(true);
         Messenger.Instance.TriggerMessage(new PlayStageMessage { stageId = "stage_3" });
         Run("wait 1");
         Assert.Null(MercuryGame.Instance.ActiveGameMode);
 
-        Messenger.Instance.TriggerMessage(new PlayStageMessage { stageId = "stage_1" });
-        Run("wait 1.1");
+        Assert.Contains("StarGoal3 \"450\"", Run("tap Enter", "wait 3", "tap Stage_1", "look"));
+        Run("tap Play", "wait 1.1");
         Assert.IsType<NormalGameMode>(Game);
         Assert.Equal(4, SaveGame.stamina);
         string look = Run("look");
         Assert.Contains("slot_cheese [button] <cheese_container>", look);
         Assert.Contains("slot_onion [button]\n", look);
-        Assert.Contains("BurgerPlate(Clone) [drag]", look);
-        Assert.Equal("Stage 2", UIContext.Get<string>("stage_name"));
+        Assert.Contains("Recipe \"\"", look);
+        Assert.Contains("StageName \"Stage 2\"", look);
 
         // Customers come only after the start delay and the spawn's first delay.
         Run("wait 2.9");
@@ -145,20 +154,149 @@ public class GameplayTests
         Assert.Equal(1, UIContext.Get<int>("total_ops"));
         Assert.Contains("Recipe \"\"", Run("look"));
 
-        CustomerBehavior second = Serve();
+        Serve();
         Run("tap Containers/slot_bread", "tap Clear");
         Assert.Contains("Recipe \"\"", Run("look"));
 
         int left = 0;
         Messenger.Instance.Subscribe<CustomerLeaveMessage>(m => { left++; return false; });
-        while (Ordering() == null)
-        {
-            Run("wait 0.2");
-        }
-        CustomerBehavior waiting = Ordering();
+        CustomerBehavior waiting = WaitForOrder();
         Run("drag BurgerPlate(Clone) " + waiting.transform.parent.name + "/" + waiting.name);
         Assert.True(waiting.wrongSign.activeSelf);
         Run("wait 30");
         Assert.True(left > 0);
+    }
+
+    [Fact]
+    public void AWinSavesTheResultOnceAndTheFirstStage0PlayIsFree()
+    {
+        OpenGame(false);
+        Run("tap Enter", "wait 3");
+        for (int i = 0; i < 10 && UIContext.Get<int>("money") < 100; i++)
+        {
+            Serve();
+        }
+        JFCGameMode game = Game;
+        Run("wait 60");
+        Assert.Equal(WinState.Win, game.WinState);
+        Assert.Equal(5, SaveGame.stamina);
+        Assert.Equal(UIContext.Get<int>("money"), SaveGame.GetStageScore("stage_0"));
+        Assert.True(UIContext.Get<bool>("first_clear"));
+        Assert.Equal(RewardValidity.ValidToClaim, UIContext.Get<RewardValidity>("gain_star_reward_0"));
+        Assert.Equal(RewardValidity.InvalidToClaim, UIContext.Get<RewardValidity>("gain_star_reward_1"));
+        Assert.Equal(1, SaveGame.latestStage);
+        game.EndGame();
+        Assert.Equal(1, Stage.Get("stage_0").PlayCount);
+
+        // Later plays cost stamina and a win gives it back; the cheat wins with the third star.
+        Play("stage_0");
+        Assert.Equal(4, SaveGame.stamina);
+        Cheat.InstantWin();
+        Assert.Equal(5, SaveGame.stamina);
+        Assert.Equal(3, Stage.Get("stage_0").TotalStar);
+        Assert.False(UIContext.Get<bool>("first_clear"));
+    }
+
+    [Fact]
+    public void PerfectModeLosesOnMaxFailRevivesAndWinsOnServedCustomersUnlockingBooksOnce()
+    {
+        OpenGame(true);
+        SaveGame.SetStageScore("stage_3", 1);
+        SaveGame.gold = 20;
+        Assert.IsType<PerfectGameMode>(Play("stage_4"));
+        Run("tap Enter", "wait 1", "tap Cheats");
+        for (int i = 0; i < 3; i++)
+        {
+            WaitForOrder();
+            Run("tap InstantSkip", "wait 0.1");
+        }
+        Assert.Contains("ReviveGold", Run("look"));
+        Assert.DoesNotContain("ReviveAds", Run("look"));
+        Run("tap ReviveGold");
+        Assert.Equal(5, SaveGame.gold);
+        Assert.Equal(GameState.Run, Game.GameState);
+
+        for (int i = 0; i < 1000 && Game.GameState != GameState.GameOver; i++)
+        {
+            Run(Ordering() != null ? "tap AutoServe" : "wait 0.2");
+        }
+        Assert.Equal(WinState.Win, Game.WinState);
+        Assert.True(RecipeBook.Get("recipe_onion").IsUnlocked);
+        Run("wait 1");
+        Assert.Contains("CollectionName \"" + RecipeBook.Get("recipe_onion").Name, Run("look"));
+        Run("tap CollectionOK", "wait 1");
+        Assert.Contains("CollectionName \"" + RecipeBook.Get("recipe_egg").Name, Run("look"));
+        Run("tap CollectionOK", "wait 1", "tap CollectionOK", "wait 1");
+
+        Play("stage_4");
+        Run("tap InstantWin", "wait 2");
+        Assert.DoesNotContain("CollectionBookNotificationPanel", Run("look"));
+    }
+
+    [Fact]
+    public void ReviveCostsGoldGivesTimeBackOnceAndWaitsForTheGoldOfferElseSkips()
+    {
+        OpenGame(true);
+        SaveGame.gold = 20;
+        Play("stage_1");
+        Cheat.InstantLose();
+        Run("wait 0.1", "tap ReviveGold");
+        Assert.Equal(5, SaveGame.gold);
+        Assert.Equal(15f, Game.CustomerManager.RemainingTime, 1);
+        Assert.Equal(1f, Time.timeScale);
+        Run("wait 16");
+        Assert.Equal(WinState.Lose, Game.WinState);
+        Assert.DoesNotContain("RevivePanel", Run("look"));
+
+        AdsManager.SetRewardedVideoReady(true);
+        Play("stage_1");
+        Cheat.InstantLose();
+        Assert.Contains("ReviveAds", Run("wait 0.1", "look"));
+        AdsManager.SetRewardedVideoReady(false);
+        Assert.Contains("RevivePanel", Run("tap ReviveGold", "wait 6", "look"));
+        UIEvent.OpenIAPDialog(IapItem.IAPItemType.GOLD);
+        Run("tap ShopClose", "wait 5.1");
+        Assert.Equal(GameState.GameOver, Game.GameState);
+    }
+
+    [Fact]
+    public void BackPausesAndResumesThePlateSnapsBackAndQuitEndsAsAQuit()
+    {
+        OpenGame(true);
+        Play("stage_1");
+        Run("tap PauseButton", "wait 0.1");
+        Assert.Equal(GameState.Pause, Game.GameState);
+        Assert.Equal(0f, Time.timeScale);
+        Transform plate = ServingTable.Instance.ServingPlate.transform;
+        plate.SetParent(plate.root);
+        Run("back", "wait 0.1");
+        Assert.Equal(GameState.Run, Game.GameState);
+        Assert.Equal("PlateRoot", plate.parent.name);
+        Run("back", "wait 0.1");
+        Assert.Equal(GameState.Pause, Game.GameState);
+
+        Run("tap Quit");
+        Assert.Equal(WinState.None, Game.WinState);
+        Assert.Equal(1, Stage.Get("stage_1").PlayCount);
+        Assert.Equal(0, Stage.Get("stage_1").Score);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void WithoutStaminaTheDialogOpensAndClosingItWithStaminaBackRetriesOnce()
+    {
+        OpenGame(true);
+        SaveGame.UseStamina(5);
+        Messenger.Instance.TriggerMessage(new PlayStageMessage { stageId = "stage_1" });
+        Assert.Contains("NoStamina", Run("wait 0.1", "look"));
+        Run("tap AddStaminaClose", "wait 1.1");
+        Assert.Null(MercuryGame.Instance.ActiveGameMode);
+
+        Messenger.Instance.TriggerMessage(new PlayStageMessage { stageId = "stage_1" });
+        Run("wait 0.1");
+        Cheat.FullStamina();
+        Run("tap AddStaminaClose", "wait 1.1");
+        Assert.Equal(4, SaveGame.stamina);
+        Assert.NotNull(MercuryGame.Instance.ActiveGameMode);
     }
 }
