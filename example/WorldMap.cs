@@ -130,7 +130,13 @@ public static class WorldMap
     {
         BottomBarUI bar = UIBuilder.Object<BottomBarUI>("BottomBar", ui);
         UIBuilder.Button("Recipes", bar.transform, "Recipes", bar.OpenRecipeBook).gameObject.SetActive(false);
-        UIBuilder.Button("Photos", bar.transform, "Photos", bar.OpenPhotoBook).gameObject.SetActive(false);
+        Button photos = UIBuilder.Button("Photos", bar.transform, "Photos", bar.OpenPhotoBook);
+        photos.gameObject.SetActive(false);
+        NotificationListener marker = photos.gameObject.AddComponent<NotificationListener>();
+        marker.eventToListen = new NotificationCenter.NotificationType[] { NotificationCenter.NotificationType.PhotoBook };
+        marker.AnimationTarget = photos.gameObject;
+        marker.NotificationMarker = UIBuilder.Object("PhotoMarker", photos.transform);
+        marker.NotificationCounter = UIBuilder.Text("PhotoCount", marker.NotificationMarker.transform, "");
     }
 
     private static void BuildPhotobook(Transform ui)
@@ -196,20 +202,20 @@ public static class WorldMap
         CheatMenu cheats = UIBuilder.Object<CheatMenu>("CheatMenu", ui, false);
         cheats.worldMapCheat = UIBuilder.Object("WorldMapCheats", cheats.transform);
         Transform panel = cheats.worldMapCheat.transform;
-        UIBuilder.Button("AddMoney", panel, "+1000 money", cheats.AddMoney);
-        UIBuilder.Button("SubMoney", panel, "-1000 money", cheats.SubMoney);
-        UIBuilder.Button("AddGold", panel, "+10 gold", cheats.AddGold);
-        UIBuilder.Button("SubGold", panel, "-10 gold", cheats.SubGold);
-        UIBuilder.Button("FullStamina", panel, "Full stamina", cheats.FullStamina);
-        UIBuilder.Button("UnlockStages", panel, "Unlock all stages", cheats.UnlockStages);
-        UIBuilder.Button("FinishTutorials", panel, "Finish tutorials", cheats.FinishTutorials);
-        UIBuilder.Button("SimulateChapter", panel, "Simulate a chapter", cheats.SimulateChapter1);
+        UIBuilder.Button("CheatAddMoney", panel, "+1000 money", cheats.AddMoney);
+        UIBuilder.Button("CheatSubMoney", panel, "-1000 money", cheats.SubMoney);
+        UIBuilder.Button("CheatAddGold", panel, "+10 gold", cheats.AddGold);
+        UIBuilder.Button("CheatSubGold", panel, "-10 gold", cheats.SubGold);
+        UIBuilder.Button("CheatFullStamina", panel, "Full stamina", cheats.FullStamina);
+        UIBuilder.Button("CheatUnlockStages", panel, "Unlock all stages", cheats.UnlockStages);
+        UIBuilder.Button("CheatFinishTutorials", panel, "Finish tutorials", cheats.FinishTutorials);
+        UIBuilder.Button("CheatSimulateChapter", panel, "Simulate a chapter", cheats.SimulateChapter1);
         cheats.inGameCheat = UIBuilder.Object("InGameCheats", cheats.transform);
         panel = cheats.inGameCheat.transform;
-        UIBuilder.Button("AutoServe", panel, "Auto serve", cheats.AutoServe);
-        UIBuilder.Button("InstantSkip", panel, "Skip customer", cheats.InstantSkip);
-        UIBuilder.Button("InstantWin", panel, "Win", cheats.InstantWin);
-        UIBuilder.Button("InstantLose", panel, "Lose", cheats.InstantLose);
+        UIBuilder.Button("CheatAutoServe", panel, "Auto serve", cheats.AutoServe);
+        UIBuilder.Button("CheatInstantSkip", panel, "Skip customer", cheats.InstantSkip);
+        UIBuilder.Button("CheatInstantWin", panel, "Win", cheats.InstantWin);
+        UIBuilder.Button("CheatInstantLose", panel, "Lose", cheats.InstantLose);
         UIBuilder.Button("CloseCheats", cheats.transform, "Close", () => cheats.gameObject.SetActive(false));
 
         Button open = UIBuilder.Button("Cheats", ui.Find("WorldMapTop/TopBar"), "Cheats", cheats.Activate);

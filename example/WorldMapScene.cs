@@ -16,11 +16,11 @@ public static class WorldMapScene
         Transform ui = UIBuilder.Object<Canvas>("UI", null).transform;
         MainMenu.Build(ui);
         WorldMapScreens.Build(ui);
-        WorldMap.Build(ui);
         RewardScreens.Build(ui);
         SocialScreens.Build(ui);
         SpecialStageScreens.Build(ui);
         ShopScreens.Build(ui);
+        WorldMap.Build(ui);
         Dialogs.Build(ui);
         BuildLoading(ui);
     }

@@ -19,9 +19,10 @@ public class UnlockStageController : MonoBehaviour
 	{
 		StageSelectedMessage msg = (StageSelectedMessage)message;
 		this.selectedStageId = msg.stageId;
+		Stage.Get(msg.stageId).World.Open();
 
-
-		// Returns false for every message and only records the last selected stage id.
+		// Returns false for every message; records the last selected stage id and opens its world
+		// the first time one of its stages is selected after unlocking.
 		return false;
 	}
 }
