@@ -14,6 +14,7 @@ public static class WorldMapScene
         UpdateObjects.Build();
 
         Transform ui = UIBuilder.Object<Canvas>("UI", null).transform;
+        GameScene.Build(ui);
         MainMenu.Build(ui);
         WorldMapScreens.Build(ui);
         RewardScreens.Build(ui);
