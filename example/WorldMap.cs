@@ -155,7 +155,8 @@ public static class WorldMap
 
     /// <summary>
     /// The stage start dialog: StageSelectUImanager opens it on a playable stage; its play and
-    /// upgrade buttons send what StartGameConfirmationDialog armed, and a buy button per power-up.
+    /// upgrade buttons send what StartGameConfirmationDialog armed and close it, and a buy button
+    /// per power-up.
     /// </summary>
     private static void BuildStartDialog(Transform ui)
     {
@@ -180,8 +181,8 @@ public static class WorldMap
             PowerUpButton("BuyHourglass", panel, PowerUps.PowerUpType.MAGIC_HOURGLASS),
             PowerUpButton("BuyBot", panel, PowerUps.PowerUpType.SERVING_BOT),
         };
-        UIBuilder.Button("Play", panel, "Play", dialog.playMessageSender.Send);
-        UIBuilder.Button("Upgrade", panel, "Upgrade", dialog.upgradeMessageSender.Send);
+        UIBuilder.Button("Play", panel, "Play", dialog.playMessageSender.Send).onClick.AddListener(group.Deactivate);
+        UIBuilder.Button("Upgrade", panel, "Upgrade", dialog.upgradeMessageSender.Send).onClick.AddListener(group.Deactivate);
         UIBuilder.Button("CloseStartGame", panel, "Close", group.Deactivate);
     }
 

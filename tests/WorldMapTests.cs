@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Mercury.Event;
 using Mercury.Social;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -138,6 +139,27 @@ public class WorldMapTests
         Assert.Equal(1, SaveGame.BotCount);
         Assert.Equal(0, SaveGame.HourglassCount);
         Assert.Equal(1, offers);
+    }
+
+    [Fact]
+    public void UpgradeButtonLoadsTheWorldsLastTableForUpgradesWithoutStartingAGame()
+    {
+        RewardsUITests.EnterWorldMap(() => SaveGame.SetStageScore("stage_0", 250));
+        ShowInGameUIMessage shown = null;
+        Func<BaseMessage, bool> onShow = message => { shown = (ShowInGameUIMessage)message; return false; };
+        Messenger.Instance.Subscribe<ShowInGameUIMessage>(onShow);
+        int stamina = SaveGame.stamina;
+        string log = Run("tap Stage_1", "tap Upgrade", "wait 2", "look");
+        Messenger.Instance.Unsubscribe<ShowInGameUIMessage>(onShow);
+
+        Assert.Equal(ShowInGameUIMessage.InGameUIType.UpgradeMode, shown.uiType);
+        Assert.Equal("stage_1", shown.stageId);
+        Assert.Null(Mercury.MercuryGame.Instance.ActiveGameMode);
+        Assert.Equal(stamina, SaveGame.stamina);
+        Assert.Contains("Table <table>", log);
+        Assert.DoesNotContain("blocker", log);
+        Assert.DoesNotContain("StartGamePanel", log);
+        Assert.Contains("AudioController: play music bgm_menu", log);
     }
 
     [Fact]
