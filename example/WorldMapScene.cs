@@ -14,13 +14,14 @@ public static class WorldMapScene
         UpdateObjects.Build();
 
         Transform ui = UIBuilder.Object<Canvas>("UI", null).transform;
+        GameScene.Build(ui);
         MainMenu.Build(ui);
         WorldMapScreens.Build(ui);
-        WorldMap.Build(ui);
         RewardScreens.Build(ui);
         SocialScreens.Build(ui);
         SpecialStageScreens.Build(ui);
         ShopScreens.Build(ui);
+        WorldMap.Build(ui);
         Dialogs.Build(ui);
         BuildLoading(ui);
     }
