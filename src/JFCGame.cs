@@ -171,6 +171,7 @@ public class JFCGame : MercuryGame
 
         StartGame(gameMode, iStage);
 
+        if (iStage.World != null)
         AudioController.PlayMusic(iStage.World.BGM);
     }
 

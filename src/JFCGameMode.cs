@@ -460,6 +460,7 @@ public abstract class JFCGameMode : BaseGameMode
         // Start Level
         SetBackgroundMessage bgm = SetBackgroundMessage.Obtain();
         bgm.world = m_currentStage.World;
+        if (bgm.world != null)
         Messenger.Instance.TriggerMessage(bgm);
         
         // Wall menu

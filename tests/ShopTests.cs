@@ -15,9 +15,16 @@ using Object = UnityEngine.Object;
 /// </summary>
 internal static class GameScene
 {
-    public static void Boot()
+    /// <summary>
+    /// With onMap, the player has cleared stage_0 and enters the world map.
+    /// </summary>
+    public static void Boot(bool onMap = false)
     {
         TestState.Fresh();
+        if (onMap)
+        {
+            SaveGame.SetStageScore("stage_0", 100);
+        }
         Application.systemLanguage = SystemLanguage.English;
         foreach (FieldInfo uiEvent in typeof(UIEvent).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
         {
@@ -28,6 +35,10 @@ internal static class GameScene
         SceneManager.LoadScene(0);
         PlayerLoop.Step();
         PlayerLoop.Step();
+        if (onMap)
+        {
+            Play("tap Enter", "wait 1");
+        }
     }
 
     /// <summary>
@@ -80,12 +91,11 @@ public class ShopTests
     [Fact]
     public void TheShopBuysThroughTheHandlerWhichCreditsOnlyWhatTheStorePaid()
     {
-        GameScene.Boot();
+        GameScene.Boot(true);
         int closed = 0;
         IAPWindowView.onIAPWindowClosed += delegate { closed++; };
-        AnnouncementBroker.ShowOffer(IapItem.IAPItemType.MONEY);
 
-        string log = GameScene.Play("tap 5000money", "wait 0.1");
+        string log = GameScene.Play("tap AddMoney", "tap 5000money", "wait 0.1");
         Assert.Contains("IAPManager: purchase " + c_pid + "5000money failed (unpaid)", log);
         Assert.Equal(0, SaveGame.money);
 

@@ -13,10 +13,9 @@ public class SpecialStageUITests
     [Fact]
     public void TheDialogListsStagesAndRewardsAndItsBadgeFollowsTheClaimableRewards()
     {
-        GameScene.Boot();
+        GameScene.Boot(true);
         SaveGame.SetStageScore("challenge_0", (int) SpecialStage.Get("challenge_0").Star3);
-        UIEvent.OpenSpecialStage();
-        string look = GameScene.Play("wait 0.1", "look");
+        string look = GameScene.Play("tap SpecialStages", "wait 0.1", "look");
         Assert.Matches("challenge_0\\s+Name \"Rush Hour\"\\s+Time \"\\d+d \\d\\d:\\d\\d:\\d\\d\"\\s+Play \\[button\\]", look);
         Assert.Matches("challenge_1\\s+Name \"Perfect Service\"\\s+Time \"[^\"]+\"\\s+Action \\[button\\] \"Install KadoSaku\"", look);
         Assert.DoesNotContain("Empty", look);
@@ -38,15 +37,14 @@ public class SpecialStageUITests
     [Fact]
     public void PlayRefusesDuringTheCooldownOrWithoutStaminaElsePlaysTheStageWhoseEndStampsTheCooldown()
     {
-        GameScene.Boot();
+        GameScene.Boot(true);
         List<ShowInfoMessage> info = GameScene.Listen<ShowInfoMessage>();
         List<NotEnoughStaminaMessage> noStamina = GameScene.Listen<NotEnoughStaminaMessage>();
         List<PrepareSceneChangeMessage> sceneChanges = GameScene.Listen<PrepareSceneChangeMessage>();
         SpecialStage stage = SpecialStage.Get("challenge_0");
         stage.AddPlayCount();
-        UIEvent.OpenSpecialStage();
 
-        GameScene.Play("wait 0.1", "tap challenge_0/Play", "wait 0.1");
+        GameScene.Play("tap SpecialStages", "wait 0.1", "tap challenge_0/Play", "wait 0.1");
         Assert.Equal("This challenge is cooling down. Come back later!", Assert.Single(info).message);
 
         stage.FastForwardCD();
@@ -58,6 +56,12 @@ public class SpecialStageUITests
         GameScene.Play("tap challenge_0/Play", "wait 3");
         Assert.Equal("challenge_0", Assert.Single(sceneChanges).stageID);
         Assert.IsType<NormalGameMode>(Mercury.MercuryGame.Instance.ActiveGameMode);
+        Assert.True(stage.Status);
+
+        GameScene.Play("tap Cheats", "tap CheatInstantWin", "wait 1");
+        Assert.Equal(stage.Star3, stage.Score);
+        Assert.Equal(2, stage.PlayCount);
+        Assert.False(stage.Status);
     }
 
     [Fact]
