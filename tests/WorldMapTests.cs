@@ -70,7 +70,12 @@ public class WorldMapTests
         SocialFeature.LogIn("me", "Me");
         SocialFeature.AddFriend("f1", "Friend", "http://127.0.0.1:9/f1.png");
         Run("wait 0.1");
+        bool queueDone = false;
+        Utilities.MonoBehaviourSingleton<CustomEventQueue.AsyncCallManager>.Instance.QueueEvent(new CustomEventQueue.OnEnterWorldMapQueue(), () => queueDone = true);
+        Run("wait 0.1");
         SocialFeature.LogOut();
+        Assert.True(queueDone);
+        Assert.Equal(5, view.travelers.Count);
         Assert.Equal("Friend", view.travelers[3].PlayerModel.PlayerName);
         Assert.Equal(Node("Stage_0").transform.position, view.travelers[3].transform.position);
     }
