@@ -1,4 +1,4 @@
-// Stand-in for ClockStone Audio Toolkit's AudioController: plays sound effects and music by audio ID from the items it holds, and logs what plays and stops.
+// Stand-in for ClockStone Audio Toolkit's AudioController: plays sound effects and music by audio ID (the clips are blank), and logs what plays and stops.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -8,30 +8,19 @@ public class AudioController : SingletonMonoBehaviour<AudioController>
 
     public float musicCrossFadeTime;
 
-    private readonly Dictionary<string, AudioItem> m_items = new Dictionary<string, AudioItem>();
     private readonly List<AudioObject> m_playing = new List<AudioObject>();
     private AudioObject m_currentMusic;
 
     /// <summary>
-    /// Stand-in extra: the audio items are art that is not here, so the start (or a test) adds
-    /// each one by ID with the length of its clip in seconds.
-    /// </summary>
-    public static void AddAudioItem(string audioID, float clipLength)
-    {
-        Instance.m_items[audioID] = NewItem(audioID, clipLength);
-    }
-
-    /// <summary>
-    /// An item the controller does not hold comes back with one blank clip (length 0).
+    /// The clips are art that is not here: every item has one blank clip (length 0).
     /// </summary>
     public static AudioItem GetAudioItem(string audioID)
     {
-        AudioItem item;
-        if (Instance.m_items.TryGetValue(audioID, out item))
-        {
-            return item;
-        }
-        return NewItem(audioID, 0f);
+        AudioSubItem subItem = new AudioSubItem();
+        subItem.Clip = AudioClip.Create(audioID, 0, 1, c_sampleRate, false);
+        AudioItem item = new AudioItem();
+        item.subItems = new AudioSubItem[] { subItem };
+        return item;
     }
 
     public static AudioObject Play(string audioID)
@@ -101,15 +90,6 @@ public class AudioController : SingletonMonoBehaviour<AudioController>
         {
             m_currentMusic = null;
         }
-    }
-
-    private static AudioItem NewItem(string audioID, float clipLength)
-    {
-        AudioSubItem subItem = new AudioSubItem();
-        subItem.Clip = AudioClip.Create(audioID, (int)(clipLength * c_sampleRate), 1, c_sampleRate, false);
-        AudioItem item = new AudioItem();
-        item.subItems = new AudioSubItem[] { subItem };
-        return item;
     }
 
     private AudioObject StartAudio(string audioID, float delay, float startTime, bool loop)

@@ -3,18 +3,11 @@ namespace Spine
 {
     public class Event
     {
-        private readonly string m_name;
         private readonly float m_time;
 
         public Event(string name, float time)
         {
-            m_name = name;
             m_time = time;
-        }
-
-        public string Name
-        {
-            get { return m_name; }
         }
 
         public float Time

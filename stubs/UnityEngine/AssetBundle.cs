@@ -56,17 +56,5 @@ namespace UnityEngine
         {
             return m_assets.FindAll(delegate(Object asset) { return type.IsInstanceOfType(asset); }).ToArray();
         }
-
-        public void Unload(bool unloadAllLoadedObjects)
-        {
-            if (unloadAllLoadedObjects)
-            {
-                foreach (Object asset in m_assets)
-                {
-                    asset.m_destroyed = true;
-                }
-            }
-            m_destroyed = true;
-        }
     }
 }

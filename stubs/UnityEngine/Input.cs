@@ -7,10 +7,8 @@ namespace UnityEngine
     public static class Input
     {
         private static Vector2 s_position;
-        private static Vector2 s_delta;
         private static bool s_held;
         private static bool s_down;
-        private static bool s_up;
         private static bool s_touching;
         private static TouchPhase s_phase;
         private static bool s_escapeDown;
@@ -30,16 +28,6 @@ namespace UnityEngine
             return button == 0 && s_down;
         }
 
-        public static bool GetMouseButtonUp(int button)
-        {
-            return button == 0 && s_up;
-        }
-
-        public static int touchCount
-        {
-            get { return s_touching ? 1 : 0; }
-        }
-
         public static Touch[] touches
         {
             get { return s_touching ? new Touch[] { GetTouch(0) } : new Touch[0]; }
@@ -53,7 +41,6 @@ namespace UnityEngine
             }
             Touch touch = new Touch();
             touch.m_position = s_position;
-            touch.m_deltaPosition = s_delta;
             touch.m_phase = s_phase;
             return touch;
         }
@@ -66,7 +53,6 @@ namespace UnityEngine
         internal static void Press(Vector2 position)
         {
             s_position = position;
-            s_delta = default(Vector2);
             s_held = true;
             s_down = true;
             s_touching = true;
@@ -75,7 +61,6 @@ namespace UnityEngine
 
         internal static void MoveTo(Vector2 position)
         {
-            s_delta = position - s_position;
             s_position = position;
             s_phase = TouchPhase.Moved;
         }
@@ -83,8 +68,6 @@ namespace UnityEngine
         internal static void Release()
         {
             s_held = false;
-            s_up = true;
-            s_delta = default(Vector2);
             s_phase = TouchPhase.Ended;
         }
 
@@ -96,9 +79,7 @@ namespace UnityEngine
         internal static void EndFrame()
         {
             s_down = false;
-            s_up = false;
             s_escapeDown = false;
-            s_delta = default(Vector2);
             if (s_phase == TouchPhase.Ended)
             {
                 s_touching = false;

@@ -8,11 +8,6 @@ namespace UnityEngine
         public float m20, m21, m22, m23;
         public float m30, m31, m32, m33;
 
-        public static Matrix4x4 identity
-        {
-            get { return FromArray(new float[] { 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f }); }
-        }
-
         public static Matrix4x4 TRS(Vector3 position, Quaternion rotation, Vector3 scale)
         {
             Vector3 right = rotation * new Vector3(scale.x, 0f, 0f);

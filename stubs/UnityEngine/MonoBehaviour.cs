@@ -20,20 +20,5 @@ namespace UnityEngine
             coroutine.MoveNext();
             return coroutine;
         }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            PlayerLoop.StopCoroutines(this, routine, null);
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            PlayerLoop.StopCoroutines(this, null, routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            PlayerLoop.StopCoroutines(this, null, null);
-        }
     }
 }

@@ -183,14 +183,11 @@ namespace UnityEngine
             s_coroutines.Add(coroutine);
         }
 
-        /// <summary>
-        /// Stops the owner's coroutines: those of one routine, one coroutine, or all.
-        /// </summary>
-        internal static void StopCoroutines(MonoBehaviour owner, System.Collections.IEnumerator routine, Coroutine coroutine)
+        internal static void StopCoroutines(MonoBehaviour owner)
         {
             foreach (Coroutine running in s_coroutines)
             {
-                if (running.m_owner == (object)owner && (routine == null || running.m_routine == routine) && (coroutine == null || running == coroutine))
+                if (running.m_owner == (object)owner)
                 {
                     running.m_done = true;
                 }
@@ -247,7 +244,7 @@ namespace UnityEngine
                     foreach (Component component in objects[i].m_components.ToArray())
                     {
                         Deactivate(component);
-                        StopCoroutines(component as MonoBehaviour, null, null);
+                        StopCoroutines(component as MonoBehaviour);
                     }
                 }
                 else if (!wasLive[i] && isLive)
@@ -383,7 +380,7 @@ namespace UnityEngine
             foreach (Component component in components)
             {
                 component.m_destroyed = true;
-                StopCoroutines(component as MonoBehaviour, null, null);
+                StopCoroutines(component as MonoBehaviour);
             }
             obj.m_destroyed = true;
             s_components.RemoveAll(delegate(Component component) { return component.m_destroyed; });

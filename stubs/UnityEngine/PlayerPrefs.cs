@@ -16,20 +16,10 @@ namespace UnityEngine
         private static Dictionary<string, string[]> s_values;
         private static string s_loadedFrom;
 
-        public static int GetInt(string key)
-        {
-            return GetInt(key, 0);
-        }
-
         public static int GetInt(string key, int defaultValue)
         {
             string value = Get(key, "int");
             return value == null ? defaultValue : int.Parse(value, CultureInfo.InvariantCulture);
-        }
-
-        public static float GetFloat(string key)
-        {
-            return GetFloat(key, 0f);
         }
 
         public static float GetFloat(string key, float defaultValue)
@@ -66,14 +56,6 @@ namespace UnityEngine
         public static bool HasKey(string key)
         {
             return Values.ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            if (Values.Remove(key))
-            {
-                Save();
-            }
         }
 
         public static void DeleteAll()

@@ -69,13 +69,5 @@ namespace UnityEngine
         {
             get { return new Vector2(xMax, yMax); }
         }
-
-        /// <summary>
-        /// As in Unity, the minimum edges are inside and the maximum edges outside.
-        /// </summary>
-        public bool Contains(Vector2 point)
-        {
-            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-        }
     }
 }

@@ -22,18 +22,6 @@ namespace UnityEngine
             m_sizeDelta = new Vector2(100f, 100f);
         }
 
-        public Vector2 anchorMin
-        {
-            get { return m_anchorMin; }
-            set { m_anchorMin = value; }
-        }
-
-        public Vector2 anchorMax
-        {
-            get { return m_anchorMax; }
-            set { m_anchorMax = value; }
-        }
-
         public Vector2 anchoredPosition
         {
             get { return m_anchoredPosition; }
@@ -79,15 +67,7 @@ namespace UnityEngine
 
         public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size)
         {
-            Vector2 parentSize = ParentRect(true);
-            if (axis == Axis.Horizontal)
-            {
-                m_sizeDelta.x = size - parentSize.x * (m_anchorMax.x - m_anchorMin.x);
-            }
-            else
-            {
-                m_sizeDelta.y = size - parentSize.y * (m_anchorMax.y - m_anchorMin.y);
-            }
+            m_sizeDelta.x = size - ParentRect(true).x * (m_anchorMax.x - m_anchorMin.x);
         }
 
         /// <summary>
@@ -119,7 +99,6 @@ namespace UnityEngine
         public enum Axis
         {
             Horizontal,
-            Vertical,
         }
     }
 }

@@ -19,11 +19,6 @@ namespace UnityEngine
             this.name = name;
         }
 
-        public byte[] bytes
-        {
-            get { return m_bytes; }
-        }
-
         /// <summary>
         /// The bytes read as UTF-8, without a byte order mark.
         /// </summary>

@@ -1,9 +1,6 @@
 // Stand-in for the Unity engine's Time: the clock of the player loop, which advances by a fixed step a frame.
 namespace UnityEngine
 {
-    /// <summary>
-    /// realtimeSinceStartup follows the loop's unscaled clock, not the wall clock, so runs repeat.
-    /// </summary>
     public static class Time
     {
         internal static double s_time;
@@ -36,11 +33,6 @@ namespace UnityEngine
         public static float unscaledDeltaTime
         {
             get { return s_unscaledDeltaTime; }
-        }
-
-        public static float realtimeSinceStartup
-        {
-            get { return (float)s_unscaledTime; }
         }
 
         public static int frameCount

@@ -4,22 +4,11 @@ namespace UnityEngine
     public struct Touch
     {
         internal Vector2 m_position;
-        internal Vector2 m_deltaPosition;
         internal TouchPhase m_phase;
-
-        public int fingerId
-        {
-            get { return 0; }
-        }
 
         public Vector2 position
         {
             get { return m_position; }
-        }
-
-        public Vector2 deltaPosition
-        {
-            get { return m_deltaPosition; }
         }
 
         public TouchPhase phase

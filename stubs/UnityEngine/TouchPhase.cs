@@ -7,6 +7,5 @@ namespace UnityEngine
         Moved,
         Stationary,
         Ended,
-        Canceled,
     }
 }

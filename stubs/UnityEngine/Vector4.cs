@@ -21,11 +21,6 @@ namespace UnityEngine
             return new Vector4(v.x, v.y, v.z, 0f);
         }
 
-        public static implicit operator Vector3(Vector4 v)
-        {
-            return new Vector3(v.x, v.y, v.z);
-        }
-
         public static implicit operator Vector2(Vector4 v)
         {
             return new Vector2(v.x, v.y);

@@ -25,21 +25,12 @@ namespace UnityEngine.EventSystems
 
         public bool dragging { get; set; }
 
-        public InputButton button { get; set; }
-
         /// <summary>
         /// Null: the game's canvases draw over the screen without a camera.
         /// </summary>
         public Camera pressEventCamera
         {
             get { return null; }
-        }
-
-        public enum InputButton
-        {
-            Left = 0,
-            Right = 1,
-            Middle = 2,
         }
     }
 }

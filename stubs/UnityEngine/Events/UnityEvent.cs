@@ -8,19 +8,9 @@ namespace UnityEngine.Events
     {
         private List<Delegate> m_calls = new List<Delegate>();
 
-        public void RemoveAllListeners()
-        {
-            m_calls.Clear();
-        }
-
         protected void AddCall(Delegate call)
         {
             m_calls.Add(call);
-        }
-
-        protected void RemoveCall(Delegate call)
-        {
-            m_calls.RemoveAll(existing => existing.Equals(call));
         }
 
         /// <summary>
@@ -39,11 +29,6 @@ namespace UnityEngine.Events
             AddCall(call);
         }
 
-        public void RemoveListener(UnityAction call)
-        {
-            RemoveCall(call);
-        }
-
         public void Invoke()
         {
             foreach (Delegate call in GetCalls())
@@ -58,11 +43,6 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction<T0> call)
         {
             AddCall(call);
-        }
-
-        public void RemoveListener(UnityAction<T0> call)
-        {
-            RemoveCall(call);
         }
 
         public void Invoke(T0 arg0)

@@ -35,12 +35,5 @@ namespace UnityEngine.UI
         {
             get { return transform as RectTransform; }
         }
-
-        /// <summary>
-        /// A plain graphic has no content to take its size from.
-        /// </summary>
-        public virtual void SetNativeSize()
-        {
-        }
     }
 }

@@ -22,7 +22,7 @@ namespace UnityEngine.UI
         /// Sizes the rectangle to the sprite's pixels scaled by the canvas's reference pixels per unit
         /// over the sprite's pixels per unit; nothing without a sprite.
         /// </summary>
-        public override void SetNativeSize()
+        public void SetNativeSize()
         {
             if (m_sprite == null)
             {
