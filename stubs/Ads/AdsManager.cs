@@ -9,7 +9,7 @@ public static class AdsManager
     public static event Action onRewardedVideoCompleted;
 
     /// <summary>
-    /// Stand-in extra for tests only: makes a rewarded video ready (or not).
+    /// Stand-in extra for tests only.
     /// </summary>
     public static void SetRewardedVideoReady(bool ready)
     {
@@ -21,10 +21,6 @@ public static class AdsManager
         return s_rewardedVideoReady;
     }
 
-    /// <summary>
-    /// Plays the ready video, which is then used up; it completes on a later frame. Without a
-    /// ready video nothing happens.
-    /// </summary>
     public static void ShowVideoAds(bool incentive)
     {
         if (!s_rewardedVideoReady)

@@ -34,8 +34,7 @@ public static class AnalyticsManager
     }
 
     /// <summary>
-    /// The reward is an IReward of the game, which this project cannot see; it is logged by its
-    /// type.
+    /// reward is the game's IReward, which the stand-ins cannot see.
     /// </summary>
     public static void SendVideoAds(Analytics.VideoSource source, Analytics.VideoState state, Analytics.VideoType type, object reward)
     {

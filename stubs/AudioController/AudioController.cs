@@ -34,9 +34,6 @@ public class AudioController : SingletonMonoBehaviour<AudioController>
         return PlayMusic(audioID, 1f, 0f, 0f);
     }
 
-    /// <summary>
-    /// The music playing before fades out over musicCrossFadeTime; music loops until stopped.
-    /// </summary>
     public static AudioObject PlayMusic(string audioID, float volume, float delay, float startTime)
     {
         Debug.Log("AudioController: play music " + audioID + " (volume " + volume + ", delay " + delay + " s, from " + startTime + " s)");
@@ -54,9 +51,6 @@ public class AudioController : SingletonMonoBehaviour<AudioController>
         return Instance.m_currentMusic;
     }
 
-    /// <summary>
-    /// Stops every playing sound of that ID; false when none plays.
-    /// </summary>
     public static bool Stop(string audioID)
     {
         Debug.Log("AudioController: stop " + audioID);

@@ -21,9 +21,6 @@ public class AudioObject : UnityEngine.MonoBehaviour
         m_loop = loop;
     }
 
-    /// <summary>
-    /// Fades the sound out over fadeOutLength seconds (at once when 0), then it ends.
-    /// </summary>
     public void FadeOut(float fadeOutLength)
     {
         if (m_controller == null || m_fadeOutLeft >= 0f)
@@ -59,7 +56,6 @@ public class AudioObject : UnityEngine.MonoBehaviour
 
     private void Update()
     {
-        // Sound plays in real time, whatever the time scale.
         float deltaTime = Time.unscaledDeltaTime;
         if (m_fadeOutLeft >= 0f)
         {

@@ -68,10 +68,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
             Set(key, value.ToString(CultureInfo.InvariantCulture));
         }
 
-        /// <summary>
-        /// The values of the current persistentDataPath: read again from its file whenever the folder
-        /// changes.
-        /// </summary>
         private static Dictionary<string, string> Values
         {
             get

@@ -89,9 +89,6 @@ namespace DaikonForge.Tween
             return this;
         }
 
-        /// <summary>
-        /// Ends the tween where it is, without OnCompleted; Play starts it again.
-        /// </summary>
         public Tween<T> Stop()
         {
             StopPlaying();

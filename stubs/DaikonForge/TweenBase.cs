@@ -19,9 +19,6 @@ namespace DaikonForge.Tween
         /// </summary>
         internal abstract float Advance(float deltaTime);
 
-        /// <summary>
-        /// Puts the tween back at its start (and raises OnStarted), as Play and a group do.
-        /// </summary>
         internal virtual void Begin()
         {
             if (m_onStarted != null)
@@ -51,10 +48,6 @@ namespace DaikonForge.Tween
             TweenRunner.Remove(this);
         }
 
-        /// <summary>
-        /// Ends the tween without OnCompleted and drops its callbacks; a released tween is not to
-        /// be used again.
-        /// </summary>
         public virtual void Release()
         {
             StopPlaying();

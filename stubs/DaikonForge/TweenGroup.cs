@@ -69,9 +69,6 @@ namespace DaikonForge.Tween
             return this;
         }
 
-        /// <summary>
-        /// The group drives its tweens itself, so releasing it releases them too.
-        /// </summary>
         public override void Release()
         {
             base.Release();
@@ -114,7 +111,6 @@ namespace DaikonForge.Tween
             {
                 return left;
             }
-            // A looping group starts over on the next frame.
             Restart();
             return -1f;
         }

@@ -5,9 +5,6 @@ namespace DaikonForge.Tween
 {
     public static class TweenTransformExtensions
     {
-        /// <summary>
-        /// Moves the world position; starts and ends where the transform is until set otherwise.
-        /// </summary>
         public static Tween<Vector3> TweenPosition(this Transform transform)
         {
             return Tween<Vector3>.Obtain()
@@ -16,9 +13,6 @@ namespace DaikonForge.Tween
                 .OnExecute(currentValue => transform.position = currentValue);
         }
 
-        /// <summary>
-        /// Scales locally; starts and ends at the current scale until set otherwise.
-        /// </summary>
         public static Tween<Vector3> TweenScale(this Transform transform)
         {
             return Tween<Vector3>.Obtain()

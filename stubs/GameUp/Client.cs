@@ -38,26 +38,17 @@ namespace GameUp
 
         #region Stand-in extras
 
-        /// <summary>
-        /// Puts a leaderboard on the in-memory server.
-        /// </summary>
         public static void AddLeaderboard(string leaderboardId, string name)
         {
             s_leaderboards.Add(new Leaderboard(leaderboardId, name));
         }
 
-        /// <summary>
-        /// Every later request answers through its error callback with this status and reason.
-        /// </summary>
         public static void FailRequests(int status, string reason)
         {
             s_failureStatus = status;
             s_failureReason = reason;
         }
 
-        /// <summary>
-        /// Empties the server and makes it answer again.
-        /// </summary>
         public static void ResetServer()
         {
             s_leaderboards.Clear();

@@ -20,15 +20,12 @@ public class JSONObject
     public bool b;
     public double n;
     public string str;
-    /// <summary>
-    /// The field names of an object, in file order; null for any other value.
-    /// </summary>
     public List<string> keys;
 
     private List<JSONObject> m_list;
 
     /// <summary>
-    /// Parses a whole JSON text. Malformed text throws FormatException.
+    /// Malformed text throws FormatException.
     /// </summary>
     public JSONObject(string str)
     {
@@ -45,9 +42,6 @@ public class JSONObject
     {
     }
 
-    /// <summary>
-    /// Number of entries of an array or object; 0 for any other value.
-    /// </summary>
     public int Count
     {
         get { return m_list == null ? 0 : m_list.Count; }
@@ -63,9 +57,6 @@ public class JSONObject
         get { return (long) n; }
     }
 
-    /// <summary>
-    /// The entry at index of an array, or the value at that position of an object (in file order).
-    /// </summary>
     public JSONObject this[int index]
     {
         get
@@ -78,10 +69,6 @@ public class JSONObject
         }
     }
 
-    /// <summary>
-    /// The value of the first field with this key, or null when the object has none (or this is not an
-    /// object).
-    /// </summary>
     public JSONObject this[string index]
     {
         get

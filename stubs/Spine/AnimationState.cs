@@ -20,9 +20,6 @@ namespace Spine
             m_findAnimation = findAnimation;
         }
 
-        /// <summary>
-        /// Plays the animation now, dropping what played or waited on the track.
-        /// </summary>
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
         {
             TrackEntry entry = new TrackEntry(FindAnimation(animationName), loop, 0f);

@@ -9,9 +9,6 @@ namespace Spine.Unity
         private readonly Dictionary<string, Animation> m_animations = new Dictionary<string, Animation>();
         private AnimationState m_animationState;
 
-        /// <summary>
-        /// The animation that plays on track 0 from the start, as the scene sets it.
-        /// </summary>
         public string startingAnimation;
         public bool startingLoop;
 
@@ -28,8 +25,7 @@ namespace Spine.Unity
         }
 
         /// <summary>
-        /// Stand-in extra: the skeleton data asset is art that is not here, so the start (or a
-        /// test) names each animation with its duration in seconds and its timed events.
+        /// Stand-in extra: the skeleton data is art that is not here.
         /// </summary>
         public void DefineAnimation(string animationName, float duration, params Spine.Event[] events)
         {

@@ -39,9 +39,6 @@ namespace UniRx
             return Rx.Merge(sources);
         }
 
-        /// <summary>
-        /// One Unit in the first Update of a later frame, then completion.
-        /// </summary>
         public static IObservable<Unit> NextFrame(FrameCountType frameCountType)
         {
             return Rx.Create<Unit>(observer => MainThreadDispatcher.NextFrame(() =>
@@ -56,9 +53,6 @@ namespace UniRx
             return Rx.SelectMany(source, collectionSelector, resultSelector);
         }
 
-        /// <summary>
-        /// Errors with a TimeoutException when no value or end comes within dueTime of game time (Time.time).
-        /// </summary>
         public static IObservable<T> Timeout<T>(this IObservable<T> source, TimeSpan dueTime)
         {
             return Rx.Timeout(source, dueTime, MainThreadDispatcher.Scheduler);

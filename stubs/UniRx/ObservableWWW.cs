@@ -23,8 +23,7 @@ namespace UniRx
         }
 
         /// <summary>
-        /// Cold: each subscription starts its own download; disposing it abandons the download. An HTTP error status or a failed
-        /// connection ends the sequence with an HttpRequestException.
+        /// Cold: each subscription downloads anew; an HTTP error ends it with an HttpRequestException.
         /// </summary>
         public static IObservable<byte[]> GetAndGetBytes(string url, Dictionary<string, string> headers = null, IProgress<float> progress = null)
         {

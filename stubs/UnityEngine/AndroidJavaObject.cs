@@ -47,9 +47,6 @@ namespace UnityEngine
 
         #region Stand-in extras
 
-        /// <summary>
-        /// Installs a package on the model device, so it has a launch intent.
-        /// </summary>
         public static void InstallPackage(string packageName)
         {
             s_installedPackages.Add(packageName);

@@ -9,19 +9,11 @@ namespace UnityEngine
         private static string s_persistentDataPath = Path.Combine(Path.GetTempPath(), bundleIdentifier);
         private static SystemLanguage s_systemLanguage = MachineLanguage();
 
-        /// <summary>
-        /// The bundle identifier that the game's store product ids ("com.fentaza.jfchain.*") are
-        /// named under.
-        /// </summary>
         public static string bundleIdentifier
         {
             get { return "com.fentaza.jfchain"; }
         }
 
-        /// <summary>
-        /// A folder the start or a test may set (default: a folder under the system temp folder); it
-        /// is created when asked for.
-        /// </summary>
         public static string persistentDataPath
         {
             get
@@ -37,9 +29,6 @@ namespace UnityEngine
             get { return RuntimePlatform.Android; }
         }
 
-        /// <summary>
-        /// The machine's language stands for the phone's; a test may set another.
-        /// </summary>
         public static SystemLanguage systemLanguage
         {
             get { return s_systemLanguage; }
@@ -56,10 +45,6 @@ namespace UnityEngine
             Debug.Log("OpenURL: " + url);
         }
 
-        /// <summary>
-        /// Asks the player to quit: at the end of the frame every live object gets OnApplicationQuit
-        /// and the command driver stops (PlayerLoop.QuitRequested).
-        /// </summary>
         public static void Quit()
         {
             PlayerLoop.RequestQuit();

@@ -6,9 +6,6 @@ using System.IO.Compression;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// An asset is named by its entry's file name without extension.
-    /// </summary>
     public sealed class AssetBundle : UnityEngine.Object
     {
         private readonly List<Object> m_assets = new List<Object>();

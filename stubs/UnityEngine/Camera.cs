@@ -39,9 +39,6 @@ namespace UnityEngine
             set { m_orthographic = value; }
         }
 
-        /// <summary>
-        /// Half the height of the view in world units.
-        /// </summary>
         public float orthographicSize
         {
             get { return m_orthographicSize; }
@@ -49,8 +46,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The part of the screen the camera draws to, in pixels; kept as a fraction of the screen
-        /// so that it follows Screen.SetResolution.
+        /// Kept as a fraction of the screen, so that it follows Screen.SetResolution.
         /// </summary>
         public Rect pixelRect
         {
@@ -58,10 +54,6 @@ namespace UnityEngine
             set { m_viewport = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height); }
         }
 
-        /// <summary>
-        /// The centre of pixelRect shows the camera's position; z is the distance in front of the
-        /// camera.
-        /// </summary>
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {
             Rect pixels = pixelRect;

@@ -5,9 +5,6 @@ namespace UnityEngine
     {
         private float m_referencePixelsPerUnit = 100f;
 
-        /// <summary>
-        /// UI pixels per world unit that sprites are measured against.
-        /// </summary>
         public float referencePixelsPerUnit
         {
             get { return m_referencePixelsPerUnit; }
@@ -15,7 +12,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Nothing to do: no layout is deferred here, every RectTransform is current when read.
+        /// No layout is deferred here: every RectTransform is current when read.
         /// </summary>
         public static void ForceUpdateCanvases()
         {

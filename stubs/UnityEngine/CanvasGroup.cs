@@ -13,18 +13,12 @@ namespace UnityEngine
             set { m_alpha = Mathf.Clamp01(value); }
         }
 
-        /// <summary>
-        /// False lets pointer events pass through every graphic below this group.
-        /// </summary>
         public bool blocksRaycasts
         {
             get { return m_blocksRaycasts; }
             set { m_blocksRaycasts = value; }
         }
 
-        /// <summary>
-        /// False makes every Selectable below this group non-interactable.
-        /// </summary>
         public bool interactable
         {
             get { return m_interactable; }

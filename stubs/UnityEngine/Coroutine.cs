@@ -20,10 +20,6 @@ namespace UnityEngine
             m_routine = routine;
         }
 
-        /// <summary>
-        /// Due once a frame has passed since its last step, its WaitForSeconds has run out in
-        /// scaled time and no nested routine is still running.
-        /// </summary>
         internal bool IsDue
         {
             get

@@ -30,9 +30,6 @@ namespace UnityEngine
             Write("Error: ", message);
         }
 
-        /// <summary>
-        /// The exception's type and message, and the place it was thrown.
-        /// </summary>
         public static void LogException(Exception exception)
         {
             string trace = exception.StackTrace ?? "";

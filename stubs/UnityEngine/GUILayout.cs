@@ -34,17 +34,11 @@ namespace UnityEngine
 
         #region Stand-in extras
 
-        /// <summary>
-        /// The labels drawn by OnGUI in the latest frame, in drawing order (empty once nothing draws any more).
-        /// </summary>
         public static List<string> drawnLabels
         {
             get { return IsCurrent() ? new List<string>(s_labels) : new List<string>(); }
         }
 
-        /// <summary>
-        /// The texts of the buttons drawn by OnGUI in the latest frame, in drawing order.
-        /// </summary>
         public static List<string> drawnButtons
         {
             get { return IsCurrent() ? new List<string>(s_buttons) : new List<string>(); }
@@ -65,9 +59,6 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>
-        /// For PlayerLoop.Reset: forgets what was drawn and any press.
-        /// </summary>
         internal static void Reset()
         {
             s_frame = -1;

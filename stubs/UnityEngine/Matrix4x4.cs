@@ -23,8 +23,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Gauss-Jordan elimination with partial pivoting; a singular matrix gives the zero matrix,
-        /// as in Unity.
+        /// A singular matrix gives the zero matrix, as in Unity.
         /// </summary>
         public Matrix4x4 inverse
         {

@@ -19,8 +19,7 @@ namespace UnityEngine
         private static readonly Dictionary<Type, List<FieldInfo>> s_fields = new Dictionary<Type, List<FieldInfo>>();
 
         /// <summary>
-        /// Clones the hierarchy into the scene as a root named "<name>(Clone)" where the original
-        /// stands; returns each original object and component mapped to its clone.
+        /// Returns each original object and component mapped to its clone.
         /// </summary>
         internal static Dictionary<object, object> Clone(GameObject original)
         {

@@ -98,8 +98,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Work finished on another thread is handed to the loop here; it runs at the start of the
-        /// next frame.
+        /// Work finished on another thread runs at the start of the next frame.
         /// </summary>
         public static void Post(Action action)
         {
@@ -107,9 +106,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// For tests: destroys every object (OnDisable/OnDestroy as at a scene unload, prefab
-        /// assets too) and clears scheduled work, time, input, registered assets and scenes, the
-        /// cached PlayerPrefs and the quit request. persistentDataPath stays.
+        /// For tests: destroys every object and clears all engine state but persistentDataPath.
         /// </summary>
         public static void Reset()
         {
@@ -149,10 +146,6 @@ namespace UnityEngine
             GUILayout.Reset();
         }
 
-        /// <summary>
-        /// The typed-command driver (see README): one command a line until `quit` or the end of the
-        /// input, which quits too.
-        /// </summary>
         public static void RunCommands(TextReader input, TextWriter output)
         {
             CommandDriver.RunCommands(input, output);
@@ -194,9 +187,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>
-        /// The GameObject and all below it, parents before children.
-        /// </summary>
         internal static List<GameObject> Hierarchy(GameObject root)
         {
             List<GameObject> result = new List<GameObject>();
@@ -327,10 +317,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>
-        /// OnDisable to every enabled component of the hierarchy, then OnDestroy to every awoken one,
-        /// then the objects are gone (equal to null).
-        /// </summary>
         private static void DestroyNow(Object obj)
         {
             if (obj.m_destroyed)
@@ -401,9 +387,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>
-        /// Sends a message with its argument to every enabled component of every live object.
-        /// </summary>
         internal static void SendToAll(string message, params object[] argument)
         {
             foreach (Component component in s_components.ToArray())
@@ -420,10 +403,6 @@ namespace UnityEngine
             s_pendingScene = buildIndex;
         }
 
-        /// <summary>
-        /// Destroys every root not kept by DontDestroyOnLoad, lets the start build the scene, sends
-        /// Awake/OnEnable to the new objects, then OnLevelWasLoaded(buildIndex) to all.
-        /// </summary>
         private static void LoadPendingScene()
         {
             int buildIndex = s_pendingScene;

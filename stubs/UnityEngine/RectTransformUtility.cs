@@ -13,10 +13,6 @@ namespace UnityEngine
             return cam.WorldToScreenPoint(worldPoint);
         }
 
-        /// <summary>
-        /// Casts the screen point along the view direction onto the rectangle's plane; false when the
-        /// plane is edge-on or behind the ray's start, leaving worldPoint at zero.
-        /// </summary>
         public static bool ScreenPointToWorldPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector3 worldPoint)
         {
             worldPoint = Vector3.zero;

@@ -17,9 +17,8 @@ namespace UnityEngine
         private static readonly Dictionary<string, Object> s_loaded = new Dictionary<string, Object>();
 
         /// <summary>
-        /// Stand-in extra: the start registers an asset under its Resources path. A GameObject
-        /// becomes a prefab asset: it leaves the scene, gets no messages, and Instantiate clones it
-        /// into the scene. Register a prefab's root before adding its children and components.
+        /// Stand-in extra: a GameObject registered becomes a prefab asset (out of the scene, no messages);
+        /// register a prefab's root before adding its children and components.
         /// </summary>
         public static void Register(string path, Object asset)
         {
@@ -63,10 +62,6 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>
-        /// The registered assets of that type at the path or below it, then (for TextAsset) the data
-        /// files in that folder and below.
-        /// </summary>
         public static T[] LoadAll<T>(string path) where T : Object
         {
             List<T> found = new List<T>();

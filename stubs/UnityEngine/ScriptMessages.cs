@@ -12,9 +12,8 @@ namespace UnityEngine
         private static readonly Dictionary<Type, Dictionary<string, MethodInfo>> s_methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 
         /// <summary>
-        /// Calls the most derived method of that name taking no argument or the one given; an
-        /// exception is logged and the loop goes on, as in Unity. A returned IEnumerator runs as a
-        /// coroutine (IEnumerator Start).
+        /// Calls the most derived method of that name taking no argument or the one given; an exception
+        /// is logged, as in Unity. A returned IEnumerator runs as a coroutine (IEnumerator Start).
         /// </summary>
         internal static void Send(Component component, string message, params object[] argument)
         {

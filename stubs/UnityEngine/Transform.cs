@@ -121,10 +121,6 @@ namespace UnityEngine
             SetParent(parent, true);
         }
 
-        /// <summary>
-        /// With worldPositionStays the world position and scale are kept; a move that changes
-        /// whether the object is active in the scene sends OnEnable/OnDisable.
-        /// </summary>
         public void SetParent(Transform parent, bool worldPositionStays)
         {
             if (parent == m_parent)

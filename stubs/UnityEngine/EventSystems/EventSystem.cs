@@ -32,8 +32,7 @@ namespace UnityEngine.EventSystems
         }
 
         /// <summary>
-        /// There is no geometry to cast rays into: the object under the finger is the one the
-        /// command driver's touch names, if it is still live.
+        /// No geometry here: the object under the finger is the one the command driver's touch names.
         /// </summary>
         public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
         {

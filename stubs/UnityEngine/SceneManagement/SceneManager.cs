@@ -10,8 +10,7 @@ namespace UnityEngine.SceneManagement
         private static int s_activeScene = -1;
 
         /// <summary>
-        /// Stand-in extra: the scene names in build order, and the start's callback that builds the
-        /// named scene's objects (they get Awake/OnEnable once it returns).
+        /// Stand-in extra: the scene names in build order and the start's scene builder.
         /// </summary>
         public static void Register(string[] sceneNamesInBuildOrder, Action<string> buildScene)
         {

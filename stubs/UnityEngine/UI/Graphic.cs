@@ -8,9 +8,6 @@ namespace UnityEngine.UI
         private Color m_color = Color.white;
         private bool m_raycastTarget = true;
 
-        /// <summary>
-        /// The nearest Canvas above (or on) this object.
-        /// </summary>
         public Canvas canvas
         {
             get { return GetComponentInParent<Canvas>(); }
@@ -22,9 +19,6 @@ namespace UnityEngine.UI
             set { m_color = value; }
         }
 
-        /// <summary>
-        /// False lets pointer events pass through this graphic to what lies below it.
-        /// </summary>
         public bool raycastTarget
         {
             get { return m_raycastTarget; }

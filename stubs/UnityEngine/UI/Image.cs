@@ -18,10 +18,6 @@ namespace UnityEngine.UI
             set { m_fillAmount = Mathf.Clamp01(value); }
         }
 
-        /// <summary>
-        /// Sizes the rectangle to the sprite's pixels scaled by the canvas's reference pixels per unit
-        /// over the sprite's pixels per unit; nothing without a sprite.
-        /// </summary>
         public void SetNativeSize()
         {
             if (m_sprite == null)

@@ -11,9 +11,6 @@ namespace UnityEngine.UI
             set { m_interactable = value; }
         }
 
-        /// <summary>
-        /// Interactable only while its own switch and every enabled CanvasGroup above it allow it.
-        /// </summary>
         public virtual bool IsInteractable()
         {
             if (!m_interactable)

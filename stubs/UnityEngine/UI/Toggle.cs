@@ -80,10 +80,6 @@ namespace UnityEngine.UI
             base.OnDisable();
         }
 
-        /// <summary>
-        /// Only enabled toggles on active objects belong to their group; one that joins while on turns
-        /// the others off.
-        /// </summary>
         private void JoinGroup()
         {
             if (m_group != null && IsActive())

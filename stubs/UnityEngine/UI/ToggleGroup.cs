@@ -34,9 +34,6 @@ namespace UnityEngine.UI
             return m_toggles.Exists(toggle => toggle.isOn);
         }
 
-        /// <summary>
-        /// Turns every other toggle of the group off, each invoking its onValueChanged(false).
-        /// </summary>
         public void NotifyToggleOn(Toggle toggle)
         {
             foreach (Toggle other in m_toggles.ToArray())
