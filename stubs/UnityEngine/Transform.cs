@@ -65,12 +65,6 @@ namespace UnityEngine
             set { localPosition = m_parent == null ? value : Divide(Quaternion.Inverse(m_parent.rotation) * (value - m_parent.position), m_parent.lossyScale); }
         }
 
-        public Quaternion localRotation
-        {
-            get { return m_localRotation; }
-            set { m_localRotation = value; }
-        }
-
         public Quaternion rotation
         {
             get { return m_parent == null ? m_localRotation : m_parent.rotation * m_localRotation; }
@@ -127,10 +121,6 @@ namespace UnityEngine
             SetParent(parent, true);
         }
 
-        /// <summary>
-        /// With worldPositionStays the world position and scale are kept; a move that changes
-        /// whether the object is active in the scene sends OnEnable/OnDisable.
-        /// </summary>
         public void SetParent(Transform parent, bool worldPositionStays)
         {
             if (parent == m_parent)
