@@ -6,9 +6,6 @@ using System.IO.Compression;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// An asset is named by its entry's file name without extension.
-    /// </summary>
     public sealed class AssetBundle : UnityEngine.Object
     {
         private readonly List<Object> m_assets = new List<Object>();
@@ -55,18 +52,6 @@ namespace UnityEngine
         public Object[] LoadAllAssets(Type type)
         {
             return m_assets.FindAll(delegate(Object asset) { return type.IsInstanceOfType(asset); }).ToArray();
-        }
-
-        public void Unload(bool unloadAllLoadedObjects)
-        {
-            if (unloadAllLoadedObjects)
-            {
-                foreach (Object asset in m_assets)
-                {
-                    asset.m_destroyed = true;
-                }
-            }
-            m_destroyed = true;
         }
     }
 }
