@@ -1,8 +1,7 @@
 // Stand-in for the Defective Studios JSONObject asset: parses JSON text into a value tree whose objects keep their key order.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
-using System.Text;
+using System.Text.Json;
 
 public class JSONObject
 {
@@ -29,17 +28,22 @@ public class JSONObject
     /// </summary>
     public JSONObject(string str)
     {
-        var index = 0;
-        Parse(str, ref index, this);
-        SkipWhitespace(str, ref index);
-        if (index < str.Length)
+        try
         {
-            throw Error(str, index, "end of text");
+            using (JsonDocument document = JsonDocument.Parse(str))
+            {
+                Read(document.RootElement);
+            }
+        }
+        catch (JsonException exception)
+        {
+            throw new FormatException("JSONObject: " + exception.Message, exception);
         }
     }
 
-    private JSONObject()
+    private JSONObject(JsonElement element)
     {
+        Read(element);
     }
 
     public int Count
@@ -82,232 +86,41 @@ public class JSONObject
         }
     }
 
-    #region Parsing
-
-    private static void Parse(string text, ref int index, JSONObject target)
+    private void Read(JsonElement element)
     {
-        SkipWhitespace(text, ref index);
-        if (index >= text.Length)
+        switch (element.ValueKind)
         {
-            throw Error(text, index, "a value");
-        }
-
-        var c = text[index];
-        if (c == '{')
-        {
-            target.type = Type.OBJECT;
-            target.m_list = new List<JSONObject>();
-            target.keys = new List<string>();
-            index++;
-            if (!TryConsume(text, ref index, '}'))
-            {
-                do
+            case JsonValueKind.Object:
+                type = Type.OBJECT;
+                m_list = new List<JSONObject>();
+                keys = new List<string>();
+                foreach (JsonProperty property in element.EnumerateObject())
                 {
-                    SkipWhitespace(text, ref index);
-                    if (index >= text.Length || text[index] != '"')
-                    {
-                        throw Error(text, index, "a key");
-                    }
-                    target.keys.Add(ParseString(text, ref index));
-                    if (!TryConsume(text, ref index, ':'))
-                    {
-                        throw Error(text, index, "':'");
-                    }
-                    target.m_list.Add(ParseValue(text, ref index));
+                    keys.Add(property.Name);
+                    m_list.Add(new JSONObject(property.Value));
                 }
-                while (TryConsume(text, ref index, ','));
-                if (!TryConsume(text, ref index, '}'))
-                {
-                    throw Error(text, index, "',' or '}'");
-                }
-            }
-        }
-        else if (c == '[')
-        {
-            target.type = Type.ARRAY;
-            target.m_list = new List<JSONObject>();
-            index++;
-            if (!TryConsume(text, ref index, ']'))
-            {
-                do
-                {
-                    target.m_list.Add(ParseValue(text, ref index));
-                }
-                while (TryConsume(text, ref index, ','));
-                if (!TryConsume(text, ref index, ']'))
-                {
-                    throw Error(text, index, "',' or ']'");
-                }
-            }
-        }
-        else if (c == '"')
-        {
-            target.type = Type.STRING;
-            target.str = ParseString(text, ref index);
-        }
-        else if (c == '-' || (c >= '0' && c <= '9'))
-        {
-            target.type = Type.NUMBER;
-            target.n = ParseNumber(text, ref index);
-        }
-        else if (TryWord(text, ref index, "true"))
-        {
-            target.type = Type.BOOL;
-            target.b = true;
-        }
-        else if (TryWord(text, ref index, "false"))
-        {
-            target.type = Type.BOOL;
-        }
-        else if (TryWord(text, ref index, "null"))
-        {
-            target.type = Type.NULL;
-        }
-        else
-        {
-            throw Error(text, index, "a value");
-        }
-    }
-
-    private static JSONObject ParseValue(string text, ref int index)
-    {
-        var value = new JSONObject();
-        Parse(text, ref index, value);
-        return value;
-    }
-
-    private static string ParseString(string text, ref int index)
-    {
-        var builder = new StringBuilder();
-        index++;
-        while (index < text.Length)
-        {
-            var c = text[index++];
-            if (c == '"')
-            {
-                return builder.ToString();
-            }
-            if (c != '\\')
-            {
-                builder.Append(c);
-                continue;
-            }
-            if (index >= text.Length)
-            {
                 break;
-            }
-            var escape = text[index++];
-            switch (escape)
-            {
-                case '"':
-                case '\\':
-                case '/':
-                    builder.Append(escape);
-                    break;
-                case 'b':
-                    builder.Append('\b');
-                    break;
-                case 'f':
-                    builder.Append('\f');
-                    break;
-                case 'n':
-                    builder.Append('\n');
-                    break;
-                case 'r':
-                    builder.Append('\r');
-                    break;
-                case 't':
-                    builder.Append('\t');
-                    break;
-                case 'u':
-                    int code;
-                    if (index + 4 > text.Length ||
-                        !int.TryParse(text.Substring(index, 4), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out code))
-                    {
-                        throw Error(text, index, "four hex digits");
-                    }
-                    builder.Append((char) code);
-                    index += 4;
-                    break;
-                default:
-                    throw Error(text, index - 1, "an escape character");
-            }
-        }
-        throw Error(text, index, "'\"'");
-    }
-
-    private static double ParseNumber(string text, ref int index)
-    {
-        var start = index;
-        if (text[index] == '-')
-        {
-            index++;
-        }
-        var digits = SkipDigits(text, ref index);
-        if (index < text.Length && text[index] == '.')
-        {
-            index++;
-            digits = digits && SkipDigits(text, ref index);
-        }
-        if (index < text.Length && (text[index] == 'e' || text[index] == 'E'))
-        {
-            index++;
-            if (index < text.Length && (text[index] == '+' || text[index] == '-'))
-            {
-                index++;
-            }
-            digits = digits && SkipDigits(text, ref index);
-        }
-        if (!digits)
-        {
-            throw Error(text, index, "a digit");
-        }
-        return double.Parse(text.Substring(start, index - start), NumberStyles.Float, CultureInfo.InvariantCulture);
-    }
-
-    private static bool SkipDigits(string text, ref int index)
-    {
-        var start = index;
-        while (index < text.Length && text[index] >= '0' && text[index] <= '9')
-        {
-            index++;
-        }
-        return index > start;
-    }
-
-    private static bool TryWord(string text, ref int index, string word)
-    {
-        if (string.CompareOrdinal(text, index, word, 0, word.Length) != 0)
-        {
-            return false;
-        }
-        index += word.Length;
-        return true;
-    }
-
-    private static bool TryConsume(string text, ref int index, char c)
-    {
-        SkipWhitespace(text, ref index);
-        if (index < text.Length && text[index] == c)
-        {
-            index++;
-            return true;
-        }
-        return false;
-    }
-
-    private static void SkipWhitespace(string text, ref int index)
-    {
-        while (index < text.Length && char.IsWhiteSpace(text[index]))
-        {
-            index++;
+            case JsonValueKind.Array:
+                type = Type.ARRAY;
+                m_list = new List<JSONObject>();
+                foreach (JsonElement item in element.EnumerateArray())
+                {
+                    m_list.Add(new JSONObject(item));
+                }
+                break;
+            case JsonValueKind.String:
+                type = Type.STRING;
+                str = element.GetString();
+                break;
+            case JsonValueKind.Number:
+                type = Type.NUMBER;
+                n = element.GetDouble();
+                break;
+            case JsonValueKind.True:
+            case JsonValueKind.False:
+                type = Type.BOOL;
+                b = element.GetBoolean();
+                break;
         }
     }
-
-    private static FormatException Error(string text, int index, string expected)
-    {
-        return new FormatException("JSONObject: expected " + expected + " at position " + index + " of " + text.Length);
-    }
-
-    #endregion
 }
