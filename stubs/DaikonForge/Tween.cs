@@ -81,7 +81,7 @@ namespace DaikonForge.Tween
         }
 
         /// <summary>
-        /// Starts the tween from its start value; a tween that is already playing starts over.
+        /// A tween that is already playing starts over.
         /// </summary>
         public Tween<T> Play()
         {

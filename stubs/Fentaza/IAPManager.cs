@@ -33,8 +33,7 @@ namespace Fentaza.IAP
         }
 
         /// <summary>
-        /// Stand-in extra for tests only: the store answers paid for productId (a pending purchase
-        /// of it then gets no failure). Nothing in the game or the start may call it.
+        /// Stand-in extra for tests only: the store answers paid. Nothing in the game or the start may call it.
         /// </summary>
         public static void ApprovePurchaseForTest(string productId)
         {

@@ -28,8 +28,7 @@ namespace Spine
         }
 
         /// <summary>
-        /// Queues the animation after the last one on the track. Its delay counts from the start of
-        /// that one; a delay of 0 or less is added to that one's duration, so it follows its end.
+        /// Queues after the last entry; a delay of 0 or less is added to its duration, so it follows its end.
         /// </summary>
         public TrackEntry AddAnimation(int trackIndex, string animationName, bool loop, float delay)
         {
@@ -107,8 +106,7 @@ namespace Spine
         }
 
         /// <summary>
-        /// Raises the events keyed in [lastTime, entry's time), loop by loop, and Complete at each
-        /// loop's end; a non-looping animation completes once and then holds its last pose.
+        /// A non-looping animation completes once and then holds its last pose.
         /// </summary>
         private void Raise(int trackIndex, TrackEntry entry, float lastTime)
         {

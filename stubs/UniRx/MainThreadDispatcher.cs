@@ -27,7 +27,7 @@ namespace UniRx
         }
 
         /// <summary>
-        /// Work runs in a later frame's Update once Time.time has reached dueTime from now; never in the frame it was scheduled.
+        /// Runs in a later frame once Time.time has reached dueTime from now.
         /// </summary>
         public static IDisposable Schedule(TimeSpan dueTime, Action action)
         {

@@ -45,8 +45,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Presses the button with this text in the next frame's OnGUI, as a click would. False, and nothing pressed, when the
-        /// latest frame drew no such button.
+        /// Presses the button in the next frame's OnGUI; false when the latest frame drew none.
         /// </summary>
         public static bool Press(string text)
         {

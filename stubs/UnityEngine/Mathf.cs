@@ -73,8 +73,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Equal within a millionth of the larger magnitude (and never closer than float.Epsilon * 8),
-        /// as in Unity.
+        /// Equal within a millionth of the larger magnitude, as in Unity.
         /// </summary>
         public static bool Approximately(float a, float b)
         {

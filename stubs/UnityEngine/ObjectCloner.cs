@@ -8,19 +8,14 @@ using System.Runtime.CompilerServices;
 namespace UnityEngine
 {
     /// <summary>
-    /// A script's serialized fields are its public ones and those marked [SerializeField], of
-    /// the types Unity serializes; a stand-in's are all its fields but [NonSerialized] ones.
-    /// References to objects inside the cloned hierarchy (delegate targets too) lead to the
-    /// clones; references to outside objects stay.
+    /// Copies a script's public and [SerializeField] fields, a stand-in's all but [NonSerialized] ones;
+    /// references inside the cloned hierarchy (delegate targets too) lead to the clones.
     /// </summary>
     internal static class ObjectCloner
     {
         private const BindingFlags c_declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         private static readonly Dictionary<Type, List<FieldInfo>> s_fields = new Dictionary<Type, List<FieldInfo>>();
 
-        /// <summary>
-        /// Returns each original object and component mapped to its clone.
-        /// </summary>
         internal static Dictionary<object, object> Clone(GameObject original)
         {
             Dictionary<object, object> clones = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);

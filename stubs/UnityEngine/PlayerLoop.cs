@@ -7,9 +7,8 @@ using System.IO;
 namespace UnityEngine
 {
     /// <summary>
-    /// Every frame lasts FrameStep seconds of unscaled time, so runs and tests repeat exactly. A
-    /// frame: posted work, Start, Update, coroutines, LateUpdate, OnGUI, then the Destroy calls
-    /// of the frame take effect and a requested scene loads.
+    /// A frame lasts FrameStep of unscaled time: posted work, Start, Update, coroutines, LateUpdate,
+    /// OnGUI, then the frame's Destroy calls and a requested scene load.
     /// </summary>
     public static class PlayerLoop
     {
@@ -26,8 +25,7 @@ namespace UnityEngine
         private static bool s_quitSent;
 
         /// <summary>
-        /// True once Application.Quit was called (or the driver got `quit`); every live object gets
-        /// OnApplicationQuit at the end of that frame (at once for the driver's `quit`).
+        /// True once Application.Quit was called; every live object gets OnApplicationQuit at the frame's end.
         /// </summary>
         public static bool QuitRequested
         {

@@ -2,9 +2,8 @@
 namespace UnityEngine
 {
     /// <summary>
-    /// As in Unity, the rectangle is sizeDelta plus the parent's size times the anchors' spread,
-    /// and localPosition is the anchor reference point plus anchoredPosition; a parent without a
-    /// RectTransform counts as an empty rectangle at its origin.
+    /// As in Unity: the size is sizeDelta plus the parent's size times the anchors' spread, and
+    /// localPosition is the anchor reference point plus anchoredPosition.
     /// </summary>
     public sealed class RectTransform : UnityEngine.Transform
     {

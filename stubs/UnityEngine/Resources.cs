@@ -6,10 +6,8 @@ using System.IO;
 namespace UnityEngine
 {
     /// <summary>
-    /// Load looks, in order, at the assets registered under the path (for a component type, the
-    /// component of a registered prefab), at a data file
-    /// Resources/&lt;path&gt;.&lt;extension&gt; beside the program (a TextAsset), and for a Sprite at a
-    /// blank placeholder named after the path's last part. The same path gives the same object.
+    /// Load looks at the registered assets (or a registered prefab's component), then a data file
+    /// Resources/path.* (a TextAsset), then for a Sprite a blank one; the same path gives the same object.
     /// </summary>
     public static class Resources
     {

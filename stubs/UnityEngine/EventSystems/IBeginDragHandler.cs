@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI event system interface IBeginDragHandler: the command driver's touches call it the way an EventSystem would.
+// Stand-in for Unity's UI event system interface IBeginDragHandler.
 namespace UnityEngine.EventSystems
 {
     public interface IBeginDragHandler : UnityEngine.EventSystems.IEventSystemHandler

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI event system interface IDragHandler: the command driver's touches call it the way an EventSystem would.
+// Stand-in for Unity's UI event system interface IDragHandler.
 namespace UnityEngine.EventSystems
 {
     public interface IDragHandler : UnityEngine.EventSystems.IEventSystemHandler

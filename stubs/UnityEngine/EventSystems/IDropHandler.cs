@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI event system interface IDropHandler: the command driver's touches call it the way an EventSystem would.
+// Stand-in for Unity's UI event system interface IDropHandler.
 namespace UnityEngine.EventSystems
 {
     public interface IDropHandler : UnityEngine.EventSystems.IEventSystemHandler

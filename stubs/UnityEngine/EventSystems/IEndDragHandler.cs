@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI event system interface IEndDragHandler: the command driver's touches call it the way an EventSystem would.
+// Stand-in for Unity's UI event system interface IEndDragHandler.
 namespace UnityEngine.EventSystems
 {
     public interface IEndDragHandler : UnityEngine.EventSystems.IEventSystemHandler

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI event system interface IPointerClickHandler: the command driver's touches call it the way an EventSystem would.
+// Stand-in for Unity's UI event system interface IPointerClickHandler.
 namespace UnityEngine.EventSystems
 {
     public interface IPointerClickHandler : UnityEngine.EventSystems.IEventSystemHandler

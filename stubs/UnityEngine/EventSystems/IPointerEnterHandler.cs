@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI event system interface IPointerEnterHandler: the command driver's touches call it the way an EventSystem would.
+// Stand-in for Unity's UI event system interface IPointerEnterHandler.
 namespace UnityEngine.EventSystems
 {
     public interface IPointerEnterHandler : UnityEngine.EventSystems.IEventSystemHandler

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI event system interface IPointerExitHandler: the command driver's touches call it the way an EventSystem would.
+// Stand-in for Unity's UI event system interface IPointerExitHandler.
 namespace UnityEngine.EventSystems
 {
     public interface IPointerExitHandler : UnityEngine.EventSystems.IEventSystemHandler

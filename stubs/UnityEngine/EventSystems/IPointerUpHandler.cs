@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI event system interface IPointerUpHandler: the command driver's touches call it the way an EventSystem would.
+// Stand-in for Unity's UI event system interface IPointerUpHandler.
 namespace UnityEngine.EventSystems
 {
     public interface IPointerUpHandler : UnityEngine.EventSystems.IEventSystemHandler
