@@ -26,7 +26,7 @@ public class AudioController : SingletonMonoBehaviour<AudioController>
     public static AudioObject Play(string audioID)
     {
         Debug.Log("AudioController: play " + audioID);
-        return Instance.StartAudio(audioID, 0f, 0f, false);
+        return Instance.StartAudio(audioID, 0f, false);
     }
 
     public static AudioObject PlayMusic(string audioID)
@@ -42,7 +42,7 @@ public class AudioController : SingletonMonoBehaviour<AudioController>
         {
             controller.m_currentMusic.FadeOut(controller.musicCrossFadeTime);
         }
-        controller.m_currentMusic = controller.StartAudio(audioID, delay, startTime, true);
+        controller.m_currentMusic = controller.StartAudio(audioID, delay, true);
         return controller.m_currentMusic;
     }
 
@@ -86,12 +86,12 @@ public class AudioController : SingletonMonoBehaviour<AudioController>
         }
     }
 
-    private AudioObject StartAudio(string audioID, float delay, float startTime, bool loop)
+    private AudioObject StartAudio(string audioID, float delay, bool loop)
     {
         GameObject audioGameObject = new GameObject("AudioObject " + audioID);
         audioGameObject.transform.SetParent(transform);
         AudioObject audioObject = audioGameObject.AddComponent<AudioObject>();
-        audioObject.Init(this, audioID, GetAudioItem(audioID).subItems[0].Clip.length, delay, startTime, loop);
+        audioObject.Init(this, audioID, delay, loop);
         m_playing.Add(audioObject);
         return audioObject;
     }

@@ -1,23 +1,19 @@
-// Stand-in for ClockStone Audio Toolkit's AudioObject: one sound playing; it ends with its clip (music loops), when stopped, or after a fade-out.
+// Stand-in for ClockStone Audio Toolkit's AudioObject: one sound playing; its clip is blank, so a sound ends after its delay (music loops), when stopped, or after a fade-out.
 using UnityEngine;
 
 public class AudioObject : UnityEngine.MonoBehaviour
 {
     internal string m_audioID;
     private AudioController m_controller;
-    private float m_clipLength;
     private float m_delay;
-    private float m_time;
     private bool m_loop;
     private float m_fadeOutLeft = -1f;
 
-    internal void Init(AudioController controller, string audioID, float clipLength, float delay, float startTime, bool loop)
+    internal void Init(AudioController controller, string audioID, float delay, bool loop)
     {
         m_controller = controller;
         m_audioID = audioID;
-        m_clipLength = clipLength;
         m_delay = delay;
-        m_time = startTime;
         m_loop = loop;
     }
 
@@ -71,8 +67,7 @@ public class AudioObject : UnityEngine.MonoBehaviour
             m_delay -= deltaTime;
             return;
         }
-        m_time += deltaTime;
-        if (!m_loop && m_time >= m_clipLength)
+        if (!m_loop)
         {
             Stop();
         }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity player's main loop (not a Unity API): one single-threaded frame loop with a fixed step, the objects of the scene, messages, coroutines, deferred Destroy and scene loads.
+// Stand-in for the Unity player's main loop (not a Unity API): a single-threaded frame loop with a fixed step.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -83,9 +83,6 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        /// <summary>
-        /// Runs as many frames as the given seconds of unscaled time take (at least one).
-        /// </summary>
         public static void Run(float seconds)
         {
             int frames = Math.Max(1, (int)Math.Ceiling(seconds / FrameStep - 1e-4));

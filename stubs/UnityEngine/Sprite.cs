@@ -1,10 +1,6 @@
 // Stand-in for the Unity engine's Sprite: the art is missing, so every sprite is a blank placeholder that keeps its name.
 namespace UnityEngine
 {
-    /// <summary>
-    /// A blank sprite is 100 by 100 pixels (the size of a new UI image) at 100 pixels a unit,
-    /// with its pivot in the middle.
-    /// </summary>
     public sealed class Sprite : UnityEngine.Object
     {
         private const int c_size = 100;

@@ -19,9 +19,6 @@ namespace UnityEngine
             this.name = name;
         }
 
-        /// <summary>
-        /// The bytes read as UTF-8, without a byte order mark.
-        /// </summary>
         public string text
         {
             get

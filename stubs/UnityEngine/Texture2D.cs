@@ -7,10 +7,6 @@ namespace UnityEngine
         {
         }
 
-        /// <summary>
-        /// Takes the image size from PNG data (the pixels are not kept); other data gives false
-        /// and leaves the texture as it was.
-        /// </summary>
         public bool LoadImage(byte[] data)
         {
             if (data.Length < 24 || data[0] != 0x89 || data[1] != 'P' || data[2] != 'N' || data[3] != 'G')

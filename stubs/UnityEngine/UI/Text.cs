@@ -5,9 +5,6 @@ namespace UnityEngine.UI
     {
         private string m_text = string.Empty;
 
-        /// <summary>
-        /// Null is kept as the empty string, as in Unity.
-        /// </summary>
         public virtual string text
         {
             get { return m_text; }

@@ -25,9 +25,6 @@ namespace UnityEngine.UI.Extensions
             }
         }
 
-        /// <summary>
-        /// A submit presses the object's button as Unity's submit does: only an active, enabled, interactable one.
-        /// </summary>
         public static void PointerSubmit(GameObject obj)
         {
             Button button = obj.GetComponent<Button>();
