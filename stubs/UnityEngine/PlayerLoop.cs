@@ -1,4 +1,4 @@
-// Stand-in for the Unity player's main loop (not a Unity API): one single-threaded frame loop with a fixed step, the objects of the scene, messages, coroutines, deferred Destroy and scene loads.
+// Stand-in for the Unity player's main loop (not a Unity API): a single-threaded frame loop with a fixed step.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -7,9 +7,8 @@ using System.IO;
 namespace UnityEngine
 {
     /// <summary>
-    /// Every frame lasts FrameStep seconds of unscaled time, so runs and tests repeat exactly. A
-    /// frame: posted work, Start, Update, coroutines, LateUpdate, OnGUI, then the Destroy calls
-    /// of the frame take effect and a requested scene loads.
+    /// A frame lasts FrameStep of unscaled time: posted work, Start, Update, coroutines, LateUpdate,
+    /// OnGUI, then the frame's Destroy calls and a requested scene load.
     /// </summary>
     public static class PlayerLoop
     {
@@ -26,8 +25,7 @@ namespace UnityEngine
         private static bool s_quitSent;
 
         /// <summary>
-        /// True once Application.Quit was called (or the driver got `quit`); every live object gets
-        /// OnApplicationQuit at the end of that frame (at once for the driver's `quit`).
+        /// True once Application.Quit was called; every live object gets OnApplicationQuit at the frame's end.
         /// </summary>
         public static bool QuitRequested
         {
@@ -85,9 +83,6 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        /// <summary>
-        /// Runs as many frames as the given seconds of unscaled time take (at least one).
-        /// </summary>
         public static void Run(float seconds)
         {
             int frames = Math.Max(1, (int)Math.Ceiling(seconds / FrameStep - 1e-4));
