@@ -17,11 +17,11 @@ public static class WorldMapScene
         GameScene.Build(ui);
         MainMenu.Build(ui);
         WorldMapScreens.Build(ui);
-        WorldMap.Build(ui);
         RewardScreens.Build(ui);
         SocialScreens.Build(ui);
         SpecialStageScreens.Build(ui);
         ShopScreens.Build(ui);
+        WorldMap.Build(ui);
         Dialogs.Build(ui);
         BuildLoading(ui);
     }

@@ -81,7 +81,7 @@ namespace DaikonForge.Tween
         }
 
         /// <summary>
-        /// Starts the tween from its start value; a tween that is already playing starts over.
+        /// A tween that is already playing starts over.
         /// </summary>
         public Tween<T> Play()
         {
@@ -89,9 +89,6 @@ namespace DaikonForge.Tween
             return this;
         }
 
-        /// <summary>
-        /// Ends the tween where it is, without OnCompleted; Play starts it again.
-        /// </summary>
         public Tween<T> Stop()
         {
             StopPlaying();

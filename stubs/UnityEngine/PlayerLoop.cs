@@ -1,4 +1,4 @@
-// Stand-in for the Unity player's main loop (not a Unity API): one single-threaded frame loop with a fixed step, the objects of the scene, messages, coroutines, deferred Destroy and scene loads.
+// Stand-in for the Unity player's main loop (not a Unity API): a single-threaded frame loop with a fixed step.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -7,9 +7,8 @@ using System.IO;
 namespace UnityEngine
 {
     /// <summary>
-    /// Every frame lasts FrameStep seconds of unscaled time, so runs and tests repeat exactly. A
-    /// frame: posted work, Start, Update, coroutines, LateUpdate, OnGUI, then the Destroy calls
-    /// of the frame take effect and a requested scene loads.
+    /// A frame lasts FrameStep of unscaled time: posted work, Start, Update, coroutines, LateUpdate,
+    /// OnGUI, then the frame's Destroy calls and a requested scene load.
     /// </summary>
     public static class PlayerLoop
     {
@@ -26,8 +25,7 @@ namespace UnityEngine
         private static bool s_quitSent;
 
         /// <summary>
-        /// True once Application.Quit was called (or the driver got `quit`); every live object gets
-        /// OnApplicationQuit at the end of that frame (at once for the driver's `quit`).
+        /// True once Application.Quit was called; every live object gets OnApplicationQuit at the frame's end.
         /// </summary>
         public static bool QuitRequested
         {
@@ -85,9 +83,6 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        /// <summary>
-        /// Runs as many frames as the given seconds of unscaled time take (at least one).
-        /// </summary>
         public static void Run(float seconds)
         {
             int frames = Math.Max(1, (int)Math.Ceiling(seconds / FrameStep - 1e-4));
@@ -98,8 +93,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Work finished on another thread is handed to the loop here; it runs at the start of the
-        /// next frame.
+        /// Work finished on another thread runs at the start of the next frame.
         /// </summary>
         public static void Post(Action action)
         {
@@ -107,9 +101,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// For tests: destroys every object (OnDisable/OnDestroy as at a scene unload, prefab
-        /// assets too) and clears scheduled work, time, input, registered assets and scenes, the
-        /// cached PlayerPrefs and the quit request. persistentDataPath stays.
+        /// For tests: destroys every object and clears all engine state but persistentDataPath.
         /// </summary>
         public static void Reset()
         {
@@ -149,10 +141,6 @@ namespace UnityEngine
             GUILayout.Reset();
         }
 
-        /// <summary>
-        /// The typed-command driver (see README): one command a line until `quit` or the end of the
-        /// input, which quits too.
-        /// </summary>
         public static void RunCommands(TextReader input, TextWriter output)
         {
             CommandDriver.RunCommands(input, output);
@@ -183,23 +171,17 @@ namespace UnityEngine
             s_coroutines.Add(coroutine);
         }
 
-        /// <summary>
-        /// Stops the owner's coroutines: those of one routine, one coroutine, or all.
-        /// </summary>
-        internal static void StopCoroutines(MonoBehaviour owner, System.Collections.IEnumerator routine, Coroutine coroutine)
+        internal static void StopCoroutines(MonoBehaviour owner)
         {
             foreach (Coroutine running in s_coroutines)
             {
-                if (running.m_owner == (object)owner && (routine == null || running.m_routine == routine) && (coroutine == null || running == coroutine))
+                if (running.m_owner == (object)owner)
                 {
                     running.m_done = true;
                 }
             }
         }
 
-        /// <summary>
-        /// The GameObject and all below it, parents before children.
-        /// </summary>
         internal static List<GameObject> Hierarchy(GameObject root)
         {
             List<GameObject> result = new List<GameObject>();
@@ -247,7 +229,7 @@ namespace UnityEngine
                     foreach (Component component in objects[i].m_components.ToArray())
                     {
                         Deactivate(component);
-                        StopCoroutines(component as MonoBehaviour, null, null);
+                        StopCoroutines(component as MonoBehaviour);
                     }
                 }
                 else if (!wasLive[i] && isLive)
@@ -330,10 +312,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>
-        /// OnDisable to every enabled component of the hierarchy, then OnDestroy to every awoken one,
-        /// then the objects are gone (equal to null).
-        /// </summary>
         private static void DestroyNow(Object obj)
         {
             if (obj.m_destroyed)
@@ -383,7 +361,7 @@ namespace UnityEngine
             foreach (Component component in components)
             {
                 component.m_destroyed = true;
-                StopCoroutines(component as MonoBehaviour, null, null);
+                StopCoroutines(component as MonoBehaviour);
             }
             obj.m_destroyed = true;
             s_components.RemoveAll(delegate(Component component) { return component.m_destroyed; });
@@ -404,9 +382,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>
-        /// Sends a message with its argument to every enabled component of every live object.
-        /// </summary>
         internal static void SendToAll(string message, params object[] argument)
         {
             foreach (Component component in s_components.ToArray())
@@ -423,10 +398,6 @@ namespace UnityEngine
             s_pendingScene = buildIndex;
         }
 
-        /// <summary>
-        /// Destroys every root not kept by DontDestroyOnLoad, lets the start build the scene, sends
-        /// Awake/OnEnable to the new objects, then OnLevelWasLoaded(buildIndex) to all.
-        /// </summary>
         private static void LoadPendingScene()
         {
             int buildIndex = s_pendingScene;

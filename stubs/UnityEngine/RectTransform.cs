@@ -2,9 +2,8 @@
 namespace UnityEngine
 {
     /// <summary>
-    /// As in Unity, the rectangle is sizeDelta plus the parent's size times the anchors' spread,
-    /// and localPosition is the anchor reference point plus anchoredPosition; a parent without a
-    /// RectTransform counts as an empty rectangle at its origin.
+    /// As in Unity: the size is sizeDelta plus the parent's size times the anchors' spread, and
+    /// localPosition is the anchor reference point plus anchoredPosition.
     /// </summary>
     public sealed class RectTransform : UnityEngine.Transform
     {
@@ -20,18 +19,6 @@ namespace UnityEngine
             m_anchorMax = new Vector2(0.5f, 0.5f);
             m_pivot = new Vector2(0.5f, 0.5f);
             m_sizeDelta = new Vector2(100f, 100f);
-        }
-
-        public Vector2 anchorMin
-        {
-            get { return m_anchorMin; }
-            set { m_anchorMin = value; }
-        }
-
-        public Vector2 anchorMax
-        {
-            get { return m_anchorMax; }
-            set { m_anchorMax = value; }
         }
 
         public Vector2 anchoredPosition
@@ -79,15 +66,7 @@ namespace UnityEngine
 
         public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size)
         {
-            Vector2 parentSize = ParentRect(true);
-            if (axis == Axis.Horizontal)
-            {
-                m_sizeDelta.x = size - parentSize.x * (m_anchorMax.x - m_anchorMin.x);
-            }
-            else
-            {
-                m_sizeDelta.y = size - parentSize.y * (m_anchorMax.y - m_anchorMin.y);
-            }
+            m_sizeDelta.x = size - ParentRect(true).x * (m_anchorMax.x - m_anchorMin.x);
         }
 
         /// <summary>
@@ -119,7 +98,6 @@ namespace UnityEngine
         public enum Axis
         {
             Horizontal,
-            Vertical,
         }
     }
 }
