@@ -208,7 +208,7 @@ public class GameplayTests
         for (int i = 0; i < 3; i++)
         {
             WaitForOrder();
-            Run("tap InstantSkip", "wait 0.1");
+            Run("tap CheatInstantSkip", "wait 0.1");
         }
         Assert.Contains("ReviveGold", Run("look"));
         Assert.DoesNotContain("ReviveAds", Run("look"));
@@ -218,7 +218,7 @@ public class GameplayTests
 
         for (int i = 0; i < 1000 && Game.GameState != GameState.GameOver; i++)
         {
-            Run(Ordering() != null ? "tap AutoServe" : "wait 0.2");
+            Run(Ordering() != null ? "tap CheatAutoServe" : "wait 0.2");
         }
         Assert.Equal(WinState.Win, Game.WinState);
         Assert.True(RecipeBook.Get("recipe_onion").IsUnlocked);
@@ -229,7 +229,7 @@ public class GameplayTests
         Run("tap CollectionOK", "wait 1", "tap CollectionOK", "wait 1");
 
         Play("stage_4");
-        Run("tap InstantWin", "wait 2");
+        Run("tap CheatInstantWin", "wait 2");
         Assert.DoesNotContain("CollectionBookNotificationPanel", Run("look"));
     }
 
