@@ -185,6 +185,7 @@ public class GameplayTests
         Assert.Equal(RewardValidity.ValidToClaim, UIContext.Get<RewardValidity>("gain_star_reward_0"));
         Assert.Equal(RewardValidity.InvalidToClaim, UIContext.Get<RewardValidity>("gain_star_reward_1"));
         Assert.Equal(1, SaveGame.latestStage);
+        Assert.NotNull(UIContext.Get<Texture2D>("screen_shot"));
         game.EndGame();
         Assert.Equal(1, Stage.Get("stage_0").PlayCount);
 
