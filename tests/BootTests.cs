@@ -26,7 +26,7 @@ public class BootTests : IDisposable
 
     public BootTests()
     {
-        PlayerLoop.Reset();
+        TestState.ClearMessenger();
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "jfc-tests", Path.GetRandomFileName());
         Application.systemLanguage = SystemLanguage.English;
         foreach (FieldInfo uiEvent in typeof(UIEvent).GetFields(BindingFlags.Static | BindingFlags.NonPublic))

@@ -17,8 +17,6 @@ public class GameplayTests
     {
         TestState.Fresh();
         Mercury.Helper.TimeManager.Reset();
-        // A game that an earlier test left running would still hear the messages.
-        typeof(Messenger).GetField("s_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         typeof(MainMenuUI).GetField("isShown", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
         UnityEngine.Random.InitState(3);
         if (cleared)

@@ -16,7 +16,7 @@ public class MercuryTests
 {
     public MercuryTests()
     {
-        PlayerLoop.Reset();
+        TestState.ClearMessenger();
         TimeManager.Reset();
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "MercuryTests", Path.GetRandomFileName());
     }

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Reflection;
+using Mercury.Event;
 using UnityEngine;
 
 /// <summary>
@@ -9,7 +11,7 @@ internal static class TestState
 {
     public static string Fresh()
     {
-        PlayerLoop.Reset();
+        ClearMessenger();
         var folder = Path.Combine(Path.GetTempPath(), "jfc-tests", Path.GetRandomFileName());
         Directory.CreateDirectory(folder);
         Application.persistentDataPath = folder;
@@ -21,5 +23,15 @@ internal static class TestState
         Stage.Init();
         SpecialStage.Init();
         return folder;
+    }
+
+    /// <summary>
+    /// Resets the loop and drops every subscription: a game mode an earlier test left running stays
+    /// subscribed to the shared Messenger after its object is gone.
+    /// </summary>
+    public static void ClearMessenger()
+    {
+        PlayerLoop.Reset();
+        typeof(Messenger).GetField("s_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
     }
 }
