@@ -28,7 +28,7 @@ public class RewardTests
     {
         public bool isPackageInstalled(string packageName, string appID)
         {
-            return packageName == "com.fentaza.kadosaku";
+            return packageName == "com.example.partnergame";
         }
     }
 

@@ -17,7 +17,7 @@ public class SpecialStageUITests
         SaveGame.SetStageScore("challenge_0", (int) SpecialStage.Get("challenge_0").Star3);
         string look = GameScene.Play("tap SpecialStages", "wait 0.1", "look");
         Assert.Matches("challenge_0\\s+Name \"Rush Hour\"\\s+Time \"\\d+d \\d\\d:\\d\\d:\\d\\d\"\\s+Play \\[button\\]", look);
-        Assert.Matches("challenge_1\\s+Name \"Perfect Service\"\\s+Time \"[^\"]+\"\\s+Action \\[button\\] \"Install KadoSaku\"", look);
+        Assert.Matches("challenge_1\\s+Name \"Perfect Service\"\\s+Time \"[^\"]+\"\\s+Action \\[button\\] \"Install Partner Game\"", look);
         Assert.DoesNotContain("Empty", look);
         Assert.DoesNotContain("RewardBadge", look);
 
@@ -87,21 +87,21 @@ public class SpecialStageUITests
     {
         TestState.Fresh();
         IStageValidator validator = SpecialStage.Get("challenge_1").AdditionalValidator;
-        Assert.Equal("Install KadoSaku", validator.ActionLabel);
+        Assert.Equal("Install Partner Game", validator.ActionLabel);
         // The editor's checker finds no app installed.
         Assert.False(validator.CheckValidity());
-        Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.fentaza.kadosaku", GameScene.Log(validator.PerformRequiredAction));
+        Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.example.partnergame", GameScene.Log(validator.PerformRequiredAction));
 
         AndroidPackageChecker android = new AndroidPackageChecker();
-        Assert.False(android.isPackageInstalled("com.fentaza.kadosaku", ""));
-        AndroidJavaObject.InstallPackage("com.fentaza.kadosaku");
+        Assert.False(android.isPackageInstalled("com.example.partnergame", ""));
+        AndroidJavaObject.InstallPackage("com.example.partnergame");
         try
         {
-            Assert.True(android.isPackageInstalled("com.fentaza.kadosaku", ""));
+            Assert.True(android.isPackageInstalled("com.example.partnergame", ""));
         }
         finally
         {
-            AndroidJavaObject.UninstallPackage("com.fentaza.kadosaku");
+            AndroidJavaObject.UninstallPackage("com.example.partnergame");
         }
     }
 }
