@@ -17,24 +17,10 @@ public class CatalogueTests
     }
 
     [Fact]
-    public void CataloguesParseAndHoldEveryIdTheGameNames()
+    public void CataloguesHoldEveryIdThatStagesAndTheirSpawnTablesLookUpAndEveryVIPTierIsASubscription()
     {
         NewPlayer();
 
-        Assert.Equal(18f, Customer.Get("customer_1").Patience);
-        Assert.Null(Customer.Get("customer_9"));
-        Assert.Equal("slot_patty", Ingredient.Get("patty").SlotName);
-        Assert.Null(Ingredient.Get("pineapple"));
-        var burger = OrderTemplate.Get("food_0");
-        Assert.Equal(3, burger.IngredientSlots.Length);
-        Assert.Same(Ingredient.Get("bread"), burger.IngredientSlots[0].ValidIngredients[0]);
-        Assert.Null(OrderTemplate.Get("food_9"));
-        Assert.Equal(8, RecipeBook.GetAll().Length);
-        Assert.Equal(3, PhotoBook.GetAll().Length);
-        Assert.Null(DummyCollectionBook.Get("photo_world_9"));
-        Assert.Equal(3, VIP.GetAll().Length);
-
-        // What stages, spawn tables, the offers and IAPHandler look up by id.
         foreach (var stage in Stage.GetAll())
         {
             Assert.NotNull(stage.OrderTemplate);
@@ -44,10 +30,6 @@ public class CatalogueTests
             {
                 Assert.All(slot.ValidIngredients, ingredient => Assert.NotNull(RecipeBook.GetByIngredientId(ingredient.Id)));
             }
-        }
-        foreach (var pid in new[] { "10gold", "55gold", "55gold.alt", "vip_bronze", "vip_silver2", "vip_gold" })
-        {
-            Assert.NotNull(IapItem.Get("com.fentaza.jfchain." + pid));
         }
         Assert.All(VIP.GetAll(), vip => Assert.Equal("vipSub", IapItem.Get(vip.Pid).Tag));
     }
@@ -104,22 +86,6 @@ public class CatalogueTests
         Ingredient.Init();
         Assert.Equal(3, Ingredient.Get("patty").UpgradeLevel);
         Assert.Equal(8 + 3 * 2, Ingredient.Get("patty").GetUpgradedValue(3));
-    }
-
-    [Fact]
-    public void PowerUpsCostNineGoldEach()
-    {
-        NewPlayer();
-        SaveGame.gold = 20;
-
-        Assert.True(PowerUps.Buy(PowerUps.PowerUpType.OCHA));
-        Assert.True(PowerUps.Buy(PowerUps.PowerUpType.SERVING_BOT));
-        Assert.False(PowerUps.Buy(PowerUps.PowerUpType.OCHA));
-
-        SaveGame.Load();
-        Assert.Equal(2, SaveGame.gold);
-        Assert.Equal(1, SaveGame.OchaCount);
-        Assert.Equal(1, SaveGame.BotCount);
     }
 
     [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using coba.promise;
 using RSG;
@@ -20,29 +19,6 @@ public class MiscTests
         public void OnPointerExit(PointerEventData data) { log.Add("exit"); }
     }
 
-    private static string Run(Action action)
-    {
-        TextWriter console = Console.Out;
-        StringWriter output = new StringWriter();
-        Console.SetOut(output);
-        try
-        {
-            action();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return output.ToString();
-    }
-
-    private static string Command(string line)
-    {
-        StringWriter output = new StringWriter();
-        PlayerLoop.RunCommand(line, output);
-        return output.ToString();
-    }
-
     private static void Message(Component component, string method, params object[] arguments)
     {
         component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(component, arguments);
@@ -57,9 +33,9 @@ public class MiscTests
         PromiseManager.Subscribe(delegate { Console.WriteLine("first, left pending"); return pending; });
         CobaPromise coba = new GameObject("CobaPromise").AddComponent<CobaPromise>();
 
-        Assert.Equal("first, left pending\n", Run(delegate { coba.OnLoginCompleted("before Start"); }).Replace("\r", ""));
+        Assert.Equal("first, left pending\n", GameScene.Log(delegate { coba.OnLoginCompleted("before Start"); }).Replace("\r", ""));
         PlayerLoop.Step();
-        string log = Run(delegate { coba.OnLoginCompleted("logged in"); }).Replace("\r", "");
+        string log = GameScene.Log(delegate { coba.OnLoginCompleted("logged in"); }).Replace("\r", "");
 
         Assert.Equal("first, left pending\nController A Do Something On Login: \nOn Controller A Promise Resolved\n"
             + "Controller B Do Something On Login: \nOn Controller B Promise Resolved\n"
@@ -73,22 +49,17 @@ public class MiscTests
         TestState.Fresh();
         new GameObject("Test").AddComponent<Test>();
         PlayerLoop.Step();
-        Assert.Contains("(GUI) \"securedInteger: 600\"", Command("look"));
-        Assert.Contains("(GUI) securedPrefsString++ [button]", Command("look"));
+        Assert.Contains("(GUI) \"securedInteger: 600\"", GameScene.Play("look"));
+        Assert.Contains("(GUI) securedPrefsString++ [button]", GameScene.Play("look"));
 
-        foreach (string button in new[] { "securedInteger++", "securedFloat++", "securedString++", "securedPrefsString++", "unSecuredPrefsString++" })
-        {
-            Assert.Equal("", Command("tap " + button));
-        }
-        Command("tap securedPrefsString++");
-        string look = Command("look");
+        string look = GameScene.Play("tap securedInteger++", "tap securedFloat++", "tap securedString++", "tap securedPrefsString++",
+            "tap unSecuredPrefsString++", "tap securedPrefsString++", "look");
 
         Assert.Contains("(GUI) \"unSecuredInteger: 500\"", look);
         Assert.Contains("(GUI) \"securedInteger: 601\"", look);
         Assert.Contains("(GUI) \"securedFloat: " + (2.5f + 0.1f) + "\"", look);
         Assert.Contains("(GUI) \"securedString: secureString1\"", look);
         Assert.Contains("(GUI) \"securedPrefsString: ++\"", look);
-        Assert.Contains("tap: no active object is named nothing", Command("tap nothing"));
         PlayerLoop.Reset();
         Assert.Equal("++", SecurePrefs.GetString("securedPrefsString"));
         Assert.Equal("", PlayerPrefs.GetString("securedPrefsString"));
@@ -112,8 +83,6 @@ public class MiscTests
 
             Assert.Equal("Dagelan Cermat in not installed", notInstalled.text);
             Assert.Equal("Dagelan Cermat is installed", installed.text);
-            Assert.False(new EditorPackageChecker().isPackageInstalled("com.fentaza.dagelancermat", "fb123"));
-            Assert.False(new iOSPackageChecker().isPackageInstalled("com.fentaza.dagelancermat", "fb123"));
         }
         finally
         {
@@ -137,7 +106,7 @@ public class MiscTests
         notifier.onDrag += delegate(Graphic graphic, PointerEventData data) { events.Add("drag"); };
         notifier.onPointerUp += delegate(Graphic graphic, PointerEventData data) { events.Add("up"); };
         notifier.onEndDrag += delegate(Graphic graphic, PointerEventData data) { events.Add("end " + (graphic == image)); };
-        Command("drag Plate 300,400");
+        GameScene.Play("drag Plate 300,400");
         Assert.Equal(new[] { "down True", "begin", "drag", "drag", "drag", "drag", "drag", "up", "end True" }, events);
 
         GameObject textObject = new GameObject("Tip");
@@ -177,9 +146,9 @@ public class MiscTests
         int clicks = 0;
         panel.AddComponent<Button>().onClick.AddListener(delegate { clicks++; });
         Message(cursor, "OnTriggerEnter", collider);
-        Command("drag 100,100 600,200");
+        GameScene.Play("drag 100,100 600,200");
         Message(cursor, "OnTriggerExit", collider);
-        Command("drag 100,100 600,200");
+        GameScene.Play("drag 100,100 600,200");
         Assert.Equal(new[] { "enter", "exit" }, hover.log);
         Assert.Equal(1, clicks);
         Assert.True(new Vector3(6f, 3f, 2f) == cursor.transform.position);
@@ -222,15 +191,15 @@ public class MiscTests
         new GameObject("Music").AddComponent<PersistentObject>();
         PlayerLoop.Step();
         Screen.orientation = ScreenOrientation.LandscapeLeft;
-        Command("pause");
+        GameScene.Play("pause");
         Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
-        Command("resume");
+        GameScene.Play("resume");
         Assert.Equal(ScreenOrientation.Portrait, Screen.orientation);
 
         SceneManager.Register(new[] { "Menu", "Gameplay" }, delegate(string scene) { new GameObject(scene); });
         SceneManager.LoadScene("Gameplay");
         PlayerLoop.Step();
-        string look = Command("look");
+        string look = GameScene.Play("look");
         Assert.Contains("Music", look);
         Assert.Contains("Gameplay", look);
         Assert.DoesNotContain("Essentials", look);

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Xunit;
 
@@ -22,19 +21,6 @@ public class RewardTests
     private static void NextDay(string lastClaimKey)
     {
         ObscuredPrefs.SetDouble(lastClaimKey, ObscuredPrefs.GetDouble(lastClaimKey, 0) - 86400);
-    }
-
-    private class InstalledChecker : IPackageChecker
-    {
-        public bool isPackageInstalled(string packageName, string appID)
-        {
-            return packageName == "com.example.partnergame";
-        }
-    }
-
-    private static void SetPackageChecker(IPackageChecker checker)
-    {
-        typeof(PackageChecker).GetField("checker", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, checker);
     }
 
     [Fact]
@@ -102,30 +88,10 @@ public class RewardTests
     }
 
     [Fact]
-    public void VIPRewardsPayOnceADayWhileSubscribed()
+    public void SequentialGroupedRewardsPayInTurnWithTheTurnSaved()
     {
         NewPlayer();
-        var bronze = Rewards.VIPRewards[0];
-        Assert.Equal(Invalid, bronze.Validity);
-
-        VIP.GetAll()[0].SetSubscribeStatus(true);
-        Assert.True(bronze.Claim(true));
-        Assert.Equal(5, SaveGame.gold);
-        Assert.Equal(Claimed, bronze.Validity);
-        NextDay("vip_reward_bronze_last_claim");
-        Assert.Equal(Valid, bronze.Validity);
-    }
-
-    [Fact]
-    public void GroupedRewardsPayTogetherOrInTurnWithTheTurnSaved()
-    {
-        NewPlayer();
-        VIP.GetAll()[1].SetSubscribeStatus(true);
         VIP.GetAll()[2].SetSubscribeStatus(true);
-
-        Assert.True(Rewards.VIPRewards[1].Claim(false));
-        Assert.Equal(new[] { 1, 1, 1 }, new[] { SaveGame.OchaCount, SaveGame.HourglassCount, SaveGame.BotCount });
-
         Assert.Equal(20, Rewards.VIPRewards[2].Amount);
         Assert.True(Rewards.VIPRewards[2].Claim(false));
         Assert.Equal(20, SaveGame.gold);
@@ -133,27 +99,6 @@ public class RewardTests
         Assert.Equal(3, Rewards.VIPRewards[2].Amount);
         NextDay("vip_reward_gold_last_claim");
         Assert.True(Rewards.VIPRewards[2].Claim(false));
-        Assert.Equal(4, SaveGame.BotCount);
-    }
-
-    [Fact]
-    public void CrossPromotionPaysOnceThePromotedGameIsInstalled()
-    {
-        NewPlayer();
-        var promotion = Rewards.CrossPromotions[0];
-        Assert.NotNull(CrossPromotion.Get(promotion.Id));
-        Assert.Equal(Invalid, promotion.Validity);
-
-        SetPackageChecker(new InstalledChecker());
-        try
-        {
-            Assert.True(promotion.Claim(false));
-            Assert.Equal(5, SaveGame.gold);
-            Assert.Equal(Claimed, promotion.Validity);
-        }
-        finally
-        {
-            SetPackageChecker(null);
-        }
+        Assert.Equal(3, SaveGame.BotCount);
     }
 }

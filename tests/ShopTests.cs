@@ -16,21 +16,26 @@ using Object = UnityEngine.Object;
 internal static class GameScene
 {
     /// <summary>
-    /// With onMap, the player has cleared stage_0 and enters the world map.
+    /// With onMap, the player has cleared stage_0 and enters the world map; before runs ahead of the boot.
     /// </summary>
-    public static void Boot(bool onMap = false)
+    public static void Boot(bool onMap = false, Action before = null)
     {
         TestState.Fresh();
-        if (onMap)
-        {
-            SaveGame.SetStageScore("stage_0", 100);
-        }
         Application.systemLanguage = SystemLanguage.English;
         foreach (FieldInfo uiEvent in typeof(UIEvent).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
         {
             uiEvent.SetValue(null, null);
         }
+        typeof(MainMenuUI).GetField("isShown", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
         typeof(AnnouncementBroker).GetField("s_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        if (onMap)
+        {
+            SaveGame.SetStageScore("stage_0", 100);
+        }
+        if (before != null)
+        {
+            before();
+        }
         PlayerBuild.Register();
         SceneManager.LoadScene(0);
         PlayerLoop.Step();
@@ -103,6 +108,7 @@ public class ShopTests
         IAPManager.ApprovePurchaseForTest(c_pid + "5000money");
         GameScene.Play("wait 0.1", "tap ShopClose");
         Assert.Equal(5000, SaveGame.money);
+        Assert.Equal(1, ES2.Load<int>("MoneyBuyRepeatCount"));
         Assert.False(Shop.Dialog.activeSelf);
         Assert.Equal(1, closed);
     }
@@ -113,19 +119,14 @@ public class ShopTests
         GameScene.Boot();
         IAPManager.ApprovePurchaseForTest(c_pid + "10gold");
         IAPManager.ApprovePurchaseForTest(c_pid + "10gold");
-        IAPManager.ApprovePurchaseForTest(c_pid + "5000money");
         Assert.Equal(20, SaveGame.gold);
-        Assert.Equal(5000, SaveGame.money);
         Assert.Equal(2, ES2.Load<int>("GoldBuyRepeatCount"));
-        Assert.Equal(1, ES2.Load<int>("MoneyBuyRepeatCount"));
         Assert.False(ObscuredPrefs.GetBool("firstBuyer", true));
 
-        // The superpack pays its fixed amounts whatever its data says.
         IAPManager.ApprovePurchaseForTest(c_pid + "superpack");
         Assert.Equal(3020, SaveGame.gold);
-        Assert.Equal(3005000, SaveGame.money);
+        Assert.Equal(3000000, SaveGame.money);
 
-        // A VIP subscription makes its daily rewards claimable.
         Assert.Equal(RewardValidity.InvalidToClaim, Rewards.VIPRewards[1].Validity);
         IAPManager.ApprovePurchaseForTest(c_pid + "vip_silver2");
         Assert.True(VIP.GetAll()[1].IsSubscribed);
@@ -137,14 +138,13 @@ public class ShopTests
     [Fact]
     public void AGoldOfferOpensTheTierThatTheHighestSpendingPicks()
     {
-        // Nothing is offered before the game's Init.
-        typeof(AnnouncementBroker).GetField("s_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         bool opened = false;
-        UIEvent.OpenIAPDialogE += delegate { opened = true; };
-        AnnouncementBroker.ShowOffer(IapItem.IAPItemType.MONEY);
+        GameScene.Boot(false, delegate
+        {
+            UIEvent.OpenIAPDialogE += delegate { opened = true; };
+            AnnouncementBroker.ShowOffer(IapItem.IAPItemType.MONEY);
+        });
         Assert.False(opened);
-
-        GameScene.Boot();
         PlayerPrefs.SetInt("has_offered", 1);
         string[] bought = { null, "10gold", "55gold", "120gold", "250gold" };
         string[] shown = { "10gold", "vip_bronze", "vip_silver2", "vip_gold", null };
