@@ -1,25 +1,17 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using CustomEventQueue;
 using UniRx;
 using UnityEngine;
 using Xunit;
 
-public class AsyncCallTests : IDisposable
+public class AsyncCallTests
 {
     private readonly List<string> m_log = new List<string>();
 
     public AsyncCallTests()
     {
-        // The manager and the wrapper are scene objects: a reset destroys them, and Instance makes new ones.
-        PlayerLoop.Reset();
-        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "AsyncCallTests", Path.GetRandomFileName());
-    }
-
-    public void Dispose()
-    {
-        PlayerLoop.Reset();
+        TestState.Fresh();
     }
 
     /// <summary>

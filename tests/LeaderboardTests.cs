@@ -1,25 +1,17 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using CustomScoreBoard;
 using GameUp;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class LeaderboardTests : IDisposable
+public class LeaderboardTests
 {
     public LeaderboardTests()
     {
-        PlayerLoop.Reset();
-        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "LeaderboardTests", Path.GetRandomFileName());
+        TestState.Fresh();
         Client.ResetServer();
-    }
-
-    public void Dispose()
-    {
-        Client.ResetServer();
-        PlayerLoop.Reset();
     }
 
     [Fact]
@@ -32,7 +24,6 @@ public class LeaderboardTests : IDisposable
         int changes = 0;
         viewer.OnDataChanged += delegate { changes++; };
 
-        // The server answers on the next frame.
         viewer.GetLeaderboards();
         Assert.Null(viewer.copyArea);
         PlayerLoop.Step();
@@ -72,7 +63,6 @@ public class LeaderboardTests : IDisposable
         view.Score = NewChild<Text>(prefab, "Score");
         view.positionText = NewChild<Text>(prefab, "Position");
         view.playerBG = NewChild<Image>(prefab, "PlayerBG").gameObject;
-        Stage.Init();
         IStage stage = Stage.Get("stage_0");
 
         MockScoreBoardBuilder builder = new MockScoreBoardBuilder();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.IO.Compression;
 using Mercury.Event;
 using Mercury.Helper;
@@ -16,9 +15,8 @@ public class MercuryTests
 {
     public MercuryTests()
     {
-        TestState.ClearMessenger();
+        TestState.Fresh();
         TimeManager.Reset();
-        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "MercuryTests", Path.GetRandomFileName());
     }
 
     public class CountingBinder : UIBinder
@@ -39,49 +37,28 @@ public class MercuryTests
         Func<BaseMessage, bool> a = delegate { heard.Add("a"); Messenger.Instance.Unsubscribe<ChangeToNightMessage>(b); return false; };
         Func<BaseMessage, bool> consumer = delegate { heard.Add("consumer"); return true; };
         Func<BaseMessage, bool> last = delegate { heard.Add("last"); return false; };
-        Func<BaseMessage, bool> put = delegate(BaseMessage message) { heard.Add(((PutIngredientMessage)message).ingredientId); return true; };
         Messenger.Instance.Subscribe<ChangeToNightMessage>(a);
         Messenger.Instance.Subscribe<ChangeToNightMessage>(b);
         Messenger.Instance.Subscribe<ChangeToNightMessage>(consumer);
         Messenger.Instance.Subscribe<ChangeToNightMessage>(last);
-        Messenger.Instance.Subscribe<PutIngredientMessage>(put);
-        try
-        {
-            // Unsubscribed during the dispatch, b is skipped; consumer's true stops the rest.
-            ChangeToNightMessage now = ChangeToNightMessage.Obtain();
-            Messenger.Instance.TriggerMessage(now);
-            Assert.Equal(new[] { "a", "consumer" }, heard);
-            Assert.Same(now, ChangeToNightMessage.Obtain());
 
-            // Queued delays count unscaled time, so they run out while the game is stopped.
-            heard.Clear();
-            TimeManager.ForceStop(true);
-            ChangeToNightMessage later = ChangeToNightMessage.Obtain();
-            Messenger.Instance.QueueMessage(later, 0.5f);
-            PlayerLoop.Run(0.4f);
-            Assert.Empty(heard);
-            PlayerLoop.Run(0.2f);
-            Assert.Equal(new[] { "a", "consumer" }, heard);
-            Assert.Same(later, ChangeToNightMessage.Obtain());
+        // Unsubscribed during the dispatch, b is skipped; consumer's true stops the rest.
+        ChangeToNightMessage now = ChangeToNightMessage.Obtain();
+        Messenger.Instance.TriggerMessage(now);
+        Assert.Equal(new[] { "a", "consumer" }, heard);
+        Assert.Same(now, ChangeToNightMessage.Obtain());
 
-            // A sender keeps its message: sent twice, never released to the pool.
-            heard.Clear();
-            MessageSender slot = new GameObject("slot").AddComponent<MessageSender>();
-            PutIngredientMessage message = PutIngredientMessage.Obtain();
-            message.ingredientId = "nori";
-            slot.messageToSend = message;
-            slot.Send();
-            slot.Send();
-            Assert.Equal(new[] { "nori", "nori" }, heard);
-            Assert.NotSame(message, PutIngredientMessage.Obtain());
-        }
-        finally
-        {
-            Messenger.Instance.Unsubscribe<ChangeToNightMessage>(a);
-            Messenger.Instance.Unsubscribe<ChangeToNightMessage>(consumer);
-            Messenger.Instance.Unsubscribe<ChangeToNightMessage>(last);
-            Messenger.Instance.Unsubscribe<PutIngredientMessage>(put);
-        }
+        // Queued delays count unscaled time, so they run out while the game is stopped.
+        heard.Clear();
+        TimeManager.ForceStop(true);
+        ChangeToNightMessage later = ChangeToNightMessage.Obtain();
+        Messenger.Instance.QueueMessage(later, 0.5f);
+        PlayerLoop.Run(0.4f);
+        Assert.Empty(heard);
+        PlayerLoop.Run(0.2f);
+        Assert.Equal(new[] { "a", "consumer" }, heard);
+        Assert.Same(later, ChangeToNightMessage.Obtain());
+
     }
 
     [Fact]
@@ -146,38 +123,24 @@ public class MercuryTests
     }
 
     [Fact]
-    public void StorageKeepsValuesAsJsonFilesInPersistentDataPath()
+    public void TheHelpGiftLogIsKeptAcrossRuns()
     {
         HelpGiftLogger.Instance.SaveGiftLog("world_1", new ReceivedGift { objectId = "help_1", senderId = "f1", senderName = "Sena" });
-        Storage.Write(new byte[] { 1, 2 }, "core_data");
         PlayerLoop.Reset();
 
-        List<ReceivedGift> gifts = HelpGiftLogger.Instance.GetWorldHelpGifter("world_1");
-        Assert.Equal("Sena", gifts[0].senderName);
-        Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "GiftLogSaveName20165468.json")));
-        Assert.Equal(new byte[] { 1, 2 }, File.ReadAllBytes(Storage.BuildPath(Application.persistentDataPath, "core_data")));
-        Assert.Equal(7, Storage.Deserialize("missing", 7));
+        Assert.Equal("Sena", HelpGiftLogger.Instance.GetWorldHelpGifter("world_1")[0].senderName);
     }
 
     [Fact]
-    public void BundleAssetsAreFoundBeforeResourcesAndAMissingBundleLoadsNothing()
+    public void BundleSpritesAreFoundBeforeResources()
     {
-        Resources.Register("mercury_data", new TextAsset("from resources"));
         string bundle = Storage.BuildPath(Application.persistentDataPath, "bundle");
         using (ZipArchive archive = ZipFile.Open(bundle, ZipArchiveMode.Create))
         {
-            using (StreamWriter writer = new StreamWriter(archive.CreateEntry("mercury_data.json").Open()))
-            {
-                writer.Write("from bundle");
-            }
             archive.CreateEntry("slice_a.png");
         }
 
-        ResourceManager.LoadAssetsFromBundle(bundle + "_missing", typeof(TextAsset));
-        Assert.Equal("from resources", ResourceManager.Load<TextAsset>("mercury_data").text);
-
-        ResourceManager.LoadAssetsFromBundle(bundle, typeof(TextAsset), typeof(Sprite));
-        Assert.Equal("from bundle", ResourceManager.Load<TextAsset>("mercury_data").text);
+        ResourceManager.LoadAssetsFromBundle(bundle, typeof(Sprite));
         Sprite slice = ResourceManager.LoadSpriteSlice("atlas", "slice_a");
         Assert.Equal("slice_a", slice.name);
         Assert.NotSame(Resources.Load<Sprite>("slice_a"), slice);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
-using Mercury.Event;
 using Mercury.UI;
 using Mercury.Util;
 using Mercury.Util.Storage;
@@ -17,15 +16,11 @@ public class UpdateTests : IDisposable
 
     public UpdateTests()
     {
-        PlayerLoop.Reset();
-        m_folder = Path.Combine(Path.GetTempPath(), "UpdateTests", Path.GetRandomFileName());
-        Application.persistentDataPath = m_folder;
+        m_folder = TestState.Fresh();
     }
 
     public void Dispose()
     {
-        // Destroying the updaters removes their UIContext keys.
-        PlayerLoop.Reset();
         m_server.Dispose();
     }
 
@@ -90,7 +85,6 @@ public class UpdateTests : IDisposable
         Assert.Equal("Downloading", UIContext.Get<string>("update_label"));
         Assert.Equal(1f, UIContext.Get<float>("update_progress"));
 
-        // core_data's saved version is as new as the manifest's, so only tv.bin is asked for.
         byte[] newTv = { 6 };
         m_server.Put("/data/tv.bin", newTv);
         PutManifest(BundleVersion.androidVersionCode, "data/core_data", "2", "data/tv.bin", "2");
@@ -117,7 +111,6 @@ public class UpdateTests : IDisposable
         FileUpdater updater = NewFileUpdater();
         string tvFile = Path.Combine(m_folder, "tv.bin");
 
-        // A listed file the server lacks: Fail, and no version is saved, so the next run retries.
         m_server.Put("/data/tv.bin", new byte[] { 4 });
         PutManifest(BundleVersion.androidVersionCode, "data/missing.bin", "1", "data/tv.bin", "1");
         Assert.Equal(UpdateStatus.Fail, Update(updater));
@@ -128,35 +121,23 @@ public class UpdateTests : IDisposable
 
         PutManifest(BundleVersion.androidVersionCode + 1, "data/tv.bin", "1");
         m_server.TakeRequests();
-        ShowConfirmationMessage asked = null;
-        Func<BaseMessage, bool> dialog = delegate(BaseMessage message) { asked = (ShowConfirmationMessage)message; return true; };
-        Messenger.Instance.Subscribe<ShowConfirmationMessage>(dialog);
-        try
-        {
-            // Yes: the update succeeds without downloading anything.
-            UpdateStatus? status = null;
-            updater.StartUpdate(delegate(UpdateStatus result) { status = result; });
-            LocalServer.RunUntil(delegate { return asked != null; });
-            Assert.Null(status);
-            asked.yesCallback();
-            Assert.Equal(UpdateStatus.Success, status);
-            Assert.Equal(new[] { "/files.json" }, m_server.TakeRequests());
-            Assert.False(File.Exists(tvFile));
+        List<ShowConfirmationMessage> asked = GameScene.Listen<ShowConfirmationMessage>();
+        UpdateStatus? status = null;
+        updater.StartUpdate(delegate(UpdateStatus result) { status = result; });
+        LocalServer.RunUntil(delegate { return asked.Count == 1; });
+        Assert.Null(status);
+        asked[0].yesCallback();
+        Assert.Equal(UpdateStatus.Success, status);
+        Assert.Equal(new[] { "/files.json" }, m_server.TakeRequests());
+        Assert.False(File.Exists(tvFile));
 
-            // No: the game quits and the update never reports.
-            asked = null;
-            status = null;
-            updater.StartUpdate(delegate(UpdateStatus result) { status = result; });
-            LocalServer.RunUntil(delegate { return asked != null; });
-            asked.noCallback();
-            PlayerLoop.Step();
-            Assert.True(PlayerLoop.QuitRequested);
-            Assert.Null(status);
-        }
-        finally
-        {
-            Messenger.Instance.Unsubscribe<ShowConfirmationMessage>(dialog);
-        }
+        status = null;
+        updater.StartUpdate(delegate(UpdateStatus result) { status = result; });
+        LocalServer.RunUntil(delegate { return asked.Count == 2; });
+        asked[1].noCallback();
+        PlayerLoop.Step();
+        Assert.True(PlayerLoop.QuitRequested);
+        Assert.Null(status);
     }
 
     [Fact]
@@ -183,7 +164,6 @@ public class UpdateTests : IDisposable
         LocalServer.RunUntil(delegate { return status.HasValue; });
 
         Assert.Equal(UpdateStatus.Success, status);
-        // JFCGame.Init loads the bundle from this path.
         ResourceManager.LoadAssetsFromBundle(Storage.BuildPath(Application.persistentDataPath, "core_data"), typeof(TextAsset));
         Assert.Equal(localization, ResourceManager.Load<TextAsset>("localization").text);
     }
