@@ -14,9 +14,6 @@ public class AsyncCallTests
         TestState.Fresh();
     }
 
-    /// <summary>
-    /// A call that logs its start and answers one frame later.
-    /// </summary>
     private AsyncDelegate NextFrameCall(string name)
     {
         return delegate(EventParam e)

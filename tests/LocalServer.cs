@@ -42,9 +42,6 @@ internal sealed class LocalServer : IDisposable
         m_files.TryRemove(path, out ignored);
     }
 
-    /// <summary>
-    /// The paths asked for since the last call, in order.
-    /// </summary>
     public List<string> TakeRequests()
     {
         List<string> taken = new List<string>();

@@ -15,9 +15,6 @@ public class RewardTests
         Rewards.Init();
     }
 
-    /// <summary>
-    /// Moves a saved claim time one day back, as if a day had passed.
-    /// </summary>
     private static void NextDay(string lastClaimKey)
     {
         ObscuredPrefs.SetDouble(lastClaimKey, ObscuredPrefs.GetDouble(lastClaimKey, 0) - 86400);

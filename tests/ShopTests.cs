@@ -46,9 +46,6 @@ internal static class GameScene
         }
     }
 
-    /// <summary>
-    /// Runs the commands and returns the log they wrote.
-    /// </summary>
     public static string Play(params string[] commands)
     {
         return Log(delegate

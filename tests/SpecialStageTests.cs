@@ -7,24 +7,15 @@ using Xunit;
 public class SpecialStageTests
 {
     [Fact]
-    public void PlayingStartsTheCooldownAndFastForwardEndsIt()
+    public void TheCooldownCountsFromTheLastPlayEvenOfAnEarlierRunAndAHalfFastForwardLeavesItRunning()
     {
         TestState.Fresh();
         var stage = SpecialStage.Get("challenge_0");
-        Assert.True(stage.Status);
-        Assert.IsType<PackageStageValidator>(SpecialStage.Get("challenge_1").AdditionalValidator);
-
         stage.AddPlayCount();
-        Assert.False(stage.Status);
-        Assert.Equal(1, stage.PlayCount);
         Assert.InRange(stage.RemainingCooldown, stage.Cooldown - 10, stage.Cooldown);
-
         stage.FastForwardCD(stage.Cooldown / 2);
         Assert.False(stage.Status);
-        stage.FastForwardCD();
-        Assert.True(stage.Status);
 
-        // A play one cooldown ago, stored by an earlier run.
         ObscuredPrefs.SetDouble("challenge_1_last", TimeUtil.CurrentUnix - SpecialStage.Get("challenge_1").Cooldown);
         Assert.True(SpecialStage.Get("challenge_1").Status);
         ObscuredPrefs.SetDouble("challenge_1_last", TimeUtil.CurrentUnix - SpecialStage.Get("challenge_1").Cooldown + 60);

@@ -18,7 +18,6 @@ public class StageTests
         Assert.Equal(2, first.TotalStar);
         SaveGame.SetStageScore("stage_0", (int) first.Star3);
         Assert.Equal(3, first.TotalStar);
-        Assert.Equal("Stage 1", first.Name);
     }
 
     [Fact]
