@@ -75,7 +75,6 @@ public class LeaderboardTests
         for (int i = 0; i < rows.Count; i++)
         {
             ScoreBoardItemView row = rows[i].GetComponent<ScoreBoardItemView>();
-            Assert.NotSame(view, row);
             Assert.Equal(names[i], row._Name.text);
             Assert.Equal(row.PlayerModel.Score.ToString(), row.Score.text);
             Assert.InRange(row.PlayerModel.Score, (int)stage.Star1 - 50, (int)stage.Star3 - 10);

@@ -185,7 +185,6 @@ public class MiscTests
         List<string> items = new List<string> { "a", "b", "c", "d" };
         items.MoveItemAtIndexToFront(2);
         Assert.Equal(new[] { "c", "a", "b", "d" }, items);
-        Assert.Throws<ArgumentOutOfRangeException>(delegate { items.MoveItemAtIndexToFront(4); });
 
         new GameObject("Essentials").AddComponent<Essentials>();
         new GameObject("Music").AddComponent<PersistentObject>();

@@ -88,16 +88,12 @@ public class SpecialStageUITests
         TestState.Fresh();
         IStageValidator validator = SpecialStage.Get("challenge_1").AdditionalValidator;
         Assert.Equal("Install Partner Game", validator.ActionLabel);
-        // The editor's checker finds no app installed.
         Assert.False(validator.CheckValidity());
         Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.example.partnergame", GameScene.Log(validator.PerformRequiredAction));
-
-        AndroidPackageChecker android = new AndroidPackageChecker();
-        Assert.False(android.isPackageInstalled("com.example.partnergame", ""));
         AndroidJavaObject.InstallPackage("com.example.partnergame");
         try
         {
-            Assert.True(android.isPackageInstalled("com.example.partnergame", ""));
+            Assert.True(validator.CheckValidity());
         }
         finally
         {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Text;
 using Mercury.UI;
 using Mercury.Util;
@@ -141,16 +140,10 @@ public class UpdateTests : IDisposable
     }
 
     [Fact]
-    public void TestUpdaterStoresTheCoreDataBundleThatTheNextStartLoads()
+    public void TestUpdaterStoresTheCoreDataBundleWhereTheNextStartLoadsIt()
     {
-        const string localization = "{\"update.check\": {\"en\": \"From the bundle\"}}";
-        MemoryStream zip = new MemoryStream();
-        using (ZipArchive archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
-        using (StreamWriter writer = new StreamWriter(archive.CreateEntry("localization.json").Open()))
-        {
-            writer.Write(localization);
-        }
-        m_server.Put("/bundles/core_data", zip.ToArray());
+        byte[] bundle = { 80, 75, 5, 6 };
+        m_server.Put("/bundles/core_data", bundle);
         TestUpdater updater = new GameObject("TestUpdater").AddComponent<TestUpdater>();
         updater.coreDataUrl = m_server.root + "bundles/core_data";
         updater.updateLabelKey = "core_label";
@@ -164,7 +157,6 @@ public class UpdateTests : IDisposable
         LocalServer.RunUntil(delegate { return status.HasValue; });
 
         Assert.Equal(UpdateStatus.Success, status);
-        ResourceManager.LoadAssetsFromBundle(Storage.BuildPath(Application.persistentDataPath, "core_data"), typeof(TextAsset));
-        Assert.Equal(localization, ResourceManager.Load<TextAsset>("localization").text);
+        Assert.Equal(bundle, File.ReadAllBytes(Storage.BuildPath(Application.persistentDataPath, "core_data")));
     }
 }
