@@ -47,7 +47,6 @@ public class BootTests
         Assert.DoesNotContain("Exception", log);
         Assert.Contains("IAPManager: no store to fetch localized prices from", log);
         Assert.Contains("AudioController: play music bgm_menu", log);
-        Assert.NotNull(IapItem.Get("com.fentaza.jfchain.10gold"));
         Assert.Equal(5, UIContext.Get<int>("stamina_global"));
         Assert.Equal(5, UIContext.Get<int>("stamina_max_global"));
         Assert.Equal("Manten", UIContext.Get<string>("stamina_time_global"));

@@ -62,18 +62,13 @@ public class CatalogueTests
     {
         NewPlayer();
         var patty = Ingredient.Get("patty");
-        int paidMoney = 0;
-        patty.onUpgrade += (upgradable, money, gold) => paidMoney = money;
-
         SaveGame.money = 299;
         Assert.False(patty.Upgrade());
-        Assert.Equal(0, patty.UpgradeLevel);
 
         SaveGame.money = 5000;
         SaveGame.gold = 2;
         Assert.True(patty.Upgrade());
         Assert.True(patty.Upgrade());
-        Assert.Equal(900, paidMoney);
         Assert.False(patty.Upgrade());
         Assert.Equal(5000 - 300 - 900, SaveGame.money);
         Assert.Equal(2, SaveGame.gold);

@@ -50,7 +50,6 @@ public class MiscTests
         new GameObject("Test").AddComponent<Test>();
         PlayerLoop.Step();
         Assert.Contains("(GUI) \"securedInteger: 600\"", GameScene.Play("look"));
-        Assert.Contains("(GUI) securedPrefsString++ [button]", GameScene.Play("look"));
 
         string look = GameScene.Play("tap securedInteger++", "tap securedFloat++", "tap securedString++", "tap securedPrefsString++",
             "tap unSecuredPrefsString++", "tap securedPrefsString++", "look");

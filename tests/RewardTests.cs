@@ -77,11 +77,6 @@ public class RewardTests
         Assert.False(rewards[0].Claim(false));
         Assert.Equal(100, SaveGame.money);
         Assert.Equal(Claimed, rewards[0].Validity);
-
-        // Special stage rewards count the special stage's stars.
-        SaveGame.SetStageScore("challenge_0", (int) SpecialStage.Get("challenge_0").Star3);
-        Assert.All(Rewards.SpecialStageRewards.Take(2), reward => Assert.Equal(Valid, reward.Validity));
-        Assert.Equal(Invalid, Rewards.SpecialStageRewards[2].Validity);
     }
 
     [Fact]

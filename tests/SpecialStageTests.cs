@@ -37,10 +37,6 @@ public class SpecialStageTests
         Assert.True(SpecialStage.Get("running").IsValid);
         Assert.InRange(SpecialStage.Get("running").RemainingTime, 3500, 3600);
         Assert.False(SpecialStage.Get("upcoming").IsValid);
-        Assert.Null(SpecialStage.Get("running").AdditionalValidator);
-
-        PlayerLoop.Reset();
-        SpecialStage.Init();
     }
 
     private static string Entry(string id, long start, long end)

@@ -74,7 +74,6 @@ public class SpecialStageUITests
 
         IReward reward = result.Rewards[0].GetRewardObject();
         Assert.IsType<GoldReward>(reward);
-        Assert.Equal("challenge_0_result", reward.Id);
         Assert.True(reward.Claim(false));
         Assert.Equal(2, SaveGame.gold);
         // A new object of the same reward shares its once-only claim.

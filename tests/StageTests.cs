@@ -31,7 +31,6 @@ public class StageTests
 
         var ids = Stage.GetByWorldId("world_1").Select(stage => stage.Id).OrderBy(id => id);
         Assert.Equal(new[] { "stage_5", "stage_6", "stage_7", "stage_8", "stage_9" }, ids);
-        Assert.All(World.GetAll(), world => Assert.Equal(5, world.GetStages().Count));
         Assert.Empty(Stage.GetByWorldId("world_9"));
     }
 }

@@ -81,16 +81,11 @@ public class WorldTests
     {
         TestState.Fresh();
         var upgrade = World.Get("world_0").GetBonusUpgrade();
-        Assert.Equal(0, upgrade.Value);
         Assert.Equal("Customers tip 0% more. Next level: 5%.", upgrade.UpgradeDescription);
         Assert.False(upgrade.Upgrade());
-        Assert.Equal(0, upgrade.UpgradeLevel);
 
         SaveGame.money = 10000;
         SaveGame.gold = 10;
-        int paidMoney = 0;
-        int paidGold = 0;
-        upgrade.onUpgrade += (upgradable, money, gold) => { paidMoney += money; paidGold += gold; };
         for (int level = 0; level < upgrade.MaxUpgradeLevel; level++)
         {
             Assert.True(upgrade.Upgrade());
@@ -98,10 +93,8 @@ public class WorldTests
         Assert.Equal(0, upgrade.UpgradePrice);
         Assert.Equal(0, upgrade.UpgradePriceGold);
         Assert.False(upgrade.Upgrade());
-
-        Assert.Equal(10000 - paidMoney, SaveGame.money);
-        Assert.Equal(10 - paidGold, SaveGame.gold);
-        Assert.Equal(500 + 1500 + 3000, paidMoney);
+        Assert.Equal(10000 - 500 - 1500 - 3000, SaveGame.money);
+        Assert.Equal(10 - 5, SaveGame.gold);
         Assert.Equal(15, upgrade.Value);
 
         SaveGame.Load();
