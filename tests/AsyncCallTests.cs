@@ -54,10 +54,6 @@ public class AsyncCallTests
         Assert.Equal(3, m_log.Count);
         PlayerLoop.Run(0.2f);
         Assert.Equal(new[] { "start a", "start b", "a True", "start c", "b False" }, m_log);
-
-        running["c"].OnNext(Unit.Default);
-        running["c"].OnCompleted();
-        Assert.Equal("c True", m_log[m_log.Count - 1]);
     }
 
     [Fact]

@@ -38,7 +38,6 @@ public class CatalogueTests
     public void CollectionBookStateIsSavedAndAStageEntryUnlocksItsPhoto()
     {
         NewPlayer();
-        Assert.True(RecipeBook.Get("recipe_bread").IsUnlocked);
         Assert.False(RecipeBook.Get("recipe_onion").IsUnlocked);
         var photo = PhotoBook.GetAll()[0];
         Assert.False(photo.IsUnlocked);

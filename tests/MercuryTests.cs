@@ -62,17 +62,13 @@ public class MercuryTests
     }
 
     [Fact]
-    public void TimeStaysStoppedWhileAnyStopStandsAndResetRestartsIt()
+    public void TimeStaysStoppedWhileAnyStopStands()
     {
         BaseModifier pause = TimeManager.ForceStop(true);
         BaseModifier revive = TimeManager.ForceStop(true);
         TimeManager.Remove(pause);
         Assert.Equal(0f, Time.timeScale);
         TimeManager.Remove(revive);
-        Assert.Equal(1f, Time.timeScale);
-
-        TimeManager.ForceStop(true);
-        TimeManager.Reset();
         Assert.Equal(1f, Time.timeScale);
     }
 

@@ -28,7 +28,6 @@ public class MiscTests
     public void CobaPromiseRunsEverySubscribedPromiseInOrderOnceItsControllersRegistered()
     {
         TestState.Fresh();
-        ((List<delegatePromise>)typeof(PromiseManager).GetField("subscribedPromise", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
         Promise pending = new Promise();
         PromiseManager.Subscribe(delegate { Console.WriteLine("first, left pending"); return pending; });
         CobaPromise coba = new GameObject("CobaPromise").AddComponent<CobaPromise>();

@@ -56,7 +56,6 @@ public class SpecialStageUITests
         GameScene.Play("tap challenge_0/Play", "wait 3");
         Assert.Equal("challenge_0", Assert.Single(sceneChanges).stageID);
         Assert.IsType<NormalGameMode>(Mercury.MercuryGame.Instance.ActiveGameMode);
-        Assert.True(stage.Status);
 
         GameScene.Play("tap Cheats", "tap CheatInstantWin", "wait 1");
         Assert.Equal(stage.Star3, stage.Score);

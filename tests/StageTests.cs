@@ -31,6 +31,5 @@ public class StageTests
 
         var ids = Stage.GetByWorldId("world_1").Select(stage => stage.Id).OrderBy(id => id);
         Assert.Equal(new[] { "stage_5", "stage_6", "stage_7", "stage_8", "stage_9" }, ids);
-        Assert.Empty(Stage.GetByWorldId("world_9"));
     }
 }

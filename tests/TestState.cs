@@ -3,10 +3,6 @@ using System.Reflection;
 using Mercury.Event;
 using UnityEngine;
 
-/// <summary>
-/// A fresh persistentDataPath for one test, with the save, the language and the catalogues read again
-/// from it.
-/// </summary>
 internal static class TestState
 {
     public static string Fresh()

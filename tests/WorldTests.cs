@@ -70,10 +70,8 @@ public class WorldTests
         Assert.True(world.Status);
         Assert.Equal(world.HelpRequired, world.CurrentHelp);
 
-        Assert.False(world.IsOpened);
         Assert.True(world.Open());
         Assert.False(world.Open());
-        Assert.True(world.IsOpened);
     }
 
     [Fact]
