@@ -5,9 +5,10 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The restaurant under the world map, where the stages play: background and TV, the serving
-/// table (a slot per ingredient, the clear button), the HUD bound to UIContext with the pause and
-/// quit buttons, the revive, add-stamina and collection-book dialogs; and the prefabs a stage
-/// loads: the game modes' settings, the customers and the plate.
+/// table (a slot per ingredient, the clear button), the HUD bound to UIContext with the quit
+/// button, the revive, add-stamina and collection-book dialogs; and the prefabs a stage loads: the
+/// game modes' settings with the pause button (it comes and goes with the game), the customers and
+/// the plate.
 /// </summary>
 public static class GameScene
 {
@@ -90,6 +91,8 @@ public static class GameScene
         mode.loseSFX = "sfx_lose";
         mode.screenShotOffset = new Vector2(0f, 200f);
         mode.collectionNotificationDelay = 1f;
+        SettingButtonBehaviour pause = UIBuilder.Object<SettingButtonBehaviour>("Pause", mode.transform);
+        UIBuilder.Button("PauseButton", pause.transform, "Pause", pause.OnBackButtonPressed);
         return mode;
     }
 
@@ -188,8 +191,6 @@ public static class GameScene
         lastOrder.end = new Vector2(800f, 0f);
         lastOrder.sfx = "sfx_last_order";
 
-        SettingButtonBehaviour pause = UIBuilder.Object<SettingButtonBehaviour>("Pause", hud);
-        UIBuilder.Button("PauseButton", pause.transform, "Pause", pause.OnBackButtonPressed);
         Sender(UIBuilder.Text("Quit", hud, "Quit").gameObject).messageToSend = new QuitStageMessage();
     }
 

@@ -263,7 +263,7 @@ public class GameplayTests
     {
         OpenGame(true);
         Play("stage_1");
-        Run("tap PauseButton", "wait 0.1");
+        Run("back", "wait 0.1");
         Assert.Equal(GameState.Pause, Game.GameState);
         Assert.Equal(0f, Time.timeScale);
         Transform plate = ServingTable.Instance.ServingPlate.transform;
