@@ -94,6 +94,11 @@ public class WorldMapTests
 
             Run("drag 540,1000 540,1300");
             Assert.Equal(-300f, camera.transform.position.y);
+            Run("wait 1");
+            float glide = camera.transform.position.y;
+            Assert.InRange(glide, -900f, -800f);
+            Run("wait 1");
+            Assert.Equal(glide, camera.transform.position.y);
 
             Run("wait 0.1", "drag 540,400 540,2300");
             Assert.Equal(-2880f + 1200f, camera.transform.position.y);

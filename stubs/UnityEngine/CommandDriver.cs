@@ -136,10 +136,11 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// One finger: down (one frame), for a drag a few frames of moves, then up (one frame). The
-        /// events follow Unity's input module: PointerDown up the hierarchy, BeginDrag on the first
-        /// move, Drag on each, then PointerUp, Click (only when released on the pressed object
-        /// without dragging) or Drop, EndDrag, and PointerExit as the finger lifts.
+        /// One finger: down (one frame), for a drag a few frames of moves, then up (one frame; a drag
+        /// lifts in its last move's frame, as a flicking finger does). The events follow Unity's
+        /// input module: PointerDown up the hierarchy, BeginDrag on the first move, Drag on each,
+        /// then PointerUp, Click (only when released on the pressed object without dragging) or
+        /// Drop, EndDrag, and PointerExit as the finger lifts.
         /// </summary>
         private static void Touch(GameObject from, Vector2 start, GameObject to, Vector2 end, bool drag, TextWriter output)
         {
@@ -191,7 +192,10 @@ namespace UnityEngine
                 {
                     Execute<IDragHandler>(data.pointerDrag, delegate(IDragHandler handler) { handler.OnDrag(data); });
                 }
-                PlayerLoop.Step();
+                if (i < c_dragFrames)
+                {
+                    PlayerLoop.Step();
+                }
             }
             Input.Release();
             if (reachesUI)
