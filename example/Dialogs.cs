@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The dialogs that open over every screen: the yes/no question (ConfirmationDialogUI).
-/// </summary>
 public static class Dialogs
 {
     public static void Build(Transform ui)

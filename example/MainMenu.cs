@@ -2,10 +2,6 @@ using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>
-/// The title screen (MainMenuUI), open when the scene starts: the logo, the Enter button and the
-/// language flag.
-/// </summary>
 public static class MainMenu
 {
     public static void Build(Transform ui)

@@ -1,9 +1,5 @@
 using UnityEngine.SceneManagement;
 
-/// <summary>
-/// What the Unity player's build holds: the scenes in build order (the game's, then the samples),
-/// each built by its builder when it loads, and the prefabs that the game loads by name.
-/// </summary>
 public static class PlayerBuild
 {
     public static readonly string[] GameScenes = { SceneConstName.Gameplay };

@@ -3,8 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// The start: does the Unity player's part (see README). An optional argument names the folder
-/// that stands for the phone's data folder; a second names the scene to open first (a sample's).
+/// Optional arguments: the phone's data folder, then the scene to open first.
 /// </summary>
 public static class Program
 {

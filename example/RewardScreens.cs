@@ -4,10 +4,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using NotificationType = NotificationCenter.NotificationType;
 
-/// <summary>
-/// The vault with its tabs and item prefabs, the lucky draw's chests, the top bar's vault button
-/// with its notification marker, and the tutorial that waits until the vault is empty.
-/// </summary>
 public static class RewardScreens
 {
     public static void Build(Transform ui)
@@ -61,8 +57,7 @@ public static class RewardScreens
 
     private static T Item<T>(string name, string claim, bool canDouble) where T : RewardItem
     {
-        GameObject prefab = new GameObject(name, typeof(RectTransform));
-        Resources.Register(name, prefab);
+        GameObject prefab = UIBuilder.Prefab(name);
         T item = prefab.AddComponent<T>();
         item.RewardSprite = UIBuilder.Object<Image>("Icon", prefab.transform);
         item.RewardTitle = UIBuilder.Text("Title", prefab.transform, "");

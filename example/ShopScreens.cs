@@ -1,10 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The shop dialog (IAPWindowView) with its gold and money products and one product's detail page,
-/// the purchase handler (IAPHandler), and the world map top bar's buttons: the shop, and the gold
-/// and money "+" that ask for an offer.
-/// </summary>
 public static class ShopScreens
 {
     public static void Build(Transform ui)

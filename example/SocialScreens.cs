@@ -2,9 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using WellaRo;
 
-/// <summary>
-/// The announcement window (AnnoucementUI) with its announcement item and close button.
-/// </summary>
 public static class SocialScreens
 {
     public static void Build(Transform ui)

@@ -1,10 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>
-/// The special stages dialog (SpecialStageUI) with its stages and rewards tabs, and the world map
-/// top bar's button that opens it. Items are named after their stage or reward.
-/// </summary>
 public static class SpecialStageScreens
 {
     public static void Build(Transform ui)
@@ -27,7 +23,7 @@ public static class SpecialStageScreens
         window.SpecialStageTab.isOn = true;
         UIBuilder.Button("SpecialStageClose", panel, "Close", window.Deactivate);
 
-        GameObject stagePrefab = Prefab("SpecialStageItem");
+        GameObject stagePrefab = UIBuilder.Prefab("SpecialStageItem");
         SpecialStageItem stage = stagePrefab.AddComponent<SpecialStageItem>();
         stage.nameLabel = UIBuilder.Text("Name", stagePrefab.transform, "");
         stage.timeLabel = UIBuilder.Text("Time", stagePrefab.transform, "");
@@ -36,7 +32,7 @@ public static class SpecialStageScreens
         stage.actionLabel = stage.actionButton.GetComponent<Text>();
         window.specialStageTemplate = stage;
 
-        GameObject rewardPrefab = Prefab("SpecialRewardItem");
+        GameObject rewardPrefab = UIBuilder.Prefab("SpecialRewardItem");
         SpecialRewardItem reward = rewardPrefab.AddComponent<SpecialRewardItem>();
         reward.icon = rewardPrefab.AddComponent<Image>();
         reward.nameLabel = UIBuilder.Text("Name", rewardPrefab.transform, "");
@@ -52,12 +48,5 @@ public static class SpecialStageScreens
         tab.group = group;
         tab.onValueChanged.AddListener(delegate(bool on) { if (on) open(); });
         return tab;
-    }
-
-    private static GameObject Prefab(string name)
-    {
-        GameObject prefab = UIBuilder.Object(name, null);
-        Resources.Register(name, prefab);
-        return prefab;
     }
 }

@@ -2,14 +2,8 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 
-/// <summary>
-/// Small helpers that make the UI objects a scene holds.
-/// </summary>
 public static class UIBuilder
 {
-    /// <summary>
-    /// A UI object under the parent (none: a root object).
-    /// </summary>
     public static GameObject Object(string name, Transform parent, bool active = true)
     {
         GameObject gameObject = new GameObject(name, typeof(RectTransform));
@@ -19,6 +13,13 @@ public static class UIBuilder
         }
         gameObject.SetActive(active);
         return gameObject;
+    }
+
+    public static GameObject Prefab(string name)
+    {
+        GameObject prefab = Object(name, null);
+        Resources.Register(name, prefab);
+        return prefab;
     }
 
     public static T Object<T>(string name, Transform parent, bool active = true) where T : Component
@@ -33,9 +34,6 @@ public static class UIBuilder
         return label;
     }
 
-    /// <summary>
-    /// A button showing its label; a tap calls onClick, the method the scene wires to it.
-    /// </summary>
     public static Button Button(string name, Transform parent, string label, UnityAction onClick)
     {
         Button button = Object<Button>(name, parent);
@@ -51,8 +49,7 @@ public static class UIBuilder
     }
 
     /// <summary>
-    /// A dialog window: its object stays active and its Dialog, named NAME + "Panel", holds what
-    /// shows while it is open.
+    /// Its Dialog, named NAME + "Panel", holds what shows while it is open.
     /// </summary>
     public static T Window<T>(string name, Transform parent, bool open) where T : UIDialogWindow
     {

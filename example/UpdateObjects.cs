@@ -2,10 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The updaters that the game's loading scene holds: a FileUpdater for the files that the update
-/// server's manifest (files.json) lists, and a TestUpdater for its core_data bundle, which
-/// JFCGame.Init loads at the next start. They are built with the first scene, and only when the
-/// environment variable UPDATE_SERVER names an update server (nothing is fetched otherwise).
+/// Built only when the environment variable UPDATE_SERVER names an update server.
 /// </summary>
 public static class UpdateObjects
 {

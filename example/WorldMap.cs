@@ -5,10 +5,7 @@ using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
 
 /// <summary>
-/// The world map: the camera over the map of stacked world sections (WorldMap0..2, their stage
-/// nodes Stage_0..14 and lines), the stage numbers, the current-stage marker, the travelers, and
-/// over them the bottom bar, the photo book, the stage start dialog and the cheat menu. A scene
-/// would stack the sections with a layout group; here each section's nodes sit at its height.
+/// Each section's stage nodes sit at its height, where a scene would use a layout group.
 /// </summary>
 public static class WorldMap
 {
@@ -16,17 +13,12 @@ public static class WorldMap
     private const int c_stagesPerWorld = 5;
     private const float c_sectionHeight = 1920f;
 
-    /// <summary>
-    /// The map's prefabs, loaded by name: each world's section, a stage number, a traveler and a
-    /// photo book entry.
-    /// </summary>
     private static void RegisterPrefabs()
     {
         int stage = 0;
         for (int i = 0; i < c_worlds; i++)
         {
-            GameObject section = new GameObject("WorldMap" + i, typeof(RectTransform));
-            Resources.Register("WorldMap" + i, section);
+            GameObject section = UIBuilder.Prefab("WorldMap" + i);
             section.AddComponent<LayoutElement>();
             section.AddComponent<MapItem>();
             StagesHolder holder = UIBuilder.Object<StagesHolder>("Stages", section.transform);
@@ -48,23 +40,14 @@ public static class WorldMap
             UIBuilder.Object<UILineRenderer>("Line", section.transform).gameObject.AddComponent<StageLineRenderer>().holder = holder;
         }
 
-        GameObject number = new GameObject("StageNumber", typeof(RectTransform));
-        Resources.Register("StageNumber", number);
-        number.AddComponent<Text>();
-
-        GameObject traveler = new GameObject("Traveler", typeof(RectTransform));
-        Resources.Register("Traveler", traveler);
+        UIBuilder.Prefab("StageNumber").AddComponent<Text>();
+        GameObject traveler = UIBuilder.Prefab("Traveler");
         traveler.AddComponent<StageTravelerItem>().photo = UIBuilder.Object<Image>("Photo", traveler.transform);
-
-        GameObject entry = new GameObject("PhotoEntry", typeof(RectTransform));
-        Resources.Register("PhotoEntry", entry);
+        GameObject entry = UIBuilder.Prefab("PhotoEntry");
         entry.AddComponent<Image>();
         entry.AddComponent<Button>();
     }
 
-    /// <summary>
-    /// The camera and the map come first, then the screens over it under the UI canvas.
-    /// </summary>
     public static void Build(Transform ui)
     {
         if (Resources.Load<GameObject>("WorldMap0") == null)
@@ -153,11 +136,6 @@ public static class WorldMap
         UIBuilder.Button("ClosePhotobook", panel, "Close", photobook.Deactivate);
     }
 
-    /// <summary>
-    /// The stage start dialog: StageSelectUImanager opens it on a playable stage; its play and
-    /// upgrade buttons send what StartGameConfirmationDialog armed and close it, and a buy button
-    /// per power-up.
-    /// </summary>
     private static void BuildStartDialog(Transform ui)
     {
         ConfirmationDialogUIGroup group = UIBuilder.Window<ConfirmationDialogUIGroup>("StartGame", ui, false);
@@ -194,10 +172,6 @@ public static class WorldMap
         return pair;
     }
 
-    /// <summary>
-    /// The developer's cheat button on the top bar activates the cheat menu and shows it; it shows
-    /// the world-map or the in-game panel by the game state.
-    /// </summary>
     private static void BuildCheatMenu(Transform ui)
     {
         CheatMenu cheats = UIBuilder.Object<CheatMenu>("CheatMenu", ui, false);
@@ -224,8 +198,7 @@ public static class WorldMap
     }
 
     /// <summary>
-    /// What the scene's map script did once the game had loaded: builds the map, numbers and
-    /// locks its stages, adds the travelers and brings the camera to the latest stage.
+    /// What the scene's map script did once the game had loaded.
     /// </summary>
     private class WorldMapStart : MonoBehaviour
     {

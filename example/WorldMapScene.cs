@@ -2,9 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// The "WorldMap" scene, where the game runs: its root objects, then the UI canvas with the main
-/// menu, the world map's screens, the dialogs and the loading screen (later ones draw on top).
-/// The stages play in this scene too, and returning to the map after a game loads it again.
+/// The stages play in this scene too. Later children of the UI canvas draw on top.
 /// </summary>
 public static class WorldMapScene
 {

@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The screens over the world map, hidden while the main menu shows: the top bar
-/// (WorldMapTopUI, which takes the back key on the map).
-/// </summary>
 public static class WorldMapScreens
 {
     public static void Build(Transform ui)

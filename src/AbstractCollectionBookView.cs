@@ -3,9 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Lists the entries as buttons cloned from entryPrefab under entryParent, each named after its
-/// entry's id; a locked entry shows no icon and cannot be pressed. Pressing an entry, and SetData
-/// for the first unlocked one, shows it in the active view and marks it viewed.
+/// A locked entry shows no icon and cannot be pressed; a shown entry is marked viewed.
 /// </summary>
 public abstract class AbstractCollectionBookView : MonoBehaviour
 {

@@ -2,9 +2,7 @@ using Mercury.UI;
 using UnityEngine;
 
 /// <summary>
-/// Draws the order on the plate (the UIContext value under key, an IOrder) as the layers of a
-/// burger. The serving table preloads, per order template, the part of the ingredient atlas that
-/// the layers are cut from.
+/// Draws the IOrder under key as burger layers cut from the preloaded part of the atlas.
 /// </summary>
 public abstract class AbstractRecipeBinder : UIBinder
 {

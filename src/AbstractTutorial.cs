@@ -1,7 +1,5 @@
 /// <summary>
-/// One step of a tutorial. StartTutorial runs _StartTutorial, and EndTutorial runs _EndTutorial
-/// once for each start: ending a step that does not run does nothing. Controller is the one that
-/// started it.
+/// EndTutorial runs _EndTutorial once for each start; ending a step that does not run does nothing.
 /// </summary>
 public abstract class AbstractTutorial : ITutorial
 {

@@ -2,8 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Counts the player's actions (ingredients put, clears, wrong serves) and finished orders over
-/// the game time of one session. APS counts the actions of the last second.
+/// APS counts the actions of the last second; the averages are over the session.
 /// </summary>
 public class ActionRecorder
 {

@@ -2,11 +2,8 @@ using UnityEngine;
 using Mercury.Util;
 
 /// <summary>
-/// An entry of a collection book (recipes, photos, or the entries a stage unlocks). Name and
-/// description are localization keys, icons are sprite names. Unlocked and viewed states are saved
-/// in PlayerPrefs by entry id ("&lt;id&gt;_unlocked", "&lt;id&gt;_viewed"), so entries of
-/// different books with one id share them. An entry marked "unlocked" in its data is unlocked from
-/// the start.
+/// Unlocked and viewed states are saved in PlayerPrefs by entry id, so entries of different
+/// books with one id share them.
 /// </summary>
 public abstract class BaseCollectionBook : ICollectionBook
 {

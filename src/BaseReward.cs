@@ -2,9 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// A reward of one kind and amount. Name and description are localization keys. Without a
-/// validator the reward is always valid and keeps no claimed state, as the entries of a grouped or
-/// random reward do: their parent's validator rules them.
+/// Without a validator it is always valid and keeps no claimed state (entries of a group).
 /// </summary>
 public abstract class BaseReward : IReward
 {

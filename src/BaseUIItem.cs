@@ -2,10 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// A part of the UI that opens and closes. Its own object stays active while it is closed, so
-/// what it subscribed in OnEnable keeps listening: Activate shows its content (its child objects)
-/// and Deactivate hides it. OnAwake and OnStart run from Awake and Start; a subclass with a Start
-/// of its own calls OnStart itself.
+/// Its own object stays active while closed, so its OnEnable subscriptions keep listening.
 /// </summary>
 public class BaseUIItem : MonoBehaviour
 {

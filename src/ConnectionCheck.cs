@@ -3,8 +3,7 @@ using System.Net.NetworkInformation;
 public static class ConnectionCheck
 {
     /// <summary>
-    /// True while the device has a network interface up other than loopback; it says nothing of
-    /// whether a given server answers.
+    /// Says nothing of whether a given server answers.
     /// </summary>
     public static bool IsConnectionAvailable()
     {

@@ -3,8 +3,7 @@ using UnityEngine;
 using Mercury.Util;
 
 /// <summary>
-/// A promoted game from the "cross_promotion" data file. Its id is the id of the more-games
-/// reward that pays for installing it.
+/// Its id is the id of the more-games reward that pays for installing it.
 /// </summary>
 public class CrossPromotion
 {

@@ -3,9 +3,7 @@ using UnityEngine;
 using Mercury.Util;
 
 /// <summary>
-/// A kind of customer named in the spawn tables, from the "customer" data file: its prefab, how
-/// many seconds it waits for its order (patience) and the money it pays on top of the order's
-/// ingredients (payment). Each kind keeps a pool of the customer objects made from its prefab.
+/// Payment comes on top of the order's ingredients. Each kind pools the objects of its prefab.
 /// </summary>
 public class Customer
 {
@@ -55,9 +53,6 @@ public class Customer
         s_isInitialized = true;
     }
 
-    /// <summary>
-    /// Destroys every pooled customer object of every kind.
-    /// </summary>
     public static void ClearPool()
     {
         if (!s_isInitialized)
@@ -101,8 +96,7 @@ public class Customer
     }
 
     /// <summary>
-    /// An inactive pooled object of this kind, activated again, or a new one from the prefab when
-    /// every pooled one is in use. A customer object goes back to the pool by being deactivated.
+    /// A deactivated object is back in the pool.
     /// </summary>
     public GameObject Obtain()
     {

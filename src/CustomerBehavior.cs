@@ -6,15 +6,12 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// One customer in the restaurant: walks to its place, orders, and waits while its patience runs
-/// down (Progress from 0 to 1). Served, it pays and goes; out of patience (or skipped), it leaves
-/// unserved with CustomerLeaveMessage. Its MessageSender submits the plate to it when the plate is
-/// dropped on it.
+/// Out of patience (or skipped), it leaves unserved with CustomerLeaveMessage.
 /// </summary>
 public class CustomerBehavior : MonoBehaviour
 {
     /// <summary>
-    /// The customers on screen (active), in the order they came.
+    /// Active customers, in the order they came.
     /// </summary>
     public static LinkedList<CustomerBehavior> customerList = new LinkedList<CustomerBehavior>();
 
@@ -37,9 +34,6 @@ public class CustomerBehavior : MonoBehaviour
         get { return m_isOrdering; }
     }
 
-    /// <summary>
-    /// Counts the customer as on the queue until it starts to leave.
-    /// </summary>
     public bool IsLeaving
     {
         get { return m_isLeaving; }

@@ -3,12 +3,8 @@ using Mercury;
 using UnityEngine;
 
 /// <summary>
-/// Brings a stage's customers in while started, on the game update (game time). The arrivals are
-/// drawn at Reset from the stage's Spawn: the first after firstDelay, then one every random
-/// Interval until duration. At most poolSize customers are on screen; an arrival waits for a free
-/// place, and one comes early once the restaurant has stood empty for maxEmptyTime. Each orders
-/// from the template and pays the value of its ingredients plus its tip; the world's upgrades
-/// make customers wait and tip more.
+/// Arrivals: the first after firstDelay, then one every Interval until duration. At most
+/// poolSize on screen; one comes early after maxEmptyTime without customers.
 /// </summary>
 public class CustomerManager
 {
@@ -31,9 +27,6 @@ public class CustomerManager
         m_maxEmptyTime = maxEmptyTime;
     }
 
-    /// <summary>
-    /// Customers on screen that have not started to leave.
-    /// </summary>
     public int CustomerOnQueue
     {
         get

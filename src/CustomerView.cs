@@ -3,10 +3,7 @@ using DaikonForge.Tween;
 using UnityEngine;
 
 /// <summary>
-/// Where customers stand: one child object per place ("place_0", "place_1", ...), made when first
-/// needed. A customer walks in from the right of max, beyond its place's row, over moveDuration; a
-/// served one first jumps by jumpDelta. Leaving frees the place and puts the customer back in its
-/// pool (inactive).
+/// One child per place ("place_0", ...), made when first needed.
 /// </summary>
 public abstract class CustomerView : MonoBehaviour
 {
@@ -22,7 +19,7 @@ public abstract class CustomerView : MonoBehaviour
     private readonly List<CustomerBehavior> m_occupants = new List<CustomerBehavior>();
 
     /// <summary>
-    /// Places taken, by customers walking in, waiting or walking out.
+    /// Places taken, also by customers walking in or out.
     /// </summary>
     public int Count
     {
@@ -43,7 +40,6 @@ public abstract class CustomerView : MonoBehaviour
             place.localPosition = GetPlacePosition(index);
         }
         m_occupants[index] = customer;
-if (transform.childCount <= index) { string n = ""; for (int i = 0; i < transform.childCount; i++) n += transform.GetChild(i).name + ","; Debug.Log("DBG view " + GetHashCode() + " occ " + m_occupants.Count + " children " + n + " destroyed " + (this == null)); }
         customer.transform.SetParent(transform.GetChild(index), false);
         customer.transform.localPosition = Outside(index);
         return Move(customer.transform, Vector3.zero, false, onArrived);

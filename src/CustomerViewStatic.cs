@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Fixed places in rows of `column`: a row spreads from min to max on x at height yBase; each
-/// further row is moved by xDelta and yDelta.
-/// </summary>
 public class CustomerViewStatic : CustomerView
 {
     protected override Vector3 GetPlacePosition(int index)

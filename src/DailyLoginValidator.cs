@@ -2,10 +2,8 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Mercury.Util;
 
 /// <summary>
-/// One day of a login sequence: the rewards of a sequence are claimed in order, one a day. The
-/// sequence keeps how many are claimed ("&lt;sequence&gt;_claimed") and when the last one was
-/// ("&lt;sequence&gt;_last_claim"); once all are claimed, the next day starts it again. A missed
-/// day does not reset it.
+/// A sequence is claimed in order, one a day; once all are claimed the next day starts it
+/// again. A missed day does not reset it.
 /// </summary>
 public class DailyLoginValidator : IValidator
 {

@@ -2,8 +2,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Mercury.Util;
 
 /// <summary>
-/// A reward that can be claimed once a day (days counted in UTC). The time of the last claim is
-/// kept in ObscuredPrefs under "&lt;reward id&gt;_last_claim"; subclasses add a condition.
+/// Claimable once a day (UTC days); subclasses add a condition.
 /// </summary>
 public class DailyValidator : IValidator
 {

@@ -3,9 +3,7 @@ using UnityEngine;
 using Mercury.Util;
 
 /// <summary>
-/// A collection entry that a stage unlocks and that belongs to no book the stage looks up
-/// ("dummy_collection_book" data file): each stands in for the photo of the same id, whose unlocked
-/// state it shares, and gives the notification its name and picture.
+/// Stands in for the photo of the same id, whose unlocked state it shares.
 /// </summary>
 public class DummyCollectionBook : BaseCollectionBook
 {

@@ -4,17 +4,12 @@ using UnityEngine;
 using CustomScoreBoard;
 
 /// <summary>
-/// Invented travelers that keep the map lively without login: one on each of the stages right
-/// after SaveGame.latestStage, as many as there are names and stages. A model's Score is the
-/// world map id of the stage it stands on.
+/// Invented travelers on the stages right after SaveGame.latestStage.
 /// </summary>
 public class DummyTravelerBuilder : IScoreBoardBuilder
 {
     private static readonly string[] s_names = { "Kelan", "Maro", "Tessa" };
 
-    /// <summary>
-    /// Nothing carries over from one construction to the next.
-    /// </summary>
     public void PrepareForNewConstruct()
     {
     }

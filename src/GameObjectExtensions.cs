@@ -3,8 +3,7 @@ using UnityEngine;
 public static class GameObjectExtensions
 {
     /// <summary>
-    /// The first live component of the object that implements T, or null (also for a missing or
-    /// destroyed object), so callers never hold Unity's fake null through an interface.
+    /// Null also for a destroyed object, so callers never hold Unity's fake null.
     /// </summary>
     public static T GetSafeInterface<T>(this GameObject go) where T : class
     {

@@ -16,10 +16,6 @@ public class GoldReward : BaseReward
 	#region implemented abstract members of BaseReward
 
 
-	/// <summary>
-	/// Grants gold the way MoneyReward grants money: only when ValidToClaim, doubled when both
-	/// CanDouble and isDouble.
-	/// </summary>
 	public override bool Claim (bool isDouble)
 	{
 		if (Validity == RewardValidity.ValidToClaim) {

@@ -1,10 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>
-/// The player when not signed in: stands on SaveGame.latestStage, and the photo is the bundled
-/// guest picture named by PhotoURL.
-/// </summary>
 public class GuestPlayerProfile : IPlayerProfile
 {
     public string ID { get { return "guest"; } }

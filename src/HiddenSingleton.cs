@@ -1,7 +1,6 @@
 using UnityEngine;
 
 /// <summary>
-/// Instance is the first T found, or else a new T on a new GameObject hidden from the hierarchy.
 /// Subclasses that must outlive a scene load call DontDestroyOnLoad themselves.
 /// </summary>
 public class HiddenSingleton<T> : MonoBehaviour where T : Component

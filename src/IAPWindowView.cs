@@ -3,10 +3,6 @@ using Mercury.Event;
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>
-/// The shop dialog: UIEvent.OpenIAPDialog opens it on the list of gold or money products, and
-/// UIEvent.OpenIAPDetailDialog on one product. onIAPWindowClosed is raised each time it closes.
-/// </summary>
 public class IAPWindowView : UIDialogWindow
 {
     public static event Action onIAPWindowClosed;
@@ -59,9 +55,6 @@ public class IAPWindowView : UIDialogWindow
     }
 }
 
-/// <summary>
-/// A product button of the shop: buying it asks IAPHandler to purchase ItemID.
-/// </summary>
 public class IAPItem : MonoBehaviour
 {
     public string ItemID;

@@ -4,9 +4,7 @@ using Fentaza.IAP;
 using Mercury.Util;
 
 /// <summary>
-/// A product of the "iap_item" data file, looked up by its product id. Each successful purchase is
-/// counted in ES2 under "&lt;pid&gt;_purchase_count", the way IAPHandler counts repeat purchases,
-/// and HighestSpending is the highest price among the products bought so far.
+/// Purchases are counted in ES2 under "&lt;pid&gt;_purchase_count", as IAPHandler counts them.
 /// </summary>
 public class IapItem
 {
@@ -40,9 +38,6 @@ public class IapItem
         return item;
     }
 
-    /// <summary>
-    /// Reloads the catalogue and (once) starts recording purchases.
-    /// </summary>
     public static void Init()
     {
         var data = ResourceManager.Load<TextAsset>("iap_item");
@@ -60,9 +55,6 @@ public class IapItem
         s_isInitialized = true;
     }
 
-    /// <summary>
-    /// 0 when nothing was bought.
-    /// </summary>
     public static float HighestSpending
     {
         get

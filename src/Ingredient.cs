@@ -3,9 +3,7 @@ using UnityEngine;
 using Mercury.Util;
 
 /// <summary>
-/// One ingredient of the "ingredient" data file: the serving-table slot it sits in, its sprites
-/// ("atlas.image"), the sound of putting it on the plate, and an upgrade of the money it earns
-/// that is priced and saved like a world upgrade. Its level is read from the save at Init.
+/// Its upgrade is priced and saved like a world upgrade.
 /// </summary>
 public class Ingredient : IIngredient, IUpgradable
 {
@@ -193,8 +191,7 @@ public class Ingredient : IIngredient, IUpgradable
     }
 
     /// <summary>
-    /// As WorldUpgrade.Upgrade: false at max level, or when money or gold is short, which asks for
-    /// the offer of the currency that is short (gold first).
+    /// False at max level or when money or gold is short, which asks for its offer (gold first).
     /// </summary>
     public bool Upgrade()
     {

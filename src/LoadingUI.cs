@@ -3,10 +3,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// The loading screen. UIEvent.StartLoading shows it and fades it in, then raises
-/// StartLoadingAnimationFinished; UIEvent.FinishLoading fades it out, hides it, then raises
-/// ExitLoadingAnimationFinished. The fades take animationDuration seconds of unscaled time, so
-/// they run while the game's time is stopped.
+/// The fades run on unscaled time, so they also run while the game's time is stopped.
 /// </summary>
 public class LoadingUI : MonoBehaviour
 {

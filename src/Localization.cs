@@ -4,14 +4,10 @@ using Mercury.Util;
 using UnityEngine;
 
 /// <summary>
-/// The game's texts in one language. The "localization" data file maps each key to its text per
-/// language id ({"key": {"id": "...", "en": "...", "ja": "..."}}); Get answers in the language set
-/// last, and a key without a text in that language comes back as the key itself.
+/// A key without a text in the language comes back as the key itself.
 /// </summary>
 public class Localization
 {
-    private const string DATA_NAME = "localization";
-
     private static JSONObject s_table;
     private static Localization s_current;
 
@@ -45,7 +41,7 @@ public class Localization
     }
 
     /// <summary>
-    /// Reads the data file again (a downloaded bundle may have replaced it) and sets the language.
+    /// Reads the data file again (a downloaded bundle may have replaced it).
     /// </summary>
     public static void Init(string language)
     {
@@ -57,7 +53,7 @@ public class Localization
     {
         if (s_table == null)
         {
-            s_table = new JSONObject(ResourceManager.Load<TextAsset>(DATA_NAME).text);
+            s_table = new JSONObject(ResourceManager.Load<TextAsset>("localization").text);
         }
 
         s_current = new Localization(language, s_table);

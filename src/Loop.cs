@@ -1,7 +1,5 @@
 /// <summary>
-/// Runs its steps again and again while its looper's condition holds. The looper is set up as the
-/// loop starts, sets its parameter before each pass, moves on after each and is taken down as the
-/// loop ends.
+/// Runs its steps again while its looper's condition holds.
 /// </summary>
 public class Loop : TutorialGroup
 {

@@ -2,8 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Lets code find a scene object by its name (e.g. the "blocker" over the game while it loads),
-/// also after the object has been hidden: it counts from its Awake until it is destroyed.
+/// Found by name also while hidden, from its Awake until it is destroyed.
 /// </summary>
 public class NamedGameObject : MonoBehaviour
 {

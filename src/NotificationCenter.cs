@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 /// <summary>
-/// Counts what waits per NotificationType and tells each listener, as it registers and on each
-/// update, the total of its types. A reward type counts the vault's rewards valid now, typed by id
-/// as RewardItem types them (VIP rewards fall to KadoSakuReward); help gifts and requests count
-/// what the gift server holds for the worlds; PhotoBook counts unlocked photos not yet viewed.
+/// A reward type counts the vault's valid rewards, typed by id as RewardItem types them.
 /// </summary>
 public static class NotificationCenter
 {
@@ -27,9 +24,6 @@ public static class NotificationCenter
     private static readonly Dictionary<NotificationListener, NotificationType> s_listeners = new Dictionary<NotificationListener, NotificationType>();
     private static readonly Dictionary<NotificationType, int> s_counts = new Dictionary<NotificationType, int>();
 
-    /// <summary>
-    /// How many rewards of the vault (lucky draw, daily login, VIP, more games) are valid now.
-    /// </summary>
     public static int IsRewardAvailable()
     {
         return VaultRewards().Count(reward => reward.Validity == RewardValidity.ValidToClaim);

@@ -1,8 +1,7 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
-/// A reward that can be claimed once only, ever. Subclasses add the condition that makes it
-/// claimable; the claimed flag is kept in ObscuredPrefs under "&lt;reward id&gt;_claimed".
+/// Claimable once only, ever; subclasses add the condition.
 /// </summary>
 public class OnceValidator : IValidator
 {

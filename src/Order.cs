@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// A burger being made on the plate or wanted by a customer: per slot of its template, the
-/// ingredients put in it. Two orders match when, after Sort, every slot holds the same ingredients.
+/// Two orders match when, after Sort, every slot holds the same ingredients.
 /// </summary>
 public class Order : IOrder
 {
@@ -24,7 +23,7 @@ public class Order : IOrder
     }
 
     /// <summary>
-    /// Goes into the first slot that takes the ingredient and is not yet full; false when none.
+    /// Goes into the first slot that takes it and is not full; false when none.
     /// </summary>
     public bool AddIngredient(Ingredient ingredient)
     {
@@ -49,8 +48,7 @@ public class Order : IOrder
     }
 
     /// <summary>
-    /// Orders each slot's content as its template lists the ingredients, so the order in which they
-    /// were put does not matter.
+    /// Orders each slot as its template lists the ingredients, so the putting order does not matter.
     /// </summary>
     public void Sort()
     {
@@ -62,8 +60,7 @@ public class Order : IOrder
     }
 
     /// <summary>
-    /// Fills each slot with a random number (from its MinCount to its MaxCount) of its ingredients
-    /// whose recipe is unlocked, as a customer orders, then sorts.
+    /// Fills each slot with MinCount to MaxCount of its ingredients whose recipe is unlocked.
     /// </summary>
     public void Randomize()
     {

@@ -2,11 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Mercury.Util;
 
-/// <summary>
-/// What a stage's orders are made of ("order_template" data file, keyed by the stages' food_id):
-/// the plate prefab and the ingredient slots of an order, each with the ingredients it takes and
-/// how many of them an order holds.
-/// </summary>
 public class OrderTemplate
 {
     private static Dictionary<string, OrderTemplate> s_templates;
@@ -43,9 +38,6 @@ public class OrderTemplate
         return template;
     }
 
-    /// <summary>
-    /// Needs the ingredients, which it looks up by id.
-    /// </summary>
     public static void Init()
     {
         var data = ResourceManager.Load<TextAsset>("order_template");
@@ -79,8 +71,7 @@ public class OrderTemplate
     }
 
     /// <summary>
-    /// A slot of the template: its content is always empty; an order holds from MinCount to
-    /// MaxCount of its valid ingredients.
+    /// Its content is always empty.
     /// </summary>
     public class IngredientSlot : IIngredientSlot
     {

@@ -1,6 +1,3 @@
-/// <summary>
-/// Single shared instance; asks the running game mode to pause.
-/// </summary>
 public class PauseGameMessage : Mercury.Event.BaseMessage
 {
     private static PauseGameMessage s_instance = new PauseGameMessage();

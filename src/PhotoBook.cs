@@ -2,8 +2,7 @@ using UnityEngine;
 using Mercury.Util;
 
 /// <summary>
-/// The photo book ("photo_book" data file), in file order. A photo is unlocked through the
-/// DummyCollectionBook entry of the same id that a stage names.
+/// A photo is unlocked through the DummyCollectionBook entry of the same id.
 /// </summary>
 public class PhotoBook : BaseCollectionBook
 {

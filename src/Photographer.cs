@@ -2,8 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Takes the session's one screenshot: a width x height picture of the screen around the target's
-/// position moved by offset. Later captures keep the first picture.
+/// Later captures keep the first picture.
 /// </summary>
 public class Photographer
 {

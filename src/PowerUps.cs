@@ -1,13 +1,9 @@
-/// <summary>
-/// Power-ups bought with gold before a stage; the counts live in SaveGame.
-/// </summary>
 public static class PowerUps
 {
     public const int GOLD_PRICE = 9;
 
     /// <summary>
-    /// Buys one for GOLD_PRICE gold. Short of gold it spends nothing and returns false; the caller
-    /// (StartGameConfirmationDialog) then asks for the gold offer.
+    /// Short of gold it spends nothing and returns false.
     /// </summary>
     public static bool Buy(PowerUps.PowerUpType type)
     {

@@ -3,8 +3,7 @@ using UnityEngine;
 using Mercury.Util;
 
 /// <summary>
-/// The recipe of an ingredient ("recipe_book" data file). The serving table offers an ingredient
-/// only once its recipe is unlocked.
+/// The serving table offers an ingredient only once its recipe is unlocked.
 /// </summary>
 public class RecipeBook : BaseCollectionBook
 {
@@ -40,9 +39,6 @@ public class RecipeBook : BaseCollectionBook
         return s_bookList;
     }
 
-    /// <summary>
-    /// Null when no recipe is of that ingredient.
-    /// </summary>
     public static RecipeBook GetByIngredientId(string ingredientId)
     {
         var books = GetAll();

@@ -5,12 +5,8 @@ using UnityEngine;
 using Mercury.Util;
 
 /// <summary>
-/// Every reward of the game, built from the "rewards" data file: an object whose fields are the
-/// groups below. An entry names its reward class ("type") and validator class ("validator") with
-/// their extra constructor arguments ("add_param", "validator_param"), as challenge results do. A
-/// BaseReward kind gets (id, name, desc, icon, amount, add_param..., validator); a RandomReward or
-/// GroupedReward gets its validator, the group mode as its add_param, and its "rewards" entries,
-/// which carry no validator of their own.
+/// An entry names its reward and validator classes and their extra constructor arguments;
+/// RandomReward and GroupedReward entries hold "rewards" with no validator.
 /// </summary>
 public static class Rewards
 {
@@ -95,7 +91,7 @@ public static class Rewards
     }
 
     /// <summary>
-    /// Strings, bools and numbers (as double) of a JSON array; a missing array gives none.
+    /// Numbers come as double; a missing array gives none.
     /// </summary>
     private static object[] GetValues(JSONObject list)
     {
@@ -120,8 +116,7 @@ public static class Rewards
     }
 
     /// <summary>
-    /// Calls the constructor that takes as many arguments, converting an enum name to the enum and
-    /// a number to the parameter's number type.
+    /// Converts an enum name to the enum and a number to the parameter's number type.
     /// </summary>
     private static object Construct(Type type, object[] args)
     {

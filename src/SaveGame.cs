@@ -4,8 +4,7 @@ using Mercury.Util;
 using Mercury.Util.Storage;
 
 /// <summary>
-/// The player's progress, kept through Storage under "savegame". While autoSave is on, every change
-/// is written at once; callers that make several changes turn it off, change, turn it on and Save.
+/// While autoSave is on, every change is written at once.
 /// </summary>
 public static class SaveGame
 {
@@ -93,9 +92,7 @@ public static class SaveGame
     }
 
     /// <summary>
-    /// Below maxStamina, one point comes back every STAMINA_REGEN_DURATION seconds of real time,
-    /// counted from the saved timestamp, so it also comes back while the game is closed. Gifts and
-    /// wins may raise it above the maximum; then nothing regenerates.
+    /// Below the maximum a point comes back every STAMINA_REGEN_DURATION seconds of real time.
     /// </summary>
     public static int stamina
     {
@@ -106,9 +103,6 @@ public static class SaveGame
         }
     }
 
-    /// <summary>
-    /// Seconds left until the next point comes back; 0 while stamina is full.
-    /// </summary>
     public static float staminaRegenTime
     {
         get
@@ -130,7 +124,7 @@ public static class SaveGame
     }
 
     /// <summary>
-    /// Never goes below 0. Leaving a full stamina starts the countdown to the next point.
+    /// Never below 0. Leaving a full stamina starts the countdown to the next point.
     /// </summary>
     public static void UseStamina(int amount)
     {
@@ -169,7 +163,7 @@ public static class SaveGame
     }
 
     /// <summary>
-    /// Keeps the best score: a lower score leaves the saved one as it is.
+    /// Keeps the best score.
     /// </summary>
     public static void SetStageScore(string stageId, int score)
     {
@@ -207,7 +201,7 @@ public static class SaveGame
     }
 
     /// <summary>
-    /// The Unix time at which the world's unlock timer started; 0 when it never started.
+    /// 0 when the world's unlock timer never started.
     /// </summary>
     public static double GetWorldTimestamp(string worldId)
     {
@@ -263,18 +257,11 @@ public static class SaveGame
         Storage.Serialize(SAVE_KEY, s_data);
     }
 
-    /// <summary>
-    /// Reads the stored save, or starts a new one (full stamina, nothing else) when there is none.
-    /// </summary>
     public static void Load()
     {
         s_data = Storage.Deserialize<SaveData>(SAVE_KEY, null) ?? new SaveData();
     }
 
-    /// <summary>
-    /// Brings a stored save of an older version up to the current one and writes it back; what the
-    /// older version did not store reads as its starting value (see SaveData).
-    /// </summary>
     public static void Convert()
     {
         var data = Storage.Deserialize<SaveData>(SAVE_KEY, null);
@@ -285,9 +272,6 @@ public static class SaveGame
         }
     }
 
-    /// <summary>
-    /// Starts over: a new save replaces the stored one.
-    /// </summary>
     public static void Reset()
     {
         s_data = new SaveData();
@@ -312,7 +296,7 @@ public static class SaveGame
     #endregion
 
     /// <summary>
-    /// What is stored. A field missing from an older save keeps the starting value set here.
+    /// A field missing from an older save keeps the starting value set here.
     /// </summary>
     private class SaveData
     {

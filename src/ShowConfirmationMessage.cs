@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Asks the player a yes/no question (ConfirmationDialogUI); a missing callback only closes.
+/// A missing callback only closes.
 /// </summary>
 public class ShowConfirmationMessage : Mercury.Event.BaseMessage
 {

@@ -1,6 +1,3 @@
-/// <summary>
-/// Asks the in-game UI for the play or the upgrade layout of a stage.
-/// </summary>
 public class ShowInGameUIMessage : Mercury.Event.BaseMessage
 {
     public string stageId;

@@ -1,8 +1,7 @@
 using System;
 
 /// <summary>
-/// Asks the player to review the game in the store; yesCB opens the store, and either answer
-/// marks the game reviewed.
+/// Either answer marks the game reviewed.
 /// </summary>
 public class ShowReviewUsMessage : Mercury.Event.BaseMessage
 {

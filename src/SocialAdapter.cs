@@ -2,8 +2,7 @@ using System;
 using Mercury.Social;
 
 /// <summary>
-/// The game's door to the social service: scores go to the stage's leaderboard and the player's
-/// world to the map position, only while logged in; logged out, a score's callback answers false.
+/// Only while logged in; logged out, a score's callback answers false.
 /// </summary>
 public static class SocialAdapter
 {
@@ -37,9 +36,6 @@ public static class SocialAdapter
         SubmitScore(SpecialStage.Get(stageId).LeaderboardId, score, callback);
     }
 
-    /// <summary>
-    /// The player's position on the map is the world reached.
-    /// </summary>
     public static void SumbitWorldScore(int worldMapId)
     {
         if (IsLogin)

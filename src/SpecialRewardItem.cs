@@ -3,9 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// One special stage reward of SpecialStageUI with its claim button. onStatusChange tells each
-/// change of whether the reward can be claimed, checked while the item shows: true when it becomes
-/// claimable, false when it stops being so (claimed).
+/// onStatusChange tells each change of whether the reward can be claimed.
 /// </summary>
 public class SpecialRewardItem : MonoBehaviour
 {

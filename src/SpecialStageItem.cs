@@ -4,10 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// One special stage of SpecialStageUI: its name, the cooldown left while it cools down (else the
-/// time left in its validity window), and a play button. While the stage's additional validator
-/// fails, the action button with the validator's label shows instead of the play button. A stage
-/// outside its validity window hides its item.
+/// While the stage's additional validator fails, its action button replaces the play button.
 /// </summary>
 public class SpecialStageItem : MonoBehaviour
 {

@@ -5,15 +5,8 @@ using UnityEngine;
 using Utilities;
 using CustomScoreBoard;
 
-/// <summary>
-/// The signed-in player's friends as travelers (GameFriend), built once the friends are loaded;
-/// each photo is downloaded into its traveler.
-/// </summary>
 public class StageTravelerBuilder : IScoreBoardBuilder
 {
-    /// <summary>
-    /// Nothing carries over from one construction to the next.
-    /// </summary>
     public void PrepareForNewConstruct()
     {
     }

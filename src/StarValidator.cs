@@ -1,6 +1,5 @@
 /// <summary>
-/// Claimable once the stage (a normal stage, else a special stage) has earned at least the given
-/// number of stars. Numbers come from the data file as double.
+/// Looks the stage up among normal, then special stages.
 /// </summary>
 public class StarValidator : OnceValidator
 {

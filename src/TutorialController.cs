@@ -2,9 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Runs the game's tutorials, its modules, found by their save keys. As it starts, the modules
-/// that start by themselves and are not done start; a module that ends is closed. Param passes a
-/// value from one step to the next (a Loop's looper sets it).
+/// Modules that start by themselves and are not done start with it; a module that ends is closed.
 /// </summary>
 public class TutorialController : MonoBehaviour, ITutorialController
 {

@@ -1,9 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A tutorial of steps run one after another; it ends as its last step ends, and ending it ends
-/// the step that runs. A group with a save key is a module of the TutorialController: once closed
-/// it is saved as done under that key and is not started by itself again.
+/// A group with a save key, once closed, is saved as done and does not start by itself again.
 /// </summary>
 public class TutorialGroup : AbstractTutorial
 {
@@ -58,9 +56,6 @@ public class TutorialGroup : AbstractTutorial
         }
     }
 
-    /// <summary>
-    /// Runs when every step has ended; a Loop runs them again.
-    /// </summary>
     protected virtual void OnStepsEnded()
     {
         EndTutorial();

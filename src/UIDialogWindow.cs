@@ -2,10 +2,7 @@ using UnityEngine;
 using Mercury.Event;
 
 /// <summary>
-/// A dialog: its Dialog object (else its child objects) shows while it is open, and while open it
-/// holds the back key, which closes it unless HandleBackButton says otherwise. A dialog whose
-/// Dialog is active in the scene counts as open from its start. Closing goes through
-/// DisappearAnimation, which hides the Dialog once windowAnimation has played.
+/// While open it holds the back key. A dialog whose Dialog is active counts as open from its start.
 /// </summary>
 public class UIDialogWindow : UIWindow, IBackButtonResponder
 {
@@ -29,8 +26,7 @@ public class UIDialogWindow : UIWindow, IBackButtonResponder
     }
 
     /// <summary>
-    /// The back key is given up before the content hides, so a dialog that opens again while it
-    /// hides (the next entry of a queue) holds it again.
+    /// The back key is given up first, so a dialog reopened while it hides holds it again.
     /// </summary>
     public override void Deactivate()
     {
@@ -80,9 +76,6 @@ public class UIDialogWindow : UIWindow, IBackButtonResponder
         Deactivate();
     }
 
-    /// <summary>
-    /// A message that opens the dialog; it does not consume the message.
-    /// </summary>
     protected virtual bool OnMessageReceived(BaseMessage message)
     {
         Activate();

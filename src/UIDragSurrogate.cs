@@ -2,8 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// Lies over a tutorial's blocker where the object to drag is: a drag made on it goes to that
-/// object's drag handlers. Without a target it goes nowhere.
+/// Passes a drag made on it (over a tutorial's blocker) to the target's handlers.
 /// </summary>
 public class UIDragSurrogate : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
 {

@@ -2,8 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// Lies over a tutorial's blocker where the drop target is: a drop on it goes to that target's
-/// drop handlers. Without a target it goes nowhere.
+/// Passes a drop on it (over a tutorial's blocker) to the target's handlers.
 /// </summary>
 public class UIDropSurrogate : MonoBehaviour, IDropHandler
 {

@@ -1,10 +1,8 @@
 using System;
 
 /// <summary>
-/// The UI's event hub: each public static method raises its event for the windows that listen.
-/// The parameterless ones may be called by name (AnnouncementItem opens the menu its data names).
-/// Opening the main menu or the world map is followed by entering it, which the parts of the
-/// screen that belong to that view (top bar, bottom bar, stage markers) follow.
+/// The parameterless methods may be called by name (AnnouncementItem). Opening a view is
+/// followed by entering it.
 /// </summary>
 public static class UIEvent
 {
@@ -130,9 +128,6 @@ public static class UIEvent
         }
     }
 
-    /// <summary>
-    /// showButton false shows the popup without its close button (e.g. while something is sent).
-    /// </summary>
     public static void OpenPopUp(string title, string message, bool showButton = true)
     {
         if (OpenPopUpE != null)

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The update manifest that FileUpdater fetches from its fileListUrl:
-/// {"android_version_code": 2, "files": [{"url": "http://host/core_data", "version": 3}]}.
-/// android_version_code is the app build that the listed files are made for; an older build is
-/// asked to update. Malformed text throws FormatException, a missing field NullReferenceException.
+/// Malformed text throws FormatException, a missing field NullReferenceException.
 /// </summary>
 public class UpdateMetadata
 {

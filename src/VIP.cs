@@ -2,10 +2,6 @@ using UnityEngine;
 using Mercury.Util;
 using CodeStage.AntiCheat.ObscuredTypes;
 
-/// <summary>
-/// A VIP subscription, one per product id in the "vip" data file. The subscribed status is saved
-/// in ObscuredPrefs under "&lt;pid&gt;_subscribed" and read by the VIP rewards' validators.
-/// </summary>
 public class VIP
 {
     private static VIP[] s_vipList;

@@ -1,6 +1,5 @@
 /// <summary>
-/// An item of the VIP list. A VIP reward shows its own icon (the VIP badge for a group of
-/// rewards) where it has one; RewardItem knows only the gold and money sprites.
+/// A VIP reward shows its own icon where it has one.
 /// </summary>
 public class VIPRewardItem : RewardItem
 {

@@ -2,8 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The device back key goes to the responder that asked for it last and has not given it back;
-/// a responder that asks again moves to the top, and destroyed ones are passed over.
+/// The back key goes to the responder that asked for it last; destroyed ones are passed over.
 /// </summary>
 public static class WCUIManager
 {
@@ -30,9 +29,6 @@ public static class WCUIManager
         }
     }
 
-    /// <summary>
-    /// Reads the back key each frame; the responders go with it when the player shuts down.
-    /// </summary>
     private class BackKeyListener : HiddenSingleton<BackKeyListener>
     {
         private void Awake()

@@ -4,9 +4,7 @@ using UnityEngine;
 namespace Mercury
 {
     /// <summary>
-    /// A way to play, loaded as a prefab and started by MercuryGame.StartGame. A mode not started
-    /// yet counts as over, with no winner; its start goes out as MercuryGame's onStartGame and its
-    /// end through onEnd with the WinState.
+    /// A mode not started yet counts as over, with no winner.
     /// </summary>
     public abstract class BaseGameMode : MonoBehaviour, IGameMode
     {

@@ -6,10 +6,7 @@ using UnityEngine.SceneManagement;
 namespace Mercury
 {
     /// <summary>
-    /// The game's root object: the first one woken becomes Instance, survives scene loads and runs
-    /// Init once; a copy that a reloaded scene brings along destroys itself. It hands each frame's
-    /// delta time to onGameUpdate, and after every scene load raises onSceneChanged with the
-    /// scene's build index before it runs the callback that ChangeScene was given.
+    /// The first one woken is Instance and survives scene loads; a later copy destroys itself.
     /// </summary>
     public class MercuryGame : MonoBehaviour
     {
@@ -28,9 +25,6 @@ namespace Mercury
             get { return s_instance; }
         }
 
-        /// <summary>
-        /// The game mode started last, until its object is gone.
-        /// </summary>
         public IGameMode ActiveGameMode
         {
             get { return m_activeGameMode != null ? m_activeGameMode : null; }
@@ -98,8 +92,7 @@ namespace Mercury
         }
 
         /// <summary>
-        /// Loads the scene at the end of the frame; once it is built, onSceneChanged goes out and
-        /// the callback runs as a coroutine with the parameters.
+        /// Once the scene is built, onSceneChanged goes out, then the callback runs as a coroutine.
         /// </summary>
         public void ChangeScene(string sceneName, Func<object[], IEnumerator> callback, params object[] parameter)
         {
@@ -108,10 +101,6 @@ namespace Mercury
             SceneManager.LoadScene(sceneName);
         }
 
-        /// <summary>
-        /// Puts a copy of the game mode prefab in the scene in place of the previous one and starts
-        /// it with the parameters.
-        /// </summary>
         public void StartGame(BaseGameMode gameMode, params object[] parameter)
         {
             if (m_activeGameMode != null)
@@ -123,9 +112,6 @@ namespace Mercury
             m_activeGameMode.StartGame(parameter);
         }
 
-        /// <summary>
-        /// Clears what the game keeps on the device.
-        /// </summary>
         public virtual void ResetData()
         {
             PlayerPrefs.DeleteAll();

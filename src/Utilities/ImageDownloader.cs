@@ -6,8 +6,7 @@ using UnityEngine.UI;
 namespace Utilities
 {
     /// <summary>
-    /// Shows a web image in a UI Image once downloaded; a failed download or data that is no image
-    /// leaves it as it was. With cache, a URL is downloaded once and its sprite reused.
+    /// A failed download leaves the image as it was; with cache, a URL is downloaded once.
     /// </summary>
     public static class ImageDownloader
     {

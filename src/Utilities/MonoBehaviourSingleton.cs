@@ -2,10 +2,6 @@ using UnityEngine;
 
 namespace Utilities
 {
-    /// <summary>
-    /// Instance is the one a subclass registered in _instance, else the first T found, else a new T
-    /// on a new GameObject named after it.
-    /// </summary>
     public class MonoBehaviourSingleton<T> : MonoBehaviour where T : Component
     {
         protected static T _instance;

@@ -1,9 +1,7 @@
 namespace Mercury.Event
 {
     /// <summary>
-    /// Base of every message. With autoRelease on (the default) the Messenger calls Release once the
-    /// message has been dispatched by TriggerMessage or QueueMessage; a pooled message puts itself
-    /// back in its pool there.
+    /// With autoRelease on, the Messenger calls Release once it has dispatched the message.
     /// </summary>
     public class BaseMessage
     {

@@ -5,9 +5,7 @@ using UnityEngine;
 namespace Mercury.Event
 {
     /// <summary>
-    /// Delivers messages to the handlers subscribed to the message's exact type, in the order they
-    /// subscribed. A handler returns true when it consumes the message, which stops the delivery to
-    /// the handlers after it.
+    /// Handlers hear the exact type, in subscription order; one that returns true consumes it.
     /// </summary>
     public class Messenger
     {
@@ -32,8 +30,7 @@ namespace Mercury.Event
         }
 
         /// <summary>
-        /// Counts queued delays down in unscaled time, so that messages still arrive while the game
-        /// holds Time.timeScale at 0 (pause, revive prompt).
+        /// Unscaled time, so messages still arrive while Time.timeScale is 0.
         /// </summary>
         private class Pump : HiddenSingleton<Pump>
         {
@@ -87,9 +84,6 @@ namespace Mercury.Event
             }
         }
 
-        /// <summary>
-        /// Dispatches now, then releases the message when its autoRelease is on.
-        /// </summary>
         public void TriggerMessage(BaseMessage message)
         {
             Dispatch(message);
@@ -101,8 +95,7 @@ namespace Mercury.Event
         }
 
         /// <summary>
-        /// Dispatches on the player loop once `delay` seconds of unscaled time have passed (a delay
-        /// of 0 on the next update), then releases as TriggerMessage does.
+        /// A delay of 0 dispatches on the next update.
         /// </summary>
         public void QueueMessage(BaseMessage message, float delay = 0)
         {
@@ -110,9 +103,7 @@ namespace Mercury.Event
         }
 
         /// <summary>
-        /// Dispatches without releasing, for a sender that keeps its message to send again.
-        /// Handlers that unsubscribe during the dispatch are skipped, and handlers that subscribe
-        /// during it first hear the next message.
+        /// Does not release. Handlers unsubscribed meanwhile are skipped; new ones hear the next.
         /// </summary>
         internal void Dispatch(BaseMessage message)
         {

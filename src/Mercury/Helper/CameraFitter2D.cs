@@ -2,10 +2,6 @@ using UnityEngine;
 
 namespace Mercury.Helper
 {
-    /// <summary>
-    /// Sizes the orthographic camera on this object so that the area (in world units) fills the
-    /// screen's width or its height.
-    /// </summary>
     public class CameraFitter2D : MonoBehaviour
     {
         public Vector2 area;

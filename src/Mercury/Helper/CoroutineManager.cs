@@ -4,10 +4,6 @@ using UnityEngine;
 
 namespace Mercury.Helper
 {
-    /// <summary>
-    /// Runs coroutines for code that has no MonoBehaviour of its own, on a hidden object that
-    /// survives scene loads.
-    /// </summary>
     public class CoroutineManager : HiddenSingleton<CoroutineManager>
     {
         private void Awake()
@@ -16,8 +12,7 @@ namespace Mercury.Helper
         }
 
         /// <summary>
-        /// Runs action once `delay` seconds of scaled (game) time have passed, as WaitForSeconds
-        /// counts them.
+        /// Waits in scaled (game) time.
         /// </summary>
         public static void WaitAndDo(float delay, Action action)
         {

@@ -2,9 +2,6 @@ using UnityEngine;
 
 namespace Mercury.Helper
 {
-    /// <summary>
-    /// _Instance is the first T found, or else a new T on a new GameObject that survives scene loads.
-    /// </summary>
     public class SingletonComponent<T> : MonoBehaviour where T : SingletonComponent<T>
     {
         private static T s_instance;

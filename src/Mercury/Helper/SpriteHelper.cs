@@ -5,8 +5,7 @@ namespace Mercury.Helper
     public static class SpriteHelper
     {
         /// <summary>
-        /// The sprite's pivot as a fraction of its rect (0,0 bottom left, 1,1 top right), the form a
-        /// RectTransform pivot takes.
+        /// As a fraction of the rect, the form a RectTransform pivot takes.
         /// </summary>
         public static Vector2 GetNormalizedPivot(Sprite sprite)
         {

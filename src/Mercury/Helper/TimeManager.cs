@@ -5,15 +5,12 @@ using UnityEngine;
 namespace Mercury.Helper
 {
     /// <summary>
-    /// Time.timeScale is the product of the standing modifiers (1 with none).
+    /// Time.timeScale is the product of the standing modifiers.
     /// </summary>
     public static class TimeManager
     {
         private static List<BaseModifier> s_modifiers = new List<BaseModifier>();
 
-        /// <summary>
-        /// With stop true the returned modifier holds time at 0 until it is removed.
-        /// </summary>
         public static BaseModifier ForceStop(bool stop)
         {
             BaseModifier modifier = new BaseModifier(stop ? 0f : 1f);

@@ -5,9 +5,7 @@ using UnityEngine;
 namespace Mercury.Helper
 {
     /// <summary>
-    /// Counts up to duration on the player loop while started; Stop pauses it and Start goes on from
-    /// where it stopped. On reaching duration it stops and raises onComplete once; Reset starts the
-    /// count again from 0.
+    /// Stop pauses, Start goes on; on reaching duration it stops and raises onComplete once.
     /// </summary>
     public class Timer
     {

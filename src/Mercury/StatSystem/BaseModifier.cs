@@ -1,8 +1,5 @@
 namespace Mercury.StatSystem
 {
-    /// <summary>
-    /// A factor applied to a stat while the modifier stands.
-    /// </summary>
     public class BaseModifier
     {
         private float m_value;

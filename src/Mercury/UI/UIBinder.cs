@@ -3,8 +3,7 @@ using UnityEngine;
 namespace Mercury.UI
 {
     /// <summary>
-    /// Shows the UIContext value under key: while enabled it is bound when its key is stored (see
-    /// UIContext.Store).
+    /// While enabled, it is bound each time its key is stored (see UIContext.Store).
     /// </summary>
     public abstract class UIBinder : MonoBehaviour
     {

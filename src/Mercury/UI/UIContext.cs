@@ -3,9 +3,7 @@ using System.Collections.Generic;
 namespace Mercury.UI
 {
     /// <summary>
-    /// Values shown by the UI, by key. Storing a value binds the enabled binders of its key when the
-    /// value changed, or always when notify is true (for an object changed in place, such as the
-    /// displayed order). A missing key reads as default(T).
+    /// Storing binds the key's binders when the value changed, or always with notify.
     /// </summary>
     public static class UIContext
     {

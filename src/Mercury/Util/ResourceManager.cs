@@ -6,13 +6,10 @@ using UnityEngine;
 namespace Mercury.Util
 {
     /// <summary>
-    /// Loads assets by name: assets of the loaded bundles first, then UnityEngine.Resources.
+    /// Assets of the loaded bundles come before those of Resources.
     /// </summary>
     public static class ResourceManager
     {
-        /// <summary>
-        /// Holds the bundle assets for the life of the player (it survives scene loads).
-        /// </summary>
         private class BundleAssets : HiddenSingleton<BundleAssets>
         {
             public Dictionary<string, List<UnityEngine.Object>> byName = new Dictionary<string, List<UnityEngine.Object>>();
@@ -53,9 +50,7 @@ namespace Mercury.Util
         }
 
         /// <summary>
-        /// Takes the assets of the given types from the bundle file at path, which later loads find
-        /// before those of Resources; an asset of the same name and type loaded earlier is replaced.
-        /// A missing file loads nothing.
+        /// Replaces an earlier asset of the same name and type; a missing file loads nothing.
         /// </summary>
         public static void LoadAssetsFromBundle(string path, params Type[] types)
         {

@@ -7,17 +7,13 @@ namespace Mercury.Util
     {
         private static readonly DateTime s_epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
-        /// <summary>
-        /// Seconds since 1970-01-01 UTC.
-        /// </summary>
         public static double CurrentUnix
         {
             get { return (DateTime.UtcNow - s_epoch).TotalSeconds; }
         }
 
         /// <summary>
-        /// True when key has not been marked on today's local date. With save, a true answer also
-        /// marks it, so the next call today answers false. Marks are kept in PlayerPrefs.
+        /// True when key has not been marked today (local date); with save, that marks it.
         /// </summary>
         public static bool IsUniqueToday(string key, bool save = true)
         {
@@ -35,9 +31,6 @@ namespace Mercury.Util
             return true;
         }
 
-        /// <summary>
-        /// Whole minutes and seconds, e.g. 125.7 gives "02:05"; negative times show "00:00".
-        /// </summary>
         public static string ToMMSS(this float seconds)
         {
             int total = Math.Max(0, (int)seconds);

@@ -4,10 +4,6 @@ using UnityEngine;
 
 namespace Mercury.Util.Storage
 {
-    /// <summary>
-    /// Files in Application.persistentDataPath. Serialize keeps a value as JSON (public fields and
-    /// properties) in the file named key + ".json".
-    /// </summary>
     public static class Storage
     {
         private class FileStorageService : IStorageService
@@ -39,9 +35,6 @@ namespace Mercury.Util.Storage
             Write(JsonSerializer.SerializeToUtf8Bytes(value, s_jsonOptions), key + ".json");
         }
 
-        /// <summary>
-        /// The stored value, or defaultValue when nothing is stored under key.
-        /// </summary>
         public static T Deserialize<T>(string key, T defaultValue)
         {
             string path = BuildPath(Application.persistentDataPath, key + ".json");
