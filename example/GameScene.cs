@@ -45,8 +45,7 @@ public static class GameScene
 
         for (int i = 0; i < 4; i++)
         {
-            GameObject customer = new GameObject("Customer" + i, typeof(RectTransform));
-            Resources.Register(customer.name, customer);
+            GameObject customer = UIBuilder.Prefab("Customer" + i);
             customer.AddComponent<Image>();
             SendMessageOnDrop drop = customer.AddComponent<SendMessageOnDrop>();
             drop.messageSender = customer.GetComponent<MessageSender>();
@@ -59,8 +58,7 @@ public static class GameScene
             behavior.wrongSignDuration = 1f;
         }
 
-        GameObject plate = new GameObject("BurgerPlate", typeof(RectTransform));
-        Resources.Register(plate.name, plate);
+        GameObject plate = UIBuilder.Prefab("BurgerPlate");
         plate.AddComponent<Image>();
         ServingPlate servingPlate = plate.AddComponent<ServingPlate>();
         servingPlate.scaleOnDrag = new Vector3(1.2f, 1.2f, 1f);

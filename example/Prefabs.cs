@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// The prefabs under Resources that the game loads by the names its data files give.
 /// </summary>
@@ -16,12 +14,7 @@ public static class Prefabs
     /// </summary>
     private static void RegisterGameModes()
     {
-        GameObject normal = new GameObject("NormalGameMode");
-        Resources.Register("NormalGameMode", normal);
-        normal.AddComponent<NormalGameMode>();
-
-        GameObject perfect = new GameObject("PerfectGameMode");
-        Resources.Register("PerfectGameMode", perfect);
-        perfect.AddComponent<PerfectGameMode>();
+        UIBuilder.Prefab("NormalGameMode").AddComponent<NormalGameMode>();
+        UIBuilder.Prefab("PerfectGameMode").AddComponent<PerfectGameMode>();
     }
 }
