@@ -172,7 +172,7 @@ public class JFCGame : MercuryGame
         StartGame(gameMode, iStage);
 
         if (iStage.World != null)
-        AudioController.PlayMusic(iStage.World.BGM);
+            AudioController.PlayMusic(iStage.World.BGM);
     }
 
     private void LoadStageToUpgrade(string stageId)

@@ -461,7 +461,7 @@ public abstract class JFCGameMode : BaseGameMode
         SetBackgroundMessage bgm = SetBackgroundMessage.Obtain();
         bgm.world = m_currentStage.World;
         if (bgm.world != null)
-        Messenger.Instance.TriggerMessage(bgm);
+            Messenger.Instance.TriggerMessage(bgm);
         
         // Wall menu
         SetTVContentMessage cnt = SetTVContentMessage.Obtain();
