@@ -31,9 +31,9 @@ public class BootTests
     [Fact]
     public void BootRunsInitInFullThenEachFrameStoresStaminaAndASceneChangeRefreshes()
     {
-        string log = GameScene.Log(delegate
+        string log = TestScene.Log(delegate
         {
-            GameScene.Boot(false, delegate
+            TestScene.Boot(false, delegate
             {
                 using (ZipArchive bundle = ZipFile.Open(Path.Combine(Application.persistentDataPath, "core_data"), ZipArchiveMode.Create))
                 using (StreamWriter writer = new StreamWriter(bundle.CreateEntry("localization.json").Open()))
@@ -52,7 +52,7 @@ public class BootTests
         Assert.Equal("Manten", UIContext.Get<string>("stamina_time_global"));
 
         SaveGame.UseStamina(1);
-        GameScene.Play("wait 0.1");
+        TestScene.Play("wait 0.1");
         Assert.Equal(4, UIContext.Get<int>("stamina_global"));
         Assert.Matches("^(09:5\\d|10:00)$", UIContext.Get<string>("stamina_time_global"));
 
@@ -61,7 +61,7 @@ public class BootTests
         game.onSceneChanged += scenes.Add;
         UIContext.Store("stage_name", "stage 1");
         Object.FindObjectOfType<MainMenuManager>().ChangeToWorldMap();
-        log += GameScene.Play("wait 0.1");
+        log += TestScene.Play("wait 0.1");
 
         Assert.Same(game, MercuryGame.Instance);
         Assert.Equal(new[] { 0 }, scenes);
@@ -74,15 +74,15 @@ public class BootTests
     [Fact]
     public void EnterPlaysTheLogoOutThenStartsStage0WithoutAScore()
     {
-        GameScene.Boot();
-        List<PrepareSceneChangeMessage> sceneChanges = GameScene.Listen<PrepareSceneChangeMessage>();
+        TestScene.Boot();
+        List<PrepareSceneChangeMessage> sceneChanges = TestScene.Listen<PrepareSceneChangeMessage>();
         Assert.Equal("idle", LogoAnimation);
 
-        GameScene.Play("tap Enter");
+        TestScene.Play("tap Enter");
         Assert.Equal("exit", LogoAnimation);
         Assert.Empty(sceneChanges);
 
-        GameScene.Play("wait 1");
+        TestScene.Play("wait 1");
         Assert.Equal("stage_0", Assert.Single(sceneChanges).stageID);
         Assert.False(WorldMapShown);
     }
@@ -90,28 +90,28 @@ public class BootTests
     [Fact]
     public void TheBackKeyAsksToQuitOnTheMainMenuAndLeavesTheWorldMapForIt()
     {
-        GameScene.Boot(false, delegate { SaveGame.SetStageScore("stage_0", 100); });
+        TestScene.Boot(false, delegate { SaveGame.SetStageScore("stage_0", 100); });
         ConfirmationDialogUI confirmation = Object.FindObjectOfType<ConfirmationDialogUI>();
 
-        GameScene.Play("back");
+        TestScene.Play("back");
         Assert.True(confirmation.Dialog.activeSelf);
         Assert.Equal("Quit", confirmation.Title.text);
-        GameScene.Play("tap No");
+        TestScene.Play("tap No");
         Assert.False(confirmation.Dialog.activeSelf);
 
-        GameScene.Play("back", "back");
+        TestScene.Play("back", "back");
         Assert.False(confirmation.Dialog.activeSelf);
         Assert.False(PlayerLoop.QuitRequested);
 
-        GameScene.Play("tap Enter", "wait 1");
+        TestScene.Play("tap Enter", "wait 1");
         Assert.False(Menu.Dialog.activeSelf);
         Assert.True(WorldMapShown);
-        Assert.Contains("AudioController: play sfx_intro", GameScene.Play("back"));
+        Assert.Contains("AudioController: play sfx_intro", TestScene.Play("back"));
         Assert.True(Menu.Dialog.activeSelf);
         Assert.False(WorldMapShown);
         Assert.Equal("enter", LogoAnimation);
 
-        GameScene.Play("back", "tap Yes");
+        TestScene.Play("back", "tap Yes");
         Assert.True(PlayerLoop.QuitRequested);
     }
 
@@ -121,15 +121,15 @@ public class BootTests
     [InlineData(400, 30)]
     public void TheComebackGiftPaysAGoldPerStartedSixDaysAtMostThirtyOnceAtTheFirstOpening(double daysAway, int paid)
     {
-        GameScene.Boot(false, delegate
+        TestScene.Boot(false, delegate
         {
             SaveGame.SetStageScore("stage_0", 100);
             ObscuredPrefs.SetDouble("last_play", TimeUtil.CurrentUnix - daysAway * c_day);
         });
-        List<ShowInfoMessage> info = GameScene.Listen<ShowInfoMessage>();
+        List<ShowInfoMessage> info = TestScene.Listen<ShowInfoMessage>();
         Assert.Equal(0, SaveGame.gold);
 
-        GameScene.Play("tap Enter", "wait 1", "back", "tap Enter", "wait 1");
+        TestScene.Play("tap Enter", "wait 1", "back", "tap Enter", "wait 1");
         Assert.Equal(paid, SaveGame.gold);
         Assert.Equal(paid == 0 ? 0 : 1, info.Count);
         Assert.All(info, delegate(ShowInfoMessage message) { Assert.Equal("Welcome back! Here is " + paid + " gold for you.", message.message); });
@@ -138,16 +138,16 @@ public class BootTests
     [Fact]
     public void TheFlagCyclesTheLanguagesSavesTheChoiceAndFollowsEveryChange()
     {
-        GameScene.Boot();
+        TestScene.Boot();
         LocalizationController controller = Object.FindObjectOfType<LocalizationController>();
         Assert.Equal("flag_en", controller.FlagImage.sprite.name);
 
-        GameScene.Play("tap Flag");
+        TestScene.Play("tap Flag");
         Assert.Equal("ja", PlayerPrefs.GetString("Localization"));
         Assert.Equal("flag_ja", controller.FlagImage.sprite.name);
         Assert.Equal("終了", Localization.Get("ui.confirm_quit_game_title"));
 
-        GameScene.Play("tap Flag");
+        TestScene.Play("tap Flag");
         Assert.Equal("id", PlayerPrefs.GetString("Localization"));
         Assert.Equal("flag_id", controller.FlagImage.sprite.name);
 
@@ -158,26 +158,26 @@ public class BootTests
     [Fact]
     public void PauseAndQuitRecordTheLastPlayAndPauseARunningGame()
     {
-        GameScene.Boot();
+        TestScene.Boot();
         GameObject prefab = new GameObject("PausableMode");
         Resources.Register("PausableMode", prefab);
         prefab.AddComponent<PausableMode>();
         MercuryGame.Instance.StartGame(Resources.Load<BaseGameMode>("PausableMode"));
         ObscuredPrefs.SetDouble("last_play", 0);
 
-        GameScene.Play("pause");
+        TestScene.Play("pause");
         Assert.Equal(GameState.Pause, MercuryGame.Instance.ActiveGameMode.GameState);
         Assert.InRange(ObscuredPrefs.GetDouble("last_play", 0), TimeUtil.CurrentUnix - 60, TimeUtil.CurrentUnix);
 
         ObscuredPrefs.SetDouble("last_play", 0);
-        GameScene.Play("resume", "quit");
+        TestScene.Play("resume", "quit");
         Assert.InRange(ObscuredPrefs.GetDouble("last_play", 0), TimeUtil.CurrentUnix - 60, TimeUtil.CurrentUnix);
     }
 
     [Fact]
     public void ResetDataClearsThePrefsAndTheSave()
     {
-        GameScene.Boot();
+        TestScene.Boot();
         SaveGame.gold = 10;
         PlayerPrefs.SetString("Localization", "ja");
         ObscuredPrefs.SetDouble("last_play", 1);

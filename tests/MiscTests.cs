@@ -32,9 +32,9 @@ public class MiscTests
         PromiseManager.Subscribe(delegate { Console.WriteLine("first, left pending"); return pending; });
         CobaPromise coba = new GameObject("CobaPromise").AddComponent<CobaPromise>();
 
-        Assert.Equal("first, left pending\n", GameScene.Log(delegate { coba.OnLoginCompleted("before Start"); }).Replace("\r", ""));
+        Assert.Equal("first, left pending\n", TestScene.Log(delegate { coba.OnLoginCompleted("before Start"); }).Replace("\r", ""));
         PlayerLoop.Step();
-        string log = GameScene.Log(delegate { coba.OnLoginCompleted("logged in"); }).Replace("\r", "");
+        string log = TestScene.Log(delegate { coba.OnLoginCompleted("logged in"); }).Replace("\r", "");
 
         Assert.Equal("first, left pending\nController A Do Something On Login: \nOn Controller A Promise Resolved\n"
             + "Controller B Do Something On Login: \nOn Controller B Promise Resolved\n"
@@ -48,9 +48,9 @@ public class MiscTests
         TestState.Fresh();
         new GameObject("Test").AddComponent<Test>();
         PlayerLoop.Step();
-        Assert.Contains("(GUI) \"securedInteger: 600\"", GameScene.Play("look"));
+        Assert.Contains("(GUI) \"securedInteger: 600\"", TestScene.Play("look"));
 
-        string look = GameScene.Play("tap securedInteger++", "tap securedFloat++", "tap securedString++", "tap securedPrefsString++",
+        string look = TestScene.Play("tap securedInteger++", "tap securedFloat++", "tap securedString++", "tap securedPrefsString++",
             "tap unSecuredPrefsString++", "tap securedPrefsString++", "look");
 
         Assert.Contains("(GUI) \"unSecuredInteger: 500\"", look);
@@ -104,7 +104,7 @@ public class MiscTests
         notifier.onDrag += delegate(Graphic graphic, PointerEventData data) { events.Add("drag"); };
         notifier.onPointerUp += delegate(Graphic graphic, PointerEventData data) { events.Add("up"); };
         notifier.onEndDrag += delegate(Graphic graphic, PointerEventData data) { events.Add("end " + (graphic == image)); };
-        GameScene.Play("drag Plate 300,400");
+        TestScene.Play("drag Plate 300,400");
         Assert.Equal(new[] { "down True", "begin", "drag", "drag", "drag", "drag", "drag", "up", "end True" }, events);
 
         GameObject textObject = new GameObject("Tip");
@@ -144,9 +144,9 @@ public class MiscTests
         int clicks = 0;
         panel.AddComponent<Button>().onClick.AddListener(delegate { clicks++; });
         Message(cursor, "OnTriggerEnter", collider);
-        GameScene.Play("drag 100,100 600,200");
+        TestScene.Play("drag 100,100 600,200");
         Message(cursor, "OnTriggerExit", collider);
-        GameScene.Play("drag 100,100 600,200");
+        TestScene.Play("drag 100,100 600,200");
         Assert.Equal(new[] { "enter", "exit" }, hover.log);
         Assert.Equal(1, clicks);
         Assert.True(new Vector3(6f, 3f, 2f) == cursor.transform.position);
@@ -188,15 +188,15 @@ public class MiscTests
         new GameObject("Music").AddComponent<PersistentObject>();
         PlayerLoop.Step();
         Screen.orientation = ScreenOrientation.LandscapeLeft;
-        GameScene.Play("pause");
+        TestScene.Play("pause");
         Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
-        GameScene.Play("resume");
+        TestScene.Play("resume");
         Assert.Equal(ScreenOrientation.Portrait, Screen.orientation);
 
         SceneManager.Register(new[] { "Menu", "Gameplay" }, delegate(string scene) { new GameObject(scene); });
         SceneManager.LoadScene("Gameplay");
         PlayerLoop.Step();
-        string look = GameScene.Play("look");
+        string look = TestScene.Play("look");
         Assert.Contains("Music", look);
         Assert.Contains("Gameplay", look);
         Assert.DoesNotContain("Essentials", look);

@@ -1,85 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Reflection;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Fentaza.IAP;
 using Mercury.Event;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
-
-/// <summary>
-/// The scene the start builds, booted for a new player and driven by typed commands.
-/// </summary>
-internal static class GameScene
-{
-    /// <summary>
-    /// With onMap, the player has cleared stage_0 and enters the world map; before runs ahead of the boot.
-    /// </summary>
-    public static void Boot(bool onMap = false, Action before = null)
-    {
-        TestState.Fresh();
-        Application.systemLanguage = SystemLanguage.English;
-        foreach (FieldInfo uiEvent in typeof(UIEvent).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-        {
-            uiEvent.SetValue(null, null);
-        }
-        typeof(MainMenuUI).GetField("isShown", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
-        typeof(AnnouncementBroker).GetField("s_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-        if (onMap)
-        {
-            SaveGame.SetStageScore("stage_0", 100);
-        }
-        if (before != null)
-        {
-            before();
-        }
-        PlayerBuild.Register();
-        SceneManager.LoadScene(0);
-        PlayerLoop.Step();
-        PlayerLoop.Step();
-        if (onMap)
-        {
-            Play("tap Enter", "wait 1");
-        }
-    }
-
-    public static string Play(params string[] commands)
-    {
-        return Log(delegate
-        {
-            foreach (string command in commands)
-            {
-                PlayerLoop.RunCommand(command, Console.Out);
-            }
-        });
-    }
-
-    public static string Log(Action action)
-    {
-        TextWriter console = Console.Out;
-        StringWriter log = new StringWriter();
-        Console.SetOut(log);
-        try
-        {
-            action();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
-    public static List<T> Listen<T>() where T : BaseMessage
-    {
-        List<T> received = new List<T>();
-        Messenger.Instance.Subscribe<T>(delegate(BaseMessage message) { received.Add((T)message); return false; });
-        return received;
-    }
-}
 
 public class ShopTests
 {
@@ -93,17 +19,17 @@ public class ShopTests
     [Fact]
     public void TheShopBuysThroughTheHandlerWhichCreditsOnlyWhatTheStorePaid()
     {
-        GameScene.Boot(true);
+        TestScene.Boot(true);
         int closed = 0;
         IAPWindowView.onIAPWindowClosed += delegate { closed++; };
 
-        string log = GameScene.Play("tap AddMoney", "tap 5000money", "wait 0.1");
+        string log = TestScene.Play("tap AddMoney", "tap 5000money", "wait 0.1");
         Assert.Contains("IAPManager: purchase " + c_pid + "5000money failed (unpaid)", log);
         Assert.Equal(0, SaveGame.money);
 
-        GameScene.Play("tap 5000money");
+        TestScene.Play("tap 5000money");
         IAPManager.ApprovePurchaseForTest(c_pid + "5000money");
-        GameScene.Play("wait 0.1", "tap ShopClose");
+        TestScene.Play("wait 0.1", "tap ShopClose");
         Assert.Equal(5000, SaveGame.money);
         Assert.Equal(1, ES2.Load<int>("MoneyBuyRepeatCount"));
         Assert.False(Shop.Dialog.activeSelf);
@@ -113,7 +39,7 @@ public class ShopTests
     [Fact]
     public void PaidPurchasesCreditByTagAndCountRepeats()
     {
-        GameScene.Boot();
+        TestScene.Boot();
         IAPManager.ApprovePurchaseForTest(c_pid + "10gold");
         IAPManager.ApprovePurchaseForTest(c_pid + "10gold");
         Assert.Equal(20, SaveGame.gold);
@@ -136,7 +62,7 @@ public class ShopTests
     public void AGoldOfferOpensTheTierThatTheHighestSpendingPicks()
     {
         bool opened = false;
-        GameScene.Boot(false, delegate
+        TestScene.Boot(false, delegate
         {
             UIEvent.OpenIAPDialogE += delegate { opened = true; };
             AnnouncementBroker.ShowOffer(IapItem.IAPItemType.MONEY);
@@ -165,10 +91,10 @@ public class ShopTests
     [Fact]
     public void TheSpecialOfferGoesOnceToWhoNeverSpentUntilBoughtOrDeclined()
     {
-        GameScene.Boot();
-        List<ShowIapOfferMessage> offers = GameScene.Listen<ShowIapOfferMessage>();
+        TestScene.Boot();
+        List<ShowIapOfferMessage> offers = TestScene.Listen<ShowIapOfferMessage>();
         AnnouncementBroker.ShowOffer(IapItem.IAPItemType.GOLD);
-        GameScene.Play("wait 1.1");
+        TestScene.Play("wait 1.1");
         ShowIapOfferMessage offer = Assert.Single(offers);
         Assert.Equal(c_pid + "55gold.alt", offer.pidDsc);
         Assert.False(Shop.Dialog.activeSelf);
@@ -180,19 +106,19 @@ public class ShopTests
         // An unpaid purchase leaves the offer open to come again.
         UIEvent.OpenIAPDialog(IapItem.IAPItemType.GOLD);
         offer.acceptCallback(Shop);
-        GameScene.Play("wait 0.1");
+        TestScene.Play("wait 0.1");
         Assert.Equal(0, PlayerPrefs.GetInt("has_offered", 0));
         Assert.True(Shop.Dialog.activeSelf);
 
         offer.acceptCallback(Shop);
         IAPManager.ApprovePurchaseForTest(c_pid + "55gold.alt");
-        GameScene.Play("wait 0.1");
+        TestScene.Play("wait 0.1");
         Assert.Equal(1, PlayerPrefs.GetInt("has_offered", 0));
         Assert.False(Shop.Dialog.activeSelf);
         Assert.Equal(55, SaveGame.gold);
 
         AnnouncementBroker.ShowOffer(IapItem.IAPItemType.GOLD);
-        GameScene.Play("wait 1.1");
+        TestScene.Play("wait 1.1");
         Assert.Single(offers);
         Assert.Equal(c_pid + "vip_bronze", Shop.detailLabel.text);
     }
@@ -200,25 +126,25 @@ public class ShopTests
     [Fact]
     public void BackOnTheMapAfterAScoreOnTheReviewStageTheGameAsksOnceForAReview()
     {
-        GameScene.Boot();
-        List<ShowReviewUsMessage> asked = GameScene.Listen<ShowReviewUsMessage>();
+        TestScene.Boot();
+        List<ShowReviewUsMessage> asked = TestScene.Listen<ShowReviewUsMessage>();
         Action changeScene = Object.FindObjectOfType<MainMenuManager>().ChangeToWorldMap;
         changeScene();
-        GameScene.Play("wait 1.1");
+        TestScene.Play("wait 1.1");
         Assert.Empty(asked);
 
         SaveGame.SetStageScore("stage_5", 100);
         changeScene();
-        GameScene.Play("wait 1.1");
+        TestScene.Play("wait 1.1");
         Assert.Single(asked).noCB();
         changeScene();
-        GameScene.Play("wait 1.1");
+        TestScene.Play("wait 1.1");
         Assert.Single(asked);
 
         PlayerPrefs.SetInt("has_reviewed", 0);
         changeScene();
-        GameScene.Play("wait 1.1");
-        Assert.Contains("OpenURL: market://details?id=com.fentaza.jfchain", GameScene.Log(asked[1].yesCB));
+        TestScene.Play("wait 1.1");
+        Assert.Contains("OpenURL: market://details?id=com.fentaza.jfchain", TestScene.Log(asked[1].yesCB));
         Assert.Equal(1, PlayerPrefs.GetInt("has_reviewed", 0));
     }
 }

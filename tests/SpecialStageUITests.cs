@@ -13,23 +13,23 @@ public class SpecialStageUITests
     [Fact]
     public void TheDialogListsStagesAndRewardsAndItsBadgeFollowsTheClaimableRewards()
     {
-        GameScene.Boot(true);
+        TestScene.Boot(true);
         SaveGame.SetStageScore("challenge_0", (int) SpecialStage.Get("challenge_0").Star3);
-        string look = GameScene.Play("tap SpecialStages", "wait 0.1", "look");
+        string look = TestScene.Play("tap SpecialStages", "wait 0.1", "look");
         Assert.Matches("challenge_0\\s+Name \"Rush Hour\"\\s+Time \"\\d+d \\d\\d:\\d\\d:\\d\\d\"\\s+Play \\[button\\]", look);
         Assert.Matches("challenge_1\\s+Name \"Perfect Service\"\\s+Time \"[^\"]+\"\\s+Action \\[button\\] \"Install Partner Game\"", look);
         Assert.DoesNotContain("Empty", look);
         Assert.DoesNotContain("RewardBadge", look);
 
-        GameScene.Play("tap RewardsTab", "wait 0.1");
+        TestScene.Play("tap RewardsTab", "wait 0.1");
         Assert.False(Window.SpecialStageWindow.activeSelf);
         Assert.Equal("2", Window.rewardNotificationCounter.text);
-        GameScene.Play("tap special_reward_challenge_0_1/Claim");
+        TestScene.Play("tap special_reward_challenge_0_1/Claim");
         Assert.Equal(500, SaveGame.money);
         Assert.Equal("1", Window.rewardNotificationCounter.text);
         Assert.False(Window.SpecialRewardRoot.Find("special_reward_challenge_0_1/Claim").GetComponent<UnityEngine.UI.Button>().interactable);
 
-        GameScene.Play("tap StagesTab");
+        TestScene.Play("tap StagesTab");
         Assert.True(Window.SpecialStageWindow.activeSelf);
         Assert.False(Window.SpecialRewardWindow.activeSelf);
     }
@@ -37,27 +37,27 @@ public class SpecialStageUITests
     [Fact]
     public void PlayRefusesDuringTheCooldownOrWithoutStaminaElsePlaysTheStageWhoseEndStampsTheCooldown()
     {
-        GameScene.Boot(true);
-        List<ShowInfoMessage> info = GameScene.Listen<ShowInfoMessage>();
-        List<NotEnoughStaminaMessage> noStamina = GameScene.Listen<NotEnoughStaminaMessage>();
-        List<PrepareSceneChangeMessage> sceneChanges = GameScene.Listen<PrepareSceneChangeMessage>();
+        TestScene.Boot(true);
+        List<ShowInfoMessage> info = TestScene.Listen<ShowInfoMessage>();
+        List<NotEnoughStaminaMessage> noStamina = TestScene.Listen<NotEnoughStaminaMessage>();
+        List<PrepareSceneChangeMessage> sceneChanges = TestScene.Listen<PrepareSceneChangeMessage>();
         SpecialStage stage = SpecialStage.Get("challenge_0");
         stage.AddPlayCount();
 
-        GameScene.Play("tap SpecialStages", "wait 0.1", "tap challenge_0/Play", "wait 0.1");
+        TestScene.Play("tap SpecialStages", "wait 0.1", "tap challenge_0/Play", "wait 0.1");
         Assert.Equal("This challenge is cooling down. Come back later!", Assert.Single(info).message);
 
         stage.FastForwardCD();
         SaveGame.UseStamina(SaveGame.stamina);
-        GameScene.Play("tap challenge_0/Play", "wait 0.1");
+        TestScene.Play("tap challenge_0/Play", "wait 0.1");
         Assert.Single(noStamina);
 
         SaveGame.AddStamina(1);
-        GameScene.Play("tap challenge_0/Play", "wait 3");
+        TestScene.Play("tap challenge_0/Play", "wait 3");
         Assert.Equal("challenge_0", Assert.Single(sceneChanges).stageID);
         Assert.IsType<NormalGameMode>(Mercury.MercuryGame.Instance.ActiveGameMode);
 
-        GameScene.Play("tap Cheats", "tap CheatInstantWin", "wait 1");
+        TestScene.Play("tap Cheats", "tap CheatInstantWin", "wait 1");
         Assert.Equal(stage.Star3, stage.Score);
         Assert.Equal(2, stage.PlayCount);
         Assert.False(stage.Status);
@@ -87,7 +87,7 @@ public class SpecialStageUITests
         IStageValidator validator = SpecialStage.Get("challenge_1").AdditionalValidator;
         Assert.Equal("Install Partner Game", validator.ActionLabel);
         Assert.False(validator.CheckValidity());
-        Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.example.partnergame", GameScene.Log(validator.PerformRequiredAction));
+        Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.example.partnergame", TestScene.Log(validator.PerformRequiredAction));
         AndroidJavaObject.InstallPackage("com.example.partnergame");
         try
         {

@@ -120,7 +120,7 @@ public class UpdateTests : IDisposable
 
         PutManifest(BundleVersion.androidVersionCode + 1, "data/tv.bin", "1");
         m_server.TakeRequests();
-        List<ShowConfirmationMessage> asked = GameScene.Listen<ShowConfirmationMessage>();
+        List<ShowConfirmationMessage> asked = TestScene.Listen<ShowConfirmationMessage>();
         UpdateStatus? status = null;
         updater.StartUpdate(delegate(UpdateStatus result) { status = result; });
         LocalServer.RunUntil(delegate { return asked.Count == 1; });
