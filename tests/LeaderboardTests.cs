@@ -50,11 +50,6 @@ public class LeaderboardTests
     [Fact]
     public void TheMockBuilderMakesARowPerRivalAndSortsItsModelsByScore()
     {
-        for (int i = 0; i <= 10; i++)
-        {
-            string path = "DummyPlayer/Image/photo/photo_chara" + i.ToString("00");
-            Resources.Register(path, Resources.Load<Sprite>(path));
-        }
         GameObject prefab = new GameObject("ScoreBoardItem");
         Resources.Register("ScoreBoardItem", prefab);
         ScoreBoardItemView view = prefab.AddComponent<ScoreBoardItemView>();

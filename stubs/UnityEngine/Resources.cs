@@ -60,6 +60,9 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>
+        /// The registered assets under the folder, then its files: as TextAssets, or as blank sprites.
+        /// </summary>
         public static T[] LoadAll<T>(string path) where T : Object
         {
             List<T> found = new List<T>();
@@ -72,7 +75,7 @@ namespace UnityEngine
                 }
             }
             string directory = Path.Combine(AppContext.BaseDirectory, "Resources", folder);
-            if (typeof(T).IsAssignableFrom(typeof(TextAsset)) && Directory.Exists(directory))
+            if ((typeof(T).IsAssignableFrom(typeof(TextAsset)) || typeof(T) == typeof(Sprite)) && Directory.Exists(directory))
             {
                 List<string> files = new List<string>(Directory.GetFiles(directory, "*", SearchOption.AllDirectories));
                 files.Sort(StringComparer.Ordinal);
@@ -82,7 +85,7 @@ namespace UnityEngine
                     string assetPath = relative.Substring(0, relative.Length - Path.GetExtension(relative).Length);
                     if (!s_registered.ContainsKey(assetPath))
                     {
-                        found.Add((T)Load(assetPath, typeof(TextAsset)));
+                        found.Add((T)Load(assetPath, typeof(T)));
                     }
                 }
             }
