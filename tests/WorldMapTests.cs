@@ -92,7 +92,7 @@ public class WorldMapTests
             Assert.Equal(0f, UnityEngine.Object.FindObjectOfType<CanvasScaler>().matchWidthOrHeight);
             Assert.Equal(Node("Stage_7").transform.position.y, camera.transform.position.y);
 
-            Run("drag 540,1000 540,1300");
+            Run("tap Stage_7", "tap CloseStartGame", "drag 540,1000 540,1300");
             Assert.Equal(-300f, camera.transform.position.y);
             Run("wait 1");
             float glide = camera.transform.position.y;
@@ -100,7 +100,7 @@ public class WorldMapTests
             Run("wait 1");
             Assert.Equal(glide, camera.transform.position.y);
 
-            Run("wait 0.1", "drag 540,400 540,2300");
+            Run("drag 540,400 540,2300");
             Assert.Equal(-2880f + 1200f, camera.transform.position.y);
             Assert.Equal(camera.transform.position.y, GameObject.FindObjectOfType<Follow>().transform.position.y);
         }

@@ -136,7 +136,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// One finger: down (one frame), for a drag a few frames of moves, then up (one frame; a drag
+        /// One finger: first a frame without a touch (no finger lands again in the frame after it
+        /// lifted), then down (one frame), for a drag a few frames of moves, then up (one frame; a drag
         /// lifts in its last move's frame, as a flicking finger does). The events follow Unity's
         /// input module: PointerDown up the hierarchy, BeginDrag on the first move, Drag on each,
         /// then PointerUp, Click (only when released on the pressed object without dragging) or
@@ -144,6 +145,7 @@ namespace UnityEngine
         /// </summary>
         private static void Touch(GameObject from, Vector2 start, GameObject to, Vector2 end, bool drag, TextWriter output)
         {
+            PlayerLoop.Step();
             bool reachesUI = EventSystem.current != null && EventSystem.current.isActiveAndEnabled;
             if (!reachesUI)
             {
