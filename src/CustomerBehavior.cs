@@ -39,6 +39,9 @@ public class CustomerBehavior : MonoBehaviour
         get { return m_isLeaving; }
     }
 
+    /// <summary>
+    /// Null once the customer is served or leaves: it waits for no order then.
+    /// </summary>
     public IOrder Order
     {
         get { return m_order; }
@@ -120,6 +123,7 @@ public class CustomerBehavior : MonoBehaviour
     {
         m_isOrdering = false;
         m_isLeaving = true;
+        m_order = null;
         orderText.text = string.Empty;
         StopMove();
         m_move = m_view.Leave(this, served);
