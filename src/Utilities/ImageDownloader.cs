@@ -6,7 +6,8 @@ using UnityEngine.UI;
 namespace Utilities
 {
     /// <summary>
-    /// A failed download leaves the image as it was; with cache, a URL is downloaded once.
+    /// A failed download leaves the image as it was, and so does an empty URL (no image); with
+    /// cache, a URL is downloaded once.
     /// </summary>
     public static class ImageDownloader
     {
@@ -14,6 +15,10 @@ namespace Utilities
 
         public static void DownloadImage(Image target, string url, bool cache)
         {
+            if (string.IsNullOrEmpty(url))
+            {
+                return;
+            }
             Sprite sprite;
             if (cache && s_cache.TryGetValue(url, out sprite))
             {
