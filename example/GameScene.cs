@@ -6,37 +6,13 @@ using UnityEngine.UI;
 /// <summary>
 /// The restaurant under the world map, where the stages play: background and TV, the serving
 /// table (a slot per ingredient, the clear button), the HUD bound to UIContext with the quit
-/// button, the revive, add-stamina and collection-book dialogs; and the prefabs a stage loads: the
-/// game modes' settings with the pause button (it comes and goes with the game), the customers and
-/// the plate.
+/// button and the button that quits to the map, the revive, add-stamina and collection-book dialogs;
+/// and the prefabs a stage loads: the game modes' settings with the pause button (it comes and
+/// goes with the game), the customers and the plate.
 /// </summary>
 public static class GameScene
 {
     private static readonly string[] s_ingredients = { "bread", "patty", "lettuce", "cheese", "tomato", "onion", "egg", "bacon" };
-
-    /// <summary>
-    /// Shows a UIContext value in the object's Text.
-    /// </summary>
-    public class ContextText : UIBinder
-    {
-        public string format;
-
-        public override void Bind()
-        {
-            GetComponent<Text>().text = string.Format(format, UIContext.Get<object>(key));
-        }
-    }
-
-    /// <summary>
-    /// Lists the plate's ingredients in the plate's Text.
-    /// </summary>
-    public class PlateRecipeBinder : AbstractRecipeBinder
-    {
-        public override void Bind()
-        {
-            GetComponentInChildren<Text>().text = UIContext.Get<IOrder>(key).ToString();
-        }
-    }
 
     public static void RegisterPrefabs()
     {
@@ -189,7 +165,9 @@ public static class GameScene
         lastOrder.end = new Vector2(800f, 0f);
         lastOrder.sfx = "sfx_last_order";
 
-        Sender(UIBuilder.Text("Quit", hud, "Quit").gameObject).messageToSend = new QuitStageMessage();
+        MessageSender quit = Sender(UIBuilder.Text("Quit", hud, "Quit").gameObject);
+        quit.messageToSend = new QuitStageMessage();
+        UIBuilder.Button("BackToMap", hud, "Map", quit.Send).onClick.AddListener(Object.FindObjectOfType<MainMenuManager>().ChangeToWorldMap);
     }
 
     private static void Bind(Transform hud, string name, string key, string format)

@@ -7,6 +7,7 @@ public static class UIBuilder
     public static GameObject Object(string name, Transform parent, bool active = true)
     {
         GameObject gameObject = new GameObject(name, typeof(RectTransform));
+        gameObject.layer = LayerMask.NameToLayer("UI");
         if (parent != null)
         {
             gameObject.transform.SetParent(parent, false);

@@ -32,8 +32,6 @@ public static class UpdateObjects
         coreDataUpdater.updateLabelKey = "core_update_label";
         coreDataUpdater.updateProgressKey = "core_update_progress";
         coreDataUpdater.downloadFileLabel = "Downloading";
-
-        fileUpdater.StartUpdate(delegate(UpdateStatus status) { Debug.Log("FileUpdater: " + status); });
-        coreDataUpdater.StartUpdate(delegate(UpdateStatus status) { Debug.Log("TestUpdater: " + status); });
+        updaters.AddComponent<UpdaterStarter>();
     }
 }

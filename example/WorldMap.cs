@@ -54,7 +54,7 @@ public static class WorldMap
         {
             RegisterPrefabs();
         }
-        WorldMapStart start = new GameObject("WorldMapStart").AddComponent<WorldMapStart>();
+        WorldMapStart start = Object.FindObjectOfType<WorldMapStart>();
         GameObject cameraObject = new GameObject("MainCamera");
         Camera camera = cameraObject.AddComponent<Camera>();
         camera.orthographic = true;
@@ -195,24 +195,5 @@ public static class WorldMap
 
         Button open = UIBuilder.Button("Cheats", ui.Find("WorldMapTop/TopBar"), "Cheats", cheats.Activate);
         open.onClick.AddListener(() => cheats.gameObject.SetActive(true));
-    }
-
-    /// <summary>
-    /// What the scene's map script did once the game had loaded.
-    /// </summary>
-    private class WorldMapStart : MonoBehaviour
-    {
-        public MapBuilder mapBuilder;
-        public StageSelectManager stageSelect;
-        public StageTravelerManager travelers;
-        public CameraMovement cameraMovement;
-
-        private void Start()
-        {
-            mapBuilder.Init();
-            stageSelect.Init(mapBuilder.GetStageHolder());
-            travelers.Init();
-            cameraMovement.Init(stageSelect.GetStageTransform(SaveGame.latestStage.ToString()));
-        }
     }
 }

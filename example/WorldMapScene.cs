@@ -42,6 +42,7 @@ public static class WorldMapScene
 
         new GameObject("RestartListener").AddComponent<RestartListener>();
         new GameObject("MainMenuManager").AddComponent<MainMenuManager>();
+        new GameObject("WorldMapStart").AddComponent<WorldMapStart>();
     }
 
     private static void BuildLoading(Transform ui)

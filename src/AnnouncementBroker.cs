@@ -17,7 +17,8 @@ public class AnnouncementBroker
     string m_reviewUsTitle;
     string m_reviewUsMessage;
 
-    int m_currentSceneIdx;
+    // No scene has been left before the first load.
+    int m_currentSceneIdx = -1;
 
     UIDialogWindow m_offerDialog;
 

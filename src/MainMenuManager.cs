@@ -13,15 +13,22 @@ using UnityEngine.UI;
 public class MainMenuManager : MonoBehaviour
 {
     /// <summary>
-    /// The callback runs after the scene change and waits only one frame.
+    /// The callback runs after the scene change and waits only one frame. After a first clear the
+    /// player's avatar then walks from the cleared stage to the next one.
     /// </summary>
     public void ChangeToWorldMap()
     {
-        MercuryGameProxy.ChangeScene("WorldMap", this.callback);
+        PlayerTravelerController.changingPosition = UIContext.Get<bool>("first_clear");
+        UIContext.Store("first_clear", false);
+        MercuryGameProxy.ChangeScene("WorldMap", this.callback, PlayerTravelerController.changingPosition ? MercuryGameProxy.GetCurrentStage() : null);
     }
 
     private IEnumerator callback(object[] param)
     {
         yield return null;
+        if (PlayerTravelerController.changingPosition)
+        {
+            UIEvent.ChangeTravelerPosition(true, (IStage)param[0]);
+        }
     }
 }

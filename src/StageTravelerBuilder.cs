@@ -5,10 +5,20 @@ using UnityEngine;
 using Utilities;
 using CustomScoreBoard;
 
+/// <summary>
+/// The player's friends as travelers; a new construct replaces the travelers of the last one.
+/// </summary>
 public class StageTravelerBuilder : IScoreBoardBuilder
 {
+    private List<GameObject> m_travelers = new List<GameObject>();
+
     public void PrepareForNewConstruct()
     {
+        foreach (GameObject traveler in m_travelers)
+        {
+            UnityEngine.Object.Destroy(traveler);
+        }
+        m_travelers.Clear();
     }
 
     public void ConstructScoreBoardData(IStage stage, GameObject prefab, Action<List<GameObject>> onConstructComplete)
@@ -25,6 +35,7 @@ public class StageTravelerBuilder : IScoreBoardBuilder
                 travelers.Add(traveler);
             }
 
+            m_travelers.AddRange(travelers);
             onConstructComplete(travelers);
         }, false);
     }

@@ -20,6 +20,8 @@ public class StageTravelerView : MonoBehaviour, CustomScoreBoard.IScoreBoardView
         {
             travelers = new List<StageTravelerItem>();
         }
+        // Travelers that a rebuild replaced are gone.
+        travelers.RemoveAll(traveler => traveler == null);
 
         // Forces layout so stage world positions are current before they are copied.
         Canvas.ForceUpdateCanvases();

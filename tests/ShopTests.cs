@@ -146,5 +146,11 @@ public class ShopTests
         TestScene.Play("wait 1.1");
         Assert.Contains("OpenURL: market://details?id=com.fentaza.jfchain", TestScene.Log(asked[1].yesCB));
         Assert.Equal(1, PlayerPrefs.GetInt("has_reviewed", 0));
+
+        // A cold start is no return from a stage.
+        TestScene.Boot(false, () => SaveGame.SetStageScore("stage_5", 100));
+        asked = TestScene.Listen<ShowReviewUsMessage>();
+        TestScene.Play("wait 1.1");
+        Assert.Empty(asked);
     }
 }

@@ -70,14 +70,30 @@ public class WorldMapTests
         SocialFeature.LogIn("me", "Me");
         SocialFeature.AddFriend("f1", "Friend", "http://127.0.0.1:9/f1.png");
         Run("wait 0.1");
-        bool queueDone = false;
-        Utilities.MonoBehaviourSingleton<CustomEventQueue.AsyncCallManager>.Instance.QueueEvent(new CustomEventQueue.OnEnterWorldMapQueue(), () => queueDone = true);
-        Run("wait 0.1");
+        StageTravelerItem friend = view.travelers[3];
+        // Entering the map again shows the friends anew, in place of those shown before.
+        Run("tap VaultClose", "back", "tap Enter", "wait 1");
         SocialFeature.LogOut();
-        Assert.True(queueDone);
-        Assert.Equal(5, view.travelers.Count);
+        Assert.Equal(4, view.travelers.Count);
+        Assert.NotSame(friend, view.travelers[3]);
         Assert.Equal("Friend", view.travelers[3].PlayerModel.PlayerName);
         Assert.Equal(Node("Stage_0").transform.position, view.travelers[3].transform.position);
+    }
+
+    [Fact]
+    public void AfterAFirstClearTheMapButtonLeadsBackToTheMapWhereThePlayerWalksToTheNextStage()
+    {
+        TestScene.Boot();
+        Run("tap Enter", "wait 3");
+        Cheat.InstantWin();
+        string look = Run("tap BackToMap", "wait 0.1", "look");
+        Assert.DoesNotContain("MainMenuPanel", look);
+        Assert.Contains("Stage_0 [button] <stage_star_3>", look);
+        Assert.Contains("Stage_1 [button] <stage_star_0>", look);
+        Transform player = UnityEngine.Object.FindObjectOfType<PlayerTravelerController>().transform;
+        Assert.Equal(Node("Stage_0").transform.position, player.position);
+        Run("wait 1.5");
+        Assert.Equal(Node("Stage_1").transform.position, player.position);
     }
 
     [Fact]
@@ -90,6 +106,9 @@ public class WorldMapTests
             Camera camera = Camera.main;
             Assert.Equal(1200f, camera.orthographicSize);
             Assert.Equal(0f, UnityEngine.Object.FindObjectOfType<CanvasScaler>().matchWidthOrHeight);
+            Assert.Equal(Node("Stage_7").transform.position.y, camera.transform.position.y);
+            // A drag that starts on a button leaves the map where it is.
+            Run("drag OpenShop 540,1300");
             Assert.Equal(Node("Stage_7").transform.position.y, camera.transform.position.y);
 
             Run("tap Stage_7", "tap CloseStartGame", "drag 540,1000 540,1300");
