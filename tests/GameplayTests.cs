@@ -1,11 +1,8 @@
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using Mercury;
 using Mercury.Event;
 using Mercury.UI;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class GameplayTests
@@ -15,27 +12,20 @@ public class GameplayTests
     /// </summary>
     private static void OpenGame(bool cleared)
     {
-        TestState.Fresh();
-        Mercury.Helper.TimeManager.Reset();
-        typeof(MainMenuUI).GetField("isShown", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
-        UnityEngine.Random.InitState(3);
-        if (cleared)
+        TestScene.Boot(false, delegate
         {
-            SaveGame.SetStageScore("stage_0", 150);
-        }
-        PlayerBuild.Register();
-        SceneManager.LoadScene(0);
-        PlayerLoop.Step();
+            Mercury.Helper.TimeManager.Reset();
+            UnityEngine.Random.InitState(3);
+            if (cleared)
+            {
+                SaveGame.SetStageScore("stage_0", 150);
+            }
+        });
     }
 
     private static string Run(params string[] commands)
     {
-        StringWriter output = new StringWriter();
-        foreach (string command in commands)
-        {
-            PlayerLoop.RunCommand(command, output);
-        }
-        return output.ToString();
+        return TestScene.Play(commands);
     }
 
     private static JFCGameMode Game
