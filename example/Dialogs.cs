@@ -10,5 +10,11 @@ public static class Dialogs
         confirmation.Message = UIBuilder.Text("Message", panel, "");
         UIBuilder.Button("Yes", panel, "Yes", confirmation.YesPressed);
         UIBuilder.Button("No", panel, "No", confirmation.NoPressed);
+
+        PopUpUI popUp = UIBuilder.Window<PopUpUI>("PopUp", ui, false);
+        panel = popUp.Dialog.transform;
+        popUp.Title = UIBuilder.Text("PopUpTitle", panel, "");
+        popUp.Message = UIBuilder.Text("PopUpMessage", panel, "");
+        popUp.OkButton = UIBuilder.Button("OK", panel, "OK", popUp.Deactivate).gameObject;
     }
 }

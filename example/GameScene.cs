@@ -5,8 +5,9 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The restaurant under the world map, where the stages play: background and TV, the serving
-/// table (a slot per ingredient, the clear button), the HUD bound to UIContext with the quit
-/// button and the button that quits to the map, the revive, add-stamina and collection-book dialogs;
+/// table (a slot per ingredient, the clear button), the HUD: in play bound to UIContext with the
+/// quit button, in upgrade mode the funds and upgrade buttons (the world's on the AC, fun stuff and
+/// TV), and the button that quits to the map; the revive, add-stamina and collection-book dialogs;
 /// and the prefabs a stage loads: the game modes' settings with the pause button (it comes and
 /// goes with the game), the customers and the plate.
 /// </summary>
@@ -146,7 +147,9 @@ public static class GameScene
 
     private static void BuildHud(Transform restaurant)
     {
-        Transform hud = UIBuilder.Object("HUD", restaurant).transform;
+        InGameUI inGame = UIBuilder.Object<InGameUI>("HUD", restaurant);
+        Transform hud = UIBuilder.Object("PlayHud", inGame.transform).transform;
+        inGame.playHud = hud.gameObject;
         Bind(hud, "StageName", "stage_name", "{0}");
         Bind(hud, "Stamina", "stamina_global", "Stamina {0}");
         Bind(hud, "Money", "money", "Money {0}");
@@ -167,7 +170,35 @@ public static class GameScene
 
         MessageSender quit = Sender(UIBuilder.Text("Quit", hud, "Quit").gameObject);
         quit.messageToSend = new QuitStageMessage();
-        UIBuilder.Button("BackToMap", hud, "Map", quit.Send).onClick.AddListener(Object.FindObjectOfType<MainMenuManager>().ChangeToWorldMap);
+        UIBuilder.Button("BackToMap", inGame.transform, "Map", quit.Send).onClick.AddListener(Object.FindObjectOfType<MainMenuManager>().ChangeToWorldMap);
+
+        Transform upgradeView = UIBuilder.Object("UpgradeView", inGame.transform, false).transform;
+        inGame.upgradeView = upgradeView.gameObject;
+        inGame.funds = UIBuilder.Text("Funds", upgradeView, "");
+        inGame.fundsFormat = "Money {0}  Gold {1}";
+        inGame.ingredientButtons = new UpgradeButton[s_ingredients.Length];
+        for (int i = 0; i < s_ingredients.Length; i++)
+        {
+            inGame.ingredientButtons[i] = UpgradeButton("UpgradeIngredient" + (i + 1), upgradeView);
+        }
+        inGame.patienceButton = UpgradeButton("UpgradePatience", restaurant.Find("Background/AC"));
+        inGame.bonusButton = UpgradeButton("UpgradeBonus", restaurant.Find("Background/FunStuff"));
+        inGame.bonusTimeButton = UpgradeButton("UpgradeBonusTime", restaurant.Find("Background/TVSet"));
+    }
+
+    /// <summary>
+    /// Hidden until an upgrade mode names what it upgrades.
+    /// </summary>
+    private static UpgradeButton UpgradeButton(string name, Transform parent)
+    {
+        Button button = UIBuilder.Button(name, parent, "", null);
+        UpgradeButton upgrade = button.gameObject.AddComponent<UpgradeButton>();
+        upgrade.icon = UIBuilder.Object<Image>("Icon", button.transform);
+        upgrade.label = button.GetComponent<Text>();
+        upgrade.format = "{0} Lv {1}/{2}: {3} money, {4} gold. {5}";
+        button.onClick.AddListener(upgrade.Upgrade);
+        button.gameObject.SetActive(false);
+        return upgrade;
     }
 
     private static void Bind(Transform hud, string name, string key, string format)

@@ -19,6 +19,15 @@ public static class ShopScreens
         shop.detailLabel = UIBuilder.Text("Product", shop.detailPage.transform, "");
         shop.detailItem = Product("Buy", shop.detailPage.transform, null);
         UIBuilder.Button("ShopClose", panel, "Close", shop.Deactivate);
+
+        SpecialOfferUI offer = UIBuilder.Window<SpecialOfferUI>("SpecialOffer", ui, false);
+        panel = offer.Dialog.transform;
+        offer.OfferImage = UIBuilder.Object<UnityEngine.UI.Image>("OfferImage", panel);
+        offer.OriginalItem = UIBuilder.Text("OriginalItem", panel, "");
+        offer.OfferedItem = UIBuilder.Text("OfferedItem", panel, "");
+        offer.itemFormat = "{0} {1} for ${2}";
+        UIBuilder.Button("Buy", panel, "Buy", offer.BuyPressed);
+        UIBuilder.Button("OfferClose", panel, "Close", offer.ClosePressed);
     }
 
     private static GameObject Products(string name, Transform panel, params string[] products)

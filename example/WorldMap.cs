@@ -122,18 +122,29 @@ public static class WorldMap
         marker.NotificationCounter = UIBuilder.Text("PhotoCount", marker.NotificationMarker.transform, "");
     }
 
+    /// <summary>
+    /// The photo book and the recipe book, each a collection book view.
+    /// </summary>
     private static void BuildPhotobook(Transform ui)
     {
         PhotobookUI photobook = UIBuilder.Window<PhotobookUI>("Photobook", ui, false);
-        Transform panel = photobook.Dialog.transform;
-        CollectionBookView view = UIBuilder.Object<CollectionBookView>("PhotoView", panel);
+        photobook.view = BookView("Photo", photobook.Dialog.transform);
+        UIBuilder.Button("ClosePhotobook", photobook.Dialog.transform, "Close", photobook.Deactivate);
+
+        RecipeBookUI recipes = UIBuilder.Window<RecipeBookUI>("RecipeBook", ui, false);
+        recipes.view = BookView("Recipe", recipes.Dialog.transform);
+        UIBuilder.Button("CloseRecipeBook", recipes.Dialog.transform, "Close", recipes.Deactivate);
+    }
+
+    private static CollectionBookView BookView(string entry, Transform panel)
+    {
+        CollectionBookView view = UIBuilder.Object<CollectionBookView>(entry + "View", panel);
         view.entryPrefab = Resources.Load<GameObject>("PhotoEntry");
-        view.entryParent = UIBuilder.Object("Photos", panel).transform;
-        view.activeEntryName = UIBuilder.Text("PhotoName", panel, "");
-        view.activeEntryImage = UIBuilder.Object<Image>("PhotoImage", panel);
-        view.activeEntryDesc = UIBuilder.Text("PhotoDescription", panel, "");
-        photobook.view = view;
-        UIBuilder.Button("ClosePhotobook", panel, "Close", photobook.Deactivate);
+        view.entryParent = UIBuilder.Object(entry + "s", panel).transform;
+        view.activeEntryName = UIBuilder.Text(entry + "Name", panel, "");
+        view.activeEntryImage = UIBuilder.Object<Image>(entry + "Image", panel);
+        view.activeEntryDesc = UIBuilder.Text(entry + "Description", panel, "");
+        return view;
     }
 
     private static void BuildStartDialog(Transform ui)

@@ -38,6 +38,8 @@ public static class WorldMapScene
         jfcGame.mainSceneIndex = 0;
         jfcGame.bannerMinimumRatio = 0.6f;
         jfcGame.stageForReview = "stage_5";
+        jfcGame.reviewUsTitle = "Enjoying the game?";
+        jfcGame.reviewUsMessage = "Would you rate it in the store?";
         game.AddComponent<MercuryGameProxy>();
 
         new GameObject("RestartListener").AddComponent<RestartListener>();

@@ -100,6 +100,8 @@ public class AnnouncementBroker
     {
         ShowReviewUsMessage reviewUsMessage = new ShowReviewUsMessage()
         {
+            title = m_reviewUsTitle,
+            message = m_reviewUsMessage,
             yesCB = OpenPlayStore,
             noCB = HasReviewed,
         };

@@ -22,6 +22,7 @@ public class ConfirmationDialogUI : UIDialogWindow
   private void OnEnable()
   {
     Messenger.Instance.Subscribe<ShowConfirmationMessage>(HandleMessage);
+    Messenger.Instance.Subscribe<ShowReviewUsMessage>(HandleReviewUs);
   }
 
   private void OnDisable()
@@ -29,6 +30,7 @@ public class ConfirmationDialogUI : UIDialogWindow
     if (Messenger.Instance != null)
     {
       Messenger.Instance.Unsubscribe<ShowConfirmationMessage>(HandleMessage);
+      Messenger.Instance.Unsubscribe<ShowReviewUsMessage>(HandleReviewUs);
     }
   }
 
@@ -53,6 +55,21 @@ public class ConfirmationDialogUI : UIDialogWindow
     NoCallback = confirmationMessage.noCallback;
     
     return false;
+  }
+
+  /// <summary>
+  /// The review prompt asks the same way: Yes runs its yesCB, No or the back key its noCB.
+  /// </summary>
+  private bool HandleReviewUs(BaseMessage message)
+  {
+    ShowReviewUsMessage reviewUsMessage = (ShowReviewUsMessage)message;
+    return HandleMessage(new ShowConfirmationMessage()
+    {
+      title = reviewUsMessage.title,
+      message = reviewUsMessage.message,
+      yesCallback = reviewUsMessage.yesCB,
+      noCallback = reviewUsMessage.noCB,
+    });
   }
 
   #endregion

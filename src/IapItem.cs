@@ -105,6 +105,11 @@ public class IapItem
         get { return m_amount; }
     }
 
+    public float Price
+    {
+        get { return m_price; }
+    }
+
     public enum IAPItemType
     {
         GOLD,

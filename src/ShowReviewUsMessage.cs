@@ -5,6 +5,8 @@ using System;
 /// </summary>
 public class ShowReviewUsMessage : Mercury.Event.BaseMessage
 {
+    public string title;
+    public string message;
     public Action noCB;
     public Action yesCB;
 }

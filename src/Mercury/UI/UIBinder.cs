@@ -3,7 +3,8 @@ using UnityEngine;
 namespace Mercury.UI
 {
     /// <summary>
-    /// While enabled, it is bound each time its key is stored (see UIContext.Store).
+    /// While enabled, it is bound each time its key is stored (see UIContext.Store), and once as it
+    /// is enabled when its key already holds a value.
     /// </summary>
     public abstract class UIBinder : MonoBehaviour
     {

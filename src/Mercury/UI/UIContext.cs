@@ -48,9 +48,17 @@ namespace Mercury.UI
             }
         }
 
+        /// <summary>
+        /// A key that already holds a value binds at once, so a binder enabled later (a scene
+        /// loaded again, a view shown again) shows the current value.
+        /// </summary>
         internal static void AddBinder(UIBinder binder)
         {
             s_binders.Add(binder);
+            if (s_values.ContainsKey(binder.key))
+            {
+                binder.Bind();
+            }
         }
 
         internal static void RemoveBinder(UIBinder binder)
