@@ -132,7 +132,7 @@ public class BootTests
         TestScene.Play("tap Enter", "wait 1", "back", "tap Enter", "wait 1");
         Assert.Equal(paid, SaveGame.gold);
         Assert.Equal(paid == 0 ? 0 : 1, info.Count);
-        Assert.All(info, delegate(ShowInfoMessage message) { Assert.Equal("Welcome back! Here is " + paid + " gold for you.", message.message); });
+        Assert.Equal(paid == 0 ? "" : "Welcome back! Here is " + paid + " gold for you.", Object.FindObjectOfType<PopUpUI>().Message.text);
     }
 
     [Fact]

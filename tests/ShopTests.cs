@@ -91,35 +91,36 @@ public class ShopTests
     [Fact]
     public void TheSpecialOfferGoesOnceToWhoNeverSpentUntilBoughtOrDeclined()
     {
-        TestScene.Boot();
-        List<ShowIapOfferMessage> offers = TestScene.Listen<ShowIapOfferMessage>();
-        AnnouncementBroker.ShowOffer(IapItem.IAPItemType.GOLD);
-        TestScene.Play("wait 1.1");
-        ShowIapOfferMessage offer = Assert.Single(offers);
-        Assert.Equal(c_pid + "55gold.alt", offer.pidDsc);
+        TestScene.Boot(true);
+        SpecialOfferUI offer = Object.FindObjectOfType<SpecialOfferUI>();
+        string shown = TestScene.Play("tap AddGold", "wait 1.1", "look");
+        Assert.Contains("OriginalItem \"55 gold for $4.99\"", shown);
+        Assert.Contains("OfferedItem \"55 gold for $0.99\"", shown);
         Assert.False(Shop.Dialog.activeSelf);
 
-        offer.declineCallback();
+        // Close asks first; only Yes declines.
+        TestScene.Play("tap OfferClose", "tap No");
+        Assert.True(offer.Dialog.activeSelf);
+        TestScene.Play("tap OfferClose", "tap Yes");
+        Assert.False(offer.Dialog.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("has_offered", 0));
         PlayerPrefs.SetInt("has_offered", 0);
 
         // An unpaid purchase leaves the offer open to come again.
-        UIEvent.OpenIAPDialog(IapItem.IAPItemType.GOLD);
-        offer.acceptCallback(Shop);
-        TestScene.Play("wait 0.1");
+        TestScene.Play("tap AddGold", "wait 1.1", "tap Buy", "wait 0.1");
         Assert.Equal(0, PlayerPrefs.GetInt("has_offered", 0));
-        Assert.True(Shop.Dialog.activeSelf);
+        Assert.True(offer.Dialog.activeSelf);
 
-        offer.acceptCallback(Shop);
+        // A tap lets the unpaid answer come before the test's approval, so Buy is pressed in code.
+        offer.BuyPressed();
         IAPManager.ApprovePurchaseForTest(c_pid + "55gold.alt");
         TestScene.Play("wait 0.1");
         Assert.Equal(1, PlayerPrefs.GetInt("has_offered", 0));
-        Assert.False(Shop.Dialog.activeSelf);
+        Assert.False(offer.Dialog.activeSelf);
         Assert.Equal(55, SaveGame.gold);
 
-        AnnouncementBroker.ShowOffer(IapItem.IAPItemType.GOLD);
-        TestScene.Play("wait 1.1");
-        Assert.Single(offers);
+        TestScene.Play("tap AddGold", "wait 1.1");
+        Assert.False(offer.Dialog.activeSelf);
         Assert.Equal(c_pid + "vip_bronze", Shop.detailLabel.text);
     }
 
@@ -135,16 +136,16 @@ public class ShopTests
 
         SaveGame.SetStageScore("stage_5", 100);
         changeScene();
-        TestScene.Play("wait 1.1");
-        Assert.Single(asked).noCB();
+        string prompt = TestScene.Play("wait 1.1", "look", "tap No");
+        Assert.Contains("Title \"Enjoying the game?\"", prompt);
+        Assert.Contains("Message \"Would you rate it in the store?\"", prompt);
         changeScene();
         TestScene.Play("wait 1.1");
         Assert.Single(asked);
 
         PlayerPrefs.SetInt("has_reviewed", 0);
         changeScene();
-        TestScene.Play("wait 1.1");
-        Assert.Contains("OpenURL: market://details?id=com.fentaza.jfchain", TestScene.Log(asked[1].yesCB));
+        Assert.Contains("OpenURL: market://details?id=com.fentaza.jfchain", TestScene.Play("wait 1.1", "tap Yes"));
         Assert.Equal(1, PlayerPrefs.GetInt("has_reviewed", 0));
 
         // A cold start is no return from a stage.

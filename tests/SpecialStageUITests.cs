@@ -38,14 +38,13 @@ public class SpecialStageUITests
     public void PlayRefusesDuringTheCooldownOrWithoutStaminaElsePlaysTheStageWhoseEndStampsTheCooldown()
     {
         TestScene.Boot(true);
-        List<ShowInfoMessage> info = TestScene.Listen<ShowInfoMessage>();
         List<NotEnoughStaminaMessage> noStamina = TestScene.Listen<NotEnoughStaminaMessage>();
         List<PrepareSceneChangeMessage> sceneChanges = TestScene.Listen<PrepareSceneChangeMessage>();
         SpecialStage stage = SpecialStage.Get("challenge_0");
         stage.AddPlayCount();
 
-        TestScene.Play("tap SpecialStages", "wait 0.1", "tap challenge_0/Play", "wait 0.1");
-        Assert.Equal("This challenge is cooling down. Come back later!", Assert.Single(info).message);
+        string refused = TestScene.Play("tap SpecialStages", "wait 0.1", "tap challenge_0/Play", "wait 0.1", "look");
+        Assert.Contains("PopUpMessage \"This challenge is cooling down. Come back later!\"", refused);
 
         stage.FastForwardCD();
         SaveGame.UseStamina(SaveGame.stamina);

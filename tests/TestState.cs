@@ -47,9 +47,13 @@ internal static class TestScene
     {
         TestState.Fresh();
         Application.systemLanguage = SystemLanguage.English;
-        foreach (FieldInfo uiEvent in typeof(UIEvent).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+        // A game mode left waiting for the loading to end would start in the next scene.
+        foreach (Type type in new Type[] { typeof(UIEvent), typeof(LoadingUI) })
         {
-            uiEvent.SetValue(null, null);
+            foreach (FieldInfo uiEvent in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+            {
+                uiEvent.SetValue(null, null);
+            }
         }
         typeof(MainMenuUI).GetField("isShown", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
         typeof(AnnouncementBroker).GetField("s_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);

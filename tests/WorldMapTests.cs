@@ -173,22 +173,50 @@ public class WorldMapTests
     [Fact]
     public void UpgradeButtonLoadsTheWorldsLastTableForUpgradesWithoutStartingAGame()
     {
-        RewardsUITests.EnterWorldMap(() => SaveGame.SetStageScore("stage_0", 250));
-        ShowInGameUIMessage shown = null;
-        Func<BaseMessage, bool> onShow = message => { shown = (ShowInGameUIMessage)message; return false; };
-        Messenger.Instance.Subscribe<ShowInGameUIMessage>(onShow);
+        RewardsUITests.EnterWorldMap(() => { SaveGame.SetStageScore("stage_0", 250); SaveGame.money = 1000; });
         int stamina = SaveGame.stamina;
         string log = Run("tap Stage_1", "tap Upgrade", "wait 2", "look");
-        Messenger.Instance.Unsubscribe<ShowInGameUIMessage>(onShow);
+        InGameUI inGame = UnityEngine.Object.FindObjectOfType<InGameUI>();
 
-        Assert.Equal(ShowInGameUIMessage.InGameUIType.UpgradeMode, shown.uiType);
-        Assert.Equal("stage_1", shown.stageId);
         Assert.Null(Mercury.MercuryGame.Instance.ActiveGameMode);
         Assert.Equal(stamina, SaveGame.stamina);
         Assert.Contains("Table <table>", log);
         Assert.DoesNotContain("blocker", log);
         Assert.DoesNotContain("StartGamePanel", log);
         Assert.Contains("AudioController: play music bgm_menu", log);
+        Assert.False(inGame.playHud.activeSelf);
+        Assert.Contains("Funds \"Money 1000  Gold 0\"", log);
+        Assert.Contains("UpgradeIngredient1 [button] \"Bun Lv 0/3: 300 money, 0 gold. Each serving pays 4. Next level: 6.\"", log);
+        Assert.Contains("UpgradeIngredient5 [button] \"Tomato", log);
+        Assert.DoesNotContain("UpgradeIngredient6", log);
+        Assert.Contains("UpgradePatience [button] \"Air Conditioner Lv 0/3", log);
+
+        // Enough money upgrades; short of it asks for the money offer.
+        bool offered = false;
+        UIEvent.OpenIAPDialogE += delegate { offered = true; };
+        Assert.Contains("Bun Lv 1/3", Run("tap UpgradeIngredient1", "look"));
+        Assert.Equal(1, SaveGame.GetIngredientUpgradeLevel("bread"));
+        Assert.Equal(700, SaveGame.money);
+        Assert.False(offered);
+        Run("tap UpgradeIngredient1");
+        Assert.True(offered);
+        Assert.Equal(1, SaveGame.GetIngredientUpgradeLevel("bread"));
+
+        // Back in play the HUD shows again; after the next map the money it shows is the one kept.
+        string play = Run("tap BackToMap", "wait 2", "tap Stage_1", "tap Play", "wait 3", "look");
+        Assert.Contains("Stamina \"Stamina " + (stamina - 1) + "\"", play);
+        Assert.DoesNotContain("UpgradeView", play);
+        Assert.DoesNotContain("UpgradePatience", play);
+        Assert.Contains("Money \"Money 0\"", Run("tap BackToMap", "wait 2", "tap Stage_1", "tap Play", "wait 3", "look"));
+    }
+
+    [Fact]
+    public void RecipesListEveryRecipeBook()
+    {
+        RewardsUITests.EnterWorldMap(delegate { });
+        string book = Run("tap Recipes", "look");
+        Assert.Equal(RecipeBook.GetAll().Length, UnityEngine.Object.FindObjectOfType<RecipeBookUI>().view.entryParent.childCount);
+        Assert.Contains("RecipeName \"Bun\"", book);
     }
 
     [Fact]
