@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Mercury.Event;
 using Mercury.Social;
 using UnityEngine;
 using UnityEngine.SceneManagement;
