@@ -40,6 +40,9 @@ public class CollectionBookNotificationUI : UIDialogWindow
 
   private void AutoDisplayNextEntry()
   {
+    // Cleared only once the disappear animation ends, so an entry that arrives while it plays
+    // waits in the queue and DisplayEntry accepts the next one dequeued here.
+    m_displayedEntry = null;
     if (m_collectionQueue.Count > 0)
     {
       DisplayEntry(m_collectionQueue.Dequeue());
@@ -98,14 +101,6 @@ public class CollectionBookNotificationUI : UIDialogWindow
     {
       AutoDisplayNextEntry();
     }
-  }
-
-  public override void Deactivate()
-  {
-    // Cleared before base.Deactivate so that DisplayEntry accepts the next queued entry when it is
-    // dequeued.
-    m_displayedEntry = null;
-    base.Deactivate();
   }
 
   #endregion

@@ -153,7 +153,7 @@ public class GroupedReward : IReward
 	{
 		get
 		{
-			// The array is cached and rebuilt only when the list length changes.
+			// The array is cached and rebuilt after the list changes.
 			if(m_rewardArray == null || m_rewardArray.Length != m_rewardList.Count)
 			{
 				m_rewardArray = m_rewardList.ToArray();
@@ -216,11 +216,18 @@ public class GroupedReward : IReward
 	public void AddReward(IReward reward)
 	{
 		m_rewardList.Add(reward);
+		m_rewardArray = null;
 	}
 
 	public void RemoveReward(IReward reward)
 	{
 		m_rewardList.Remove(reward);
+		m_rewardArray = null;
+		// An index left past the end wraps to the first reward, as a claim's does.
+		if(m_idx >= m_rewardList.Count)
+		{
+			m_idx = 0;
+		}
 	}
 
 	#endregion

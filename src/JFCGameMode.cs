@@ -238,13 +238,17 @@ public abstract class JFCGameMode : BaseGameMode
             m_actionRecorder.RecordInputOrder();
         }
         // Takes at most one in-play screenshot, with a 50% chance per ingredient and only when at
-        // least two customers are queued, after a short random delay of 0.3 to 0.6 seconds.
+        // least two customers are queued, after a short random delay of 0.3 to 0.6 seconds; a game
+        // that ended in the delay has cleared the photographer and takes none.
         if (!m_photographer.hasCaptured && UnityEngine.Random.value < 0.5f && m_customerManager.CustomerOnQueue >= 2)
         {
             CoroutineManager.WaitAndDo(UnityEngine.Random.Range(0.3f, 0.6f),
                 () =>
                 {
-                    m_photographer.Capture(m_customerView.transform, this.screenShotOffset, null);
+                    if (m_photographer != null)
+                    {
+                        m_photographer.Capture(m_customerView.transform, this.screenShotOffset, null);
+                    }
                 });
         }
         return true;

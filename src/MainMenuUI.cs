@@ -81,6 +81,7 @@ public class MainMenuUI : UIDialogWindow
     logo.AnimationState.ClearTrack(0);
     logo.AnimationState.SetAnimation(0, "enter", false);
     logo.AnimationState.AddAnimation(0, "idle", true, 0f);
+    logo.AnimationState.Event -= OnConfetti;
     logo.AnimationState.Event += OnConfetti;
 
     AudioController.Play(introSFX);

@@ -90,8 +90,7 @@ public class RandomReward: IReward
 
 	public IReward[] Rewards {
 		get {
-			// The cached array is rebuilt only when the count changes, so a remove followed by an
-			// add keeps the stale array.
+			// The cached array is rebuilt after the list changes.
 			if (m_rewardArray == null || m_rewardArray.Length != m_rewardList.Count) {
 				m_rewardArray = m_rewardList.ToArray();
 			}
@@ -156,10 +155,12 @@ public class RandomReward: IReward
 	public void AddReward (IReward reward)
 	{
 		m_rewardList.Add (reward);
+		m_rewardArray = null;
 	}
 
 	public void RemoveReward (IReward reward)
 	{
 		m_rewardList.Remove (reward);
+		m_rewardArray = null;
 	}
 }

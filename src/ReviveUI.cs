@@ -183,6 +183,7 @@ public class ReviveUI : UIDialogWindow
 
     private void AdsManager_OnVideoCompleteE()
     {
+        AdsManager.onRewardedVideoCompleted -= AdsManager_OnVideoCompleteE;
         SendVideoAnalytics(Analytics.VideoState.AD_WATCHED);
         reviveByGoldButton.SetActive(false);
         reviveByAdsButton.SetActive(false);

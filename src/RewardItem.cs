@@ -150,6 +150,12 @@ public class RewardItem : MonoBehaviour
         }
 	}
 
+    void OnDestroy()
+    {
+        // A video that never completed must not claim for an item that is gone.
+        AdsManager.onRewardedVideoCompleted -= AdsManager_OnRewardedVideoCompleteE;
+    }
+
     void AdsManager_OnRewardedVideoCompleteE()
     {
         // Unsubscribe first so one finished video pays out the doubled claim only once.

@@ -120,6 +120,8 @@ public class ServingTable : MonoBehaviour
         {
             containers[i].sprite = null;
             containers[i].rectTransform.sizeDelta = Vector2.zero;
+            if (slots[i].messageToSend != null)
+                slots[i].messageToSend.Release();
             slots[i].messageToSend = null;
             images[i].sprite = null;
             images[i].rectTransform.sizeDelta = Vector2.zero;

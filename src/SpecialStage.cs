@@ -289,11 +289,10 @@ public class SpecialStage : IStage {
     }
 
     /// <summary>
-    /// Always adds 1 whatever amount is passed. It also restarts the cooldown by stamping the
-    /// current time.
+    /// Adds amount plays. It also restarts the cooldown by stamping the current time.
     /// </summary>
     public void AddPlayCount(int amount = 1) {
-        SaveGame.AddStagePlayCount(m_stageId, 1);
+        SaveGame.AddStagePlayCount(m_stageId, amount);
         ObscuredPrefs.SetDouble(m_stageId+"_last", TimeUtil.CurrentUnix);
     }
 

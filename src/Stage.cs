@@ -276,9 +276,9 @@ public class Stage : IStage {
     }
 
     /// <summary>
-    /// Always adds 1 whatever amount is passed. Unlike special stages, there is no cooldown stamp.
+    /// Adds amount plays. Unlike special stages, there is no cooldown stamp.
     /// </summary>
     public void AddPlayCount(int amount = 1) {
-        SaveGame.AddStagePlayCount(m_stageId, 1);
+        SaveGame.AddStagePlayCount(m_stageId, amount);
     }
 }

@@ -21,9 +21,9 @@ public class StageLineRenderer : MonoBehaviour
 
         foreach (var stage in holder.stageList)
         {
-            // Each point is the stage's local position multiplied by its own local-to-world
-            // matrix, so the line follows the list order.
-            pos.Add(stage.GetComponent<RectTransform>().localToWorldMatrix * stage.GetComponent<RectTransform>().localPosition);
+            // Each point is the stage's position in this line's own space, so the line follows the
+            // list order.
+            pos.Add(transform.InverseTransformPoint(stage.GetComponent<RectTransform>().position));
         }
         lineRenderer.Points = pos.ToArray();
     }

@@ -48,7 +48,7 @@ public class TestUpdater : BaseUpdater
 
         if (m_callback != null)
         {
-            m_callback(UpdateStatus.Success);
+            m_callback(string.IsNullOrEmpty(www.error) ? UpdateStatus.Success : UpdateStatus.Fail);
         }
     }
 

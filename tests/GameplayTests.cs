@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Mercury;
 using Mercury.Event;
@@ -220,6 +221,25 @@ public class GameplayTests
         Play("stage_4");
         Run("tap CheatInstantWin", "wait 2");
         Assert.DoesNotContain("CollectionBookNotificationPanel", Run("look"));
+
+        // An entry that comes while the last one disappears waits for the animation's end.
+        HeldAnimation held = new HeldAnimation();
+        UnityEngine.Object.FindObjectOfType<CollectionBookNotificationUI>().windowAnimation = held;
+        Messenger.Instance.TriggerMessage(new ShowCollectionBookEntryMessage { entry = RecipeBook.Get("recipe_onion") });
+        Run("tap CollectionOK");
+        Messenger.Instance.TriggerMessage(new ShowCollectionBookEntryMessage { entry = RecipeBook.Get("recipe_egg") });
+        held.end();
+        Assert.Contains("CollectionName \"" + RecipeBook.Get("recipe_egg").Name, Run("look"));
+    }
+
+    private class HeldAnimation : IWindowAnimation
+    {
+        public Action end;
+        public event Action onAnimationStart { add { } remove { } }
+        public event Action onAnimationEnd { add { } remove { } }
+        public void DoAppearAnimation(GameObject target, Action onCompleteCallback) { }
+        public void DoDisappearAnimation(GameObject target, Action onCompleteCallback) { end = onCompleteCallback; }
+        public void PlayAnimation(string animationName, Action onCompleteCallback) { }
     }
 
     [Fact]
@@ -246,6 +266,17 @@ public class GameplayTests
         UIEvent.OpenIAPDialog(IapItem.IAPItemType.GOLD);
         Run("tap ShopClose", "wait 5.1");
         Assert.Equal(GameState.GameOver, Game.GameState);
+
+        // A revive by video hears only its own video.
+        AdsManager.SetRewardedVideoReady(true);
+        Play("stage_1");
+        Cheat.InstantLose();
+        Assert.Contains("source=revive state=AD_WATCHED", Run("wait 0.1", "tap ReviveAds", "wait 0.1"));
+        Run("tap Continue");
+        Assert.Equal(GameState.Run, Game.GameState);
+        AdsManager.SetRewardedVideoReady(true);
+        AdsManager.ShowVideoAds(true);
+        Assert.DoesNotContain("source=revive", Run("wait 0.1"));
     }
 
     [Fact]
@@ -261,10 +292,20 @@ public class GameplayTests
         Run("back", "wait 0.1");
         Assert.Equal(GameState.Run, Game.GameState);
         Assert.Equal("PlateRoot", plate.parent.name);
+        for (int i = 0; i < 100 && Game.CustomerManager.CustomerOnQueue < 2; i++)
+        {
+            Run("wait 0.2");
+        }
+        for (int i = 0; i < 8; i++)
+        {
+            Run("tap Containers/slot_bread");
+        }
         Run("back", "wait 0.1");
         Assert.Equal(GameState.Pause, Game.GameState);
 
-        Run("tap Quit");
+        // The quit comes before the in-play screenshots that the ingredients scheduled.
+        string log = Run("tap Quit", "wait 1");
+        Assert.DoesNotContain("Exception", log);
         Assert.Equal(WinState.None, Game.WinState);
         Assert.Equal(1, Stage.Get("stage_1").PlayCount);
         Assert.Equal(0, Stage.Get("stage_1").Score);

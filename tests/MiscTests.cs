@@ -40,6 +40,12 @@ public class MiscTests
             + "Controller B Do Something On Login: \nOn Controller B Promise Resolved\n"
             + "Controller C Do Something On Login: \nOn Controller C Promise Resolved\n", log);
         Assert.Equal(PromiseState.Pending, pending.CurState);
+
+        // A new component's controllers take the place of the destroyed one's.
+        UnityEngine.Object.Destroy(coba.gameObject);
+        CobaPromise again = new GameObject("CobaPromise").AddComponent<CobaPromise>();
+        PlayerLoop.Step();
+        Assert.Equal(log, TestScene.Log(delegate { again.OnLoginCompleted("logged in"); }).Replace("\r", ""));
     }
 
     [Fact]

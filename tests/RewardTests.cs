@@ -92,5 +92,11 @@ public class RewardTests
         NextDay("vip_reward_gold_last_claim");
         Assert.True(Rewards.VIPRewards[2].Claim(false));
         Assert.Equal(3, SaveGame.BotCount);
+
+        // Taking out the reward whose turn it is, the last one, gives the turn to the first.
+        ObscuredPrefs.SetInt("two_index", 1);
+        GroupedReward two = new GroupedReward("two", "", "", null, GroupedReward.GroupMode.Sequential, Rewards.VIPRewards[0], Rewards.VIPRewards[1]);
+        two.RemoveReward(Rewards.VIPRewards[1]);
+        Assert.Equal(Rewards.VIPRewards[0].Amount, two.Amount);
     }
 }

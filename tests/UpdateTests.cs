@@ -158,5 +158,9 @@ public class UpdateTests : IDisposable
 
         Assert.Equal(UpdateStatus.Success, status);
         Assert.Equal(bundle, File.ReadAllBytes(Storage.BuildPath(Application.persistentDataPath, "core_data")));
+
+        updater.coreDataUrl = m_server.root + "bundles/missing";
+        Assert.Equal(UpdateStatus.Fail, Update(updater));
+        Assert.False(File.Exists(Storage.BuildPath(Application.persistentDataPath, "missing")));
     }
 }

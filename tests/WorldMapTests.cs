@@ -41,6 +41,11 @@ public class WorldMapTests
         Vector2[] line = map.MapItems[2].GetComponentInChildren<UILineRenderer>().Points;
         Assert.Equal(5, line.Length);
         Assert.Equal((Vector2)Node("Stage_4").transform.position, line[4]);
+        UILineRenderer moved = UIBuilder.Object<UILineRenderer>("MovedLine", map.MapItems[2].transform);
+        moved.transform.localPosition = new Vector3(50f, 50f, 0f);
+        moved.gameObject.AddComponent<StageLineRenderer>().holder = map.MapItems[2].holder;
+        PlayerLoop.Step();
+        Assert.Equal(new Vector2(-250f, -1330f), moved.Points[4]);
 
         UIEvent.OpenMainMenu();
         Assert.Equal(0f, map.MapItems[0].holder.GetComponent<CanvasGroup>().alpha);

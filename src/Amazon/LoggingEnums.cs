@@ -14,7 +14,7 @@ namespace Amazon
         None = 0,
         Log4Net = 1,
         SystemDiagnostics = 2,
-        UnityLogger = 3,
+        UnityLogger = 4,
     }
 
     /// <summary>

@@ -46,7 +46,10 @@ namespace WellaRo
                 {
                     Debug.Log("Open new menu");
                     Type type = typeof(UIEvent);
-                    type.GetMethod(customData.OnClickTargetMenu).Invoke(null, null);
+                    // A menu name that UIEvent does not have opens nothing.
+                    var openMenu = type.GetMethod(customData.OnClickTargetMenu);
+                    if (openMenu != null)
+                        openMenu.Invoke(null, null);
                 }
                 else if (customData.CustomAction == "open_url")
                 {

@@ -85,6 +85,11 @@ namespace UnityEngine
             return this.position + rotation * Vector3.Scale(lossyScale, position);
         }
 
+        public Vector3 InverseTransformPoint(Vector3 position)
+        {
+            return Divide(Quaternion.Inverse(rotation) * (position - this.position), lossyScale);
+        }
+
         public Transform GetChild(int index)
         {
             return m_children[index];

@@ -19,6 +19,13 @@ namespace coba.promise
 						ctrl_c.OnEnable ();
 				}
 
+				void OnDestroy ()
+				{
+						ctrl_a.OnDisable ();
+						ctrl_b.OnDisable ();
+						ctrl_c.OnDisable ();
+				}
+
 				public void OnLoginCompleted (string value)
 				{
 						PromiseManager.ExecutePromiseSequence ();

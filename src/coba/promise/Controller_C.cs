@@ -9,6 +9,11 @@ namespace coba.promise
 				{
 						PromiseManager.Subscribe (OnLogin);
 				}
+
+				public void OnDisable ()
+				{
+						PromiseManager.Unsubscribe (OnLogin);
+				}
 		
 		
 		

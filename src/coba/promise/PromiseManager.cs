@@ -7,14 +7,18 @@ namespace coba.promise
 		public class PromiseManager
 		{
 				/// <summary>
-				/// Static list, so subscriptions live across scenes and pile up each time OnEnable
-				/// runs again.
+				/// Static list, so subscriptions live across scenes until their owners unsubscribe.
 				/// </summary>
 				static List<delegatePromise> subscribedPromise = new List<delegatePromise> ();
 
 				public static void Subscribe (delegatePromise promiseMethod)
 				{
 						subscribedPromise.Add (promiseMethod);
+				}
+
+				public static void Unsubscribe (delegatePromise promiseMethod)
+				{
+						subscribedPromise.Remove (promiseMethod);
 				}
 
 				public static void ExecutePromiseSequence ()

@@ -11,6 +11,11 @@ namespace coba.promise
 						PromiseManager.Subscribe (OnLogin);
 				}
 
+				public void OnDisable ()
+				{
+						PromiseManager.Unsubscribe (OnLogin);
+				}
+
 				IPromise OnLogin ()
 				{
 						// Resolved at once, so this step finishes synchronously inside the
