@@ -154,7 +154,7 @@ public class GroupedReward : IReward
 		get
 		{
 			// The array is cached and rebuilt after the list changes.
-			if(m_rewardArray == null || m_rewardArray.Length != m_rewardList.Count)
+			if(m_rewardArray == null)
 			{
 				m_rewardArray = m_rewardList.ToArray();
 			}

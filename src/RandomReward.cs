@@ -91,7 +91,7 @@ public class RandomReward: IReward
 	public IReward[] Rewards {
 		get {
 			// The cached array is rebuilt after the list changes.
-			if (m_rewardArray == null || m_rewardArray.Length != m_rewardList.Count) {
+			if (m_rewardArray == null) {
 				m_rewardArray = m_rewardList.ToArray();
 			}
 			return m_rewardArray;

@@ -62,7 +62,7 @@ namespace UnityEngine
         public Vector3 position
         {
             get { return m_parent == null ? localPosition : m_parent.TransformPoint(localPosition); }
-            set { localPosition = m_parent == null ? value : Divide(Quaternion.Inverse(m_parent.rotation) * (value - m_parent.position), m_parent.lossyScale); }
+            set { localPosition = m_parent == null ? value : m_parent.InverseTransformPoint(value); }
         }
 
         public Quaternion rotation
