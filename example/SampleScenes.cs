@@ -8,12 +8,12 @@ public static class SampleScenes
     {
         if (sceneName == "SecureTypesTest")
         {
-            new GameObject("Test").AddComponent<Test>();
+            new GameObject("SecureTypesTest").AddComponent<SecureTypesTest>();
         }
         else
         {
             Transform canvas = UIBuilder.Object<Canvas>("Canvas", null).transform;
-            new GameObject("test").AddComponent<test>().DisplayText = UIBuilder.Text("DisplayText", canvas, "");
+            new GameObject("PackageCheckTest").AddComponent<PackageCheckTest>().DisplayText = UIBuilder.Text("DisplayText", canvas, "");
         }
     }
 }

@@ -52,7 +52,7 @@ public class MiscTests
     public void SecureTypesScreenShowsAndChangesItsValuesThroughLookAndTap()
     {
         TestState.Fresh();
-        new GameObject("Test").AddComponent<Test>();
+        new GameObject("SecureTypesTest").AddComponent<SecureTypesTest>();
         PlayerLoop.Step();
         Assert.Contains("(GUI) \"securedInteger: 600\"", TestScene.Play("look"));
 
@@ -78,11 +78,11 @@ public class MiscTests
         try
         {
             Text notInstalled = new GameObject("DisplayText").AddComponent<Text>();
-            new GameObject("test").AddComponent<test>().DisplayText = notInstalled;
+            new GameObject("PackageCheckTest").AddComponent<PackageCheckTest>().DisplayText = notInstalled;
             PlayerLoop.Step();
             AndroidJavaObject.InstallPackage("com.fentaza.dagelancermat");
             Text installed = new GameObject("DisplayText").AddComponent<Text>();
-            new GameObject("test").AddComponent<test>().DisplayText = installed;
+            new GameObject("PackageCheckTest").AddComponent<PackageCheckTest>().DisplayText = installed;
             PlayerLoop.Step();
 
             Assert.Equal("Dagelan Cermat in not installed", notInstalled.text);

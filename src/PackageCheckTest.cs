@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class test : MonoBehaviour
+public class PackageCheckTest : MonoBehaviour
 {
 	public bool Val;
 	public Text DisplayText;

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Shows each plain value next to its protected counterpart, with a button to change each.
 /// </summary>
-public class Test : MonoBehaviour
+public class SecureTypesTest : MonoBehaviour
 {
 	private int unSecuredInteger = 500;
 	/// <summary>
