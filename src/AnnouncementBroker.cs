@@ -24,7 +24,7 @@ public class AnnouncementBroker
 
     bool m_giftAvailable;
     int m_giftCount;
-    int m_giftCountExpected;
+    int m_giftCountReceived;
 
     private AnnouncementBroker(JFCGame game)
     {
@@ -223,9 +223,9 @@ public class AnnouncementBroker
 
         // Counts replies of either kind; the window opens once all m_giftCount replies have
         // arrived and at least one had content.
-        this.m_giftCountExpected = this.m_giftCountExpected + 1;
+        this.m_giftCountReceived = this.m_giftCountReceived + 1;
 
-        if (m_giftAvailable && m_giftCountExpected >= m_giftCount)
+        if (m_giftAvailable && m_giftCountReceived >= m_giftCount)
         {
             UIEvent.OpenMessageWindow();
         }
@@ -238,9 +238,9 @@ public class AnnouncementBroker
             this.m_giftAvailable = true;
         }
         
-        this.m_giftCountExpected = this.m_giftCountExpected + 1;
+        this.m_giftCountReceived = this.m_giftCountReceived + 1;
         
-        if (m_giftAvailable && m_giftCountExpected >= m_giftCount)
+        if (m_giftAvailable && m_giftCountReceived >= m_giftCount)
         {
             UIEvent.OpenMessageWindow();
         }
@@ -251,7 +251,7 @@ public class AnnouncementBroker
         this.m_giftAvailable = false;
         // Reset before any request goes out; 2 requests per world plus 2 for lives, e.g. 3 worlds
         // expect 8 replies.
-        this.m_giftCount = this.m_giftCountExpected = 0;
+        this.m_giftCount = this.m_giftCountReceived = 0;
         World[] sortedWorlds = World.GetAll();
         for (int i = 0; i < sortedWorlds.Length; i++)
         {

@@ -24,7 +24,7 @@ public class HelpGift : GiftItem {
     /// refreshes notifications either way.
     /// </summary>
     public override IObservable<Unit> ClaimGift(CustomEventQueue.EventParam e) {
-        return Observable.Create<Unit>(observable => {
+        return Observable.Create<Unit>(observer => {
             SocialFeature.DeleteGift(model,
                 (status, message) => {
                     if (!status) {
@@ -33,8 +33,8 @@ public class HelpGift : GiftItem {
 
                     ProcessResult(status);
 
-                    observable.OnNext(Unit.Default);
-                    observable.OnCompleted();
+                    observer.OnNext(Unit.Default);
+                    observer.OnCompleted();
                 });
 
             return UniRx.Disposable.Empty;

@@ -41,7 +41,7 @@ public class HelpRequest : GiftItem {
     /// fails, the request is kept. Either way it emits once and completes.
     /// </summary>
     public override IObservable<Unit> ClaimGift(CustomEventQueue.EventParam e) {
-        return Observable.Create<Unit>(observable => {
+        return Observable.Create<Unit>(observer => {
             UIEvent.OpenPopUp(Localization.Get("ui.please_wait"), Localization.Get("ui.sending_help"), false);
             SocialFeature.SendGift(
                 Localization.Get("ui.send_help.title"),
@@ -52,14 +52,14 @@ public class HelpRequest : GiftItem {
                         SocialFeature.DeleteRequest(requestModel, (deleteStatus, delMsg) => {
                             Debug.LogError(delMsg);
                             ProcessResult(true);
-                            observable.OnNext(Unit.Default);
-                            observable.OnCompleted();
+                            observer.OnNext(Unit.Default);
+                            observer.OnCompleted();
                         });
                     } else {
                         Debug.LogError(sendMsg);
                         ProcessResult(false);
-                        observable.OnNext(Unit.Default);
-                        observable.OnCompleted();
+                        observer.OnNext(Unit.Default);
+                        observer.OnCompleted();
                     }
                 }, requestModel.requesterId);
             return UniRx.Disposable.Empty;

@@ -52,23 +52,23 @@ public class PlayerTravelerController : MonoBehaviour
         }
     }
 
-    void UIEvent_ChangeTravelerPositionE(bool isChanged, IStage stageId)
+    void UIEvent_ChangeTravelerPositionE(bool isChanged, IStage stage)
     {
         Debug.Log("<color=red>Change Player Position : " + isChanged.ToString() + "</color>");
         if (isChanged)
         {
             // The tween starts at the given stage and ends at its NextStage. NextStage must not be
             // null on either branch.
-            var plane = stageId.WorldMapId;
+            var plane = stage.WorldMapId;
             var currentScoreboardId = plane.ToString();
             Debug.Log("<color=red>Position: " + currentScoreboardId + "</color>");
 
             // Go to new stage
-            if (stageId.PrevStage != null)
+            if (stage.PrevStage != null)
             {
-                var plane1 = stageId.PrevStage.WorldMapId;
+                var plane1 = stage.PrevStage.WorldMapId;
                 string previousScoreboardId = plane1.ToString();
-                var plane2 = stageId.NextStage.WorldMapId;
+                var plane2 = stage.NextStage.WorldMapId;
                 var nextScoreboardId = plane2.ToString();
 
                 // Cleared before tweening so a later Start places the avatar at latestStage again.
@@ -84,7 +84,7 @@ public class PlayerTravelerController : MonoBehaviour
             // First stage, no previous stage
             else
             {
-                string nextScoreboardId = stageId.NextStage.WorldMapId.ToString();
+                string nextScoreboardId = stage.NextStage.WorldMapId.ToString();
 
                 changingPosition = false;
 

@@ -26,10 +26,10 @@ public class Spawn {
         m_minInterval = data["min_interval"].f;
         m_maxInterval = data["max_interval"].f;
 
-        JSONObject a = data["spawn_table"];
-        spawnTable = new string[a.Count];
+        JSONObject table = data["spawn_table"];
+        spawnTable = new string[table.Count];
         for (int i=0; i<spawnTable.Length; i++) {
-            spawnTable[i] = a[i].str;
+            spawnTable[i] = table[i].str;
         }
     }
 

@@ -89,15 +89,15 @@ public class StageSelectManager : MonoBehaviour
         {
 
             var newText = Instantiate(TextPrefab);
-            var newTextTransform = newText.GetComponent<Text>();
-            newTextTransform.text = item.DisplayID.ToString();
+            var newTextLabel = newText.GetComponent<Text>();
+            newTextLabel.text = item.DisplayID.ToString();
 
             newText.transform.SetParent(TextsParent.transform);
             newText.transform.position = item.transform.position;
 
             // Replaces the item's own label with the spawned one; later SetText or LockStage calls
             // write to this new label.
-            item.SetText(newTextTransform);
+            item.SetText(newTextLabel);
         }
     }
 
