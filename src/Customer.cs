@@ -109,7 +109,7 @@ public class Customer
             }
         }
 
-        var customerObject = (GameObject) Object.Instantiate(Prefab);
+        var customerObject = Object.Instantiate(Prefab);
         m_pool.Add(customerObject);
         return customerObject;
     }

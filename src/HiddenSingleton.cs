@@ -11,11 +11,11 @@ public class HiddenSingleton<T> : MonoBehaviour where T : Component
     {
         get
         {
-            if ((Object)s_instance == null)
+            if (s_instance == null)
             {
                 s_instance = FindObjectOfType<T>();
             }
-            if ((Object)s_instance == null)
+            if (s_instance == null)
             {
                 GameObject gameObject = new GameObject(typeof(T).Name);
                 gameObject.hideFlags = HideFlags.HideInHierarchy;

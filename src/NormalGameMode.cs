@@ -74,7 +74,7 @@ public class NormalGameMode : JFCGameMode
         // to come; money against the stage Goal then decides win or loss.
         if (CompletionRatio >= 1f || (m_customerManager.CustomerOnQueue <= 0 && !m_customerManager.HasMoreCustomer))
         {
-            if (((float) _Money)/m_currentStage.Goal < 1f)
+            if (_Money/m_currentStage.Goal < 1f)
             {
                 WinState = WinState.Lose;
             } else

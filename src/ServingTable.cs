@@ -163,7 +163,7 @@ public class ServingTable : MonoBehaviour
                     {
                         // Sprite size is turned into pixels, e.g. 2x1 units at 100 pixels per unit
                         // gives a 200x100 collider.
-                        Vector3 colliderSize = (Vector3)imgContainer.sprite.bounds.size * imgContainer.sprite.pixelsPerUnit;
+                        Vector3 colliderSize = imgContainer.sprite.bounds.size * imgContainer.sprite.pixelsPerUnit;
                         // Moves the collider centre from the pivot to the sprite centre, plus a
                         // fixed 15 pixel upward shift.
                         Vector2 colliderOffset = imgContainer.sprite.pivot * -1f + new Vector2(colliderSize.x * 0.5f, colliderSize.y * 0.5f);

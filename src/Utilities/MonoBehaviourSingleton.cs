@@ -10,11 +10,11 @@ namespace Utilities
         {
             get
             {
-                if ((Object)_instance == null)
+                if (_instance == null)
                 {
                     _instance = FindObjectOfType<T>();
                 }
-                if ((Object)_instance == null)
+                if (_instance == null)
                 {
                     _instance = new GameObject(typeof(T).Name).AddComponent<T>();
                 }

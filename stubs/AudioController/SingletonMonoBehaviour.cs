@@ -9,11 +9,11 @@ public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
     {
         get
         {
-            if ((Object)s_instance == null)
+            if (s_instance == null)
             {
                 s_instance = FindObjectOfType<T>();
             }
-            if ((Object)s_instance == null)
+            if (s_instance == null)
             {
                 s_instance = new GameObject(typeof(T).Name).AddComponent<T>();
             }

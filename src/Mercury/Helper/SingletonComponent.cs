@@ -10,11 +10,11 @@ namespace Mercury.Helper
         {
             get
             {
-                if ((Object)s_instance == null)
+                if (s_instance == null)
                 {
                     s_instance = FindObjectOfType<T>();
                 }
-                if ((Object)s_instance == null)
+                if (s_instance == null)
                 {
                     GameObject gameObject = new GameObject(typeof(T).Name);
                     DontDestroyOnLoad(gameObject);

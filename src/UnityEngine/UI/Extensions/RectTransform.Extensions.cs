@@ -14,7 +14,7 @@ namespace UnityEngine.UI.Extensions
             //get the 'octants position' in screen space
             Vector2 fromPivotDerivedOffset = new Vector2(from.rect.width * from.pivot.x + from.rect.xMin, from.rect.height * from.pivot.y + from.rect.yMin);
             // The null camera makes both conversions treat the canvas as screen space overlay.
-            Vector2 screenP = ((Vector2)RectTransformUtility.WorldToScreenPoint(null, from.position));
+            Vector2 screenP = RectTransformUtility.WorldToScreenPoint(null, from.position);
             screenP += fromPivotDerivedOffset;
             //convert to new parents position
             RectTransformUtility.ScreenPointToLocalPointInRectangle(to, screenP, null, out localPoint);
