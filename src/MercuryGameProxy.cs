@@ -92,11 +92,7 @@ public class MercuryGameProxy : SingletonComponent<MercuryGameProxy>
 
 	public string _GetCurrentStageID ()
 	{
-		string id = string.Empty;
-
-		id = _GetCurrentStage ().Id;
-		
-		return id;
+		return _GetCurrentStage ().Id;
 	}
 
 	public IStage _GetCurrentStage ()
@@ -104,9 +100,7 @@ public class MercuryGameProxy : SingletonComponent<MercuryGameProxy>
 		// The cast throws if the active game mode is not a JFCGameMode.
 		JFCGameMode mode = (JFCGameMode)GetProxy ().ActiveGameMode;
 		
-		IStage stage = mode.CurrentStage;
-		
-		return stage;
+		return mode.CurrentStage;
 	}
 	
 	#endregion

@@ -59,17 +59,14 @@ public class PlayerTravelerController : MonoBehaviour
         {
             // The tween starts at the given stage and ends at its NextStage. NextStage must not be
             // null on either branch.
-            var plane = stage.WorldMapId;
-            var currentScoreboardId = plane.ToString();
+            var currentScoreboardId = stage.WorldMapId.ToString();
             Debug.Log("<color=red>Position: " + currentScoreboardId + "</color>");
 
             // Go to new stage
             if (stage.PrevStage != null)
             {
-                var plane1 = stage.PrevStage.WorldMapId;
-                string previousScoreboardId = plane1.ToString();
-                var plane2 = stage.NextStage.WorldMapId;
-                var nextScoreboardId = plane2.ToString();
+                string previousScoreboardId = stage.PrevStage.WorldMapId.ToString();
+                var nextScoreboardId = stage.NextStage.WorldMapId.ToString();
 
                 // Cleared before tweening so a later Start places the avatar at latestStage again.
                 changingPosition = false;

@@ -33,10 +33,9 @@ public class PowerUpReward : BaseReward
 			if (CanDouble && isDouble) {
 				num = 2;
 			}
-			PowerUps.PowerUpType powerUpType = m_type;
 			// A type not listed here adds nothing but is still saved as claimed and reported
 			// through onClaim.
-			switch (powerUpType) {
+			switch (m_type) {
 			case PowerUps.PowerUpType.OCHA:
 				SaveGame.OchaCount = SaveGame.OchaCount + Amount * num;
 				break;

@@ -84,8 +84,7 @@ public class StageSelectManager : MonoBehaviour
         // Forces layout so item world positions are final before labels are placed on them.
         Canvas.ForceUpdateCanvases();
 
-        var items = stageItems;
-        foreach(StageSelectItem item in items)
+        foreach(StageSelectItem item in stageItems)
         {
 
             var newText = Instantiate(TextPrefab);
@@ -144,8 +143,7 @@ public class StageSelectManager : MonoBehaviour
         {
             if (item.WorldMapID == worldMapID)
             {
-                var rTrans = item.GetComponent<RectTransform>();
-                trans = rTrans;
+                trans = item.GetComponent<RectTransform>();
 
                 Debug.Log("Return position : " + trans.ToString(), item.gameObject);
 

@@ -75,10 +75,10 @@ public class StartGameConfirmationDialog : MonoBehaviour
         starScoreText2.text = currentStageChapter.Star2.ToString();
         starScoreText3.text = currentStageChapter.Star3.ToString();
 
-        // All three power-up prices are shown as a fixed 9.
-        ochaPrice.text = 9.ToString();
-        hourglassPrice.text = 9.ToString();
-        botPrice.text = 9.ToString();
+        // All three power-ups show the one gold price that PowerUps.Buy charges.
+        ochaPrice.text = PowerUps.GOLD_PRICE.ToString();
+        hourglassPrice.text = PowerUps.GOLD_PRICE.ToString();
+        botPrice.text = PowerUps.GOLD_PRICE.ToString();
 
         // Play and upgrade messages are prepared here, so the dialog's buttons send the stage most
         // recently selected.

@@ -361,8 +361,7 @@ public class World
     {
         get
         {
-            var isOpened = !(0 == PlayerPrefs.GetInt(m_worldId + "_open_status", 0));
-            return isOpened;
+            return !(0 == PlayerPrefs.GetInt(m_worldId + "_open_status", 0));
         }
     }
 
@@ -681,9 +680,8 @@ public class World
                     SaveGame.autoSave = false;
                     SaveGame.money -= money;
                     SaveGame.gold -= gold;
-                    var id = m_id;
                     var upgradeLevel = ++m_upgradeLevel;
-                    SaveGame.SetWorldUpgradeLevel(id, upgradeLevel);
+                    SaveGame.SetWorldUpgradeLevel(m_id, upgradeLevel);
                     SaveGame.autoSave = true;
                     SaveGame.Save();
 
